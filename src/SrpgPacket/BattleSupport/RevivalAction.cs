@@ -1,0 +1,80 @@
+using System.Collections.Generic;
+using UnityEngine;
+using SrpgPacket.Common;
+
+namespace SrpgPacket.BattleSupport
+{
+	public class RevivalAction : IAction
+	{
+		public RevivalAction()
+		{
+		}
+
+		public string Name
+		{
+			get { return "Revival"; }
+		}
+
+		public List<BattleObjectWrapper> GetBattlObjectsListByPriority(int actionCount)
+		{
+			return BattleStageManager.Instance.GetCurrentTeamManager().BattleObjects;
+		}
+
+		public bool CheckValid(ActionManager actionManager)
+		{
+			return false;
+		}
+
+		public bool IsAvailable(ActionManager actionManager)
+		{
+			// Only a dead teammate other than the caster can be chosen; the first one in team list
+			// order wins and becomes MainTarget.
+			BattlePlayerTeamManager teamManager = actionManager.Caster.TeamManager;
+			List<BattleObjectWrapper> teammateList = teamManager.BattleObjects;
+			for (int i = 0; i < teammateList.Count; ++i)
+			{
+				BattleObjectWrapper teammate = teammateList[i];
+				if (actionManager.Caster != teammate && teammate.IsDead)
+				{
+					actionManager.MainTarget = teammate;
+					break;
+				}
+			}
+
+			// If no teammate is dead, MainTarget stays as it was on entry, so a non-null value set
+			// earlier passes this check.
+			if (actionManager.MainTarget == null)
+			{
+				return false;
+			}
+
+			// The special skill is tried before the first active skill, and it needs the team's
+			// special skill point at its maximum.
+			if (actionManager.Caster.HasSpecialSkill(E_SUB_SKILL_TYPE.REVIVE) &&
+				teamManager.IsSpecialSkillPointMAX)
+			{
+				actionManager.Skill = actionManager.Caster.GetSpecialSkill();
+				return true;
+			}
+
+			if (actionManager.Caster.HasActiveSkill(E_SUB_SKILL_TYPE.REVIVE) &&
+				actionManager.Caster.GetActiveSkill(0).IsAvailable)
+			{
+				actionManager.Skill = actionManager.Caster.GetActiveSkill(0);
+				return true;
+			}	
+
+			return false;
+		}
+
+		/// <summary>
+		/// Do relies on IsAvailable having set Skill; it runs whichever skill handler matches that
+		/// skill.
+		/// </summary>
+		public bool Do(ActionManager actionManager, ISkillHandlerCallBack actionCallBack)
+		{
+			return BattleStageManager.Instance.GetSkillManager()
+				.GetSkillHandler(actionManager.Skill).Do(actionManager, actionCallBack);
+		}
+	}
+}

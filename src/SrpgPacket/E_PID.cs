@@ -1,0 +1,246 @@
+using Protocol;
+
+namespace SrpgPacket
+{
+  /// <summary>
+  /// Underlying type is ushort, so codes must stay within 0–65535. Codes are implicit within each
+  /// block, so inserting or removing a member shifts every later code in that block; add new ones
+  /// at the block end.
+  /// </summary>
+  public enum E_PID : ushort
+  {
+    /// <summary>
+    /// This block starts at 0 with REQ even and ACK odd; GET_TOURNAMENT_LEAGUE_USER_INFO_ACK ends
+    /// it at 115.
+    /// </summary>
+    CREATE_NEW_USER_ID_REQ,
+    CREATE_NEW_USER_ID_ACK,
+    LOGIN_REQ,
+    LOGIN_ACK,
+    RELOGIN_REQ,
+    RELOGIN_ACK,
+    LOGOUT_REQ,
+    LOGOUT_ACK,
+    RESET_USER_DATA_REQ,
+    RESET_USER_DATA_ACK,
+    SET_LEADER_NICK_REQ,
+    SET_LEADER_NICK_ACK,
+    GET_LEADER_REWARD_REQ,   
+    GET_LEADER_REWARD_ACK, 
+    EQUIP_CALL_REQ,
+    EQUIP_CALL_ACK,
+    SET_CAPTAIN_REQ,
+    SET_CAPTAIN_ACK,
+    ATTENDANCE_REWARD_REQ,
+    ATTENDANCE_REWARD_ACK,
+    GET_PERIOD_ITEMS_REQ,
+    GET_PERIOD_ITEMS_ACK,
+    GET_STAGE_STAR_REWARD_REQ,
+    GET_STAGE_STAR_REWARD_ACK,
+    USE_COUPON_REQ,
+    USE_COUPON_ACK,
+    GET_BATTLE_POSITIONS_REQ,
+    GET_BATTLE_POSITIONS_ACK,
+    SET_BATTLE_POSITIONS_REQ,
+    SET_BATTLE_POSITIONS_ACK,
+    MOUNT_MECHA_REQ,
+    MOUNT_MECHA_ACK,
+    DISMOUNT_MECHA_REQ,
+    DISMOUNT_MECHA_ACK,
+    BUY_SLOTS_REQ,
+    BUY_SLOTS_ACK,
+    SELL_CARD_REQ,
+    SELL_CARD_ACK,
+    SELL_CRYSTAL_REQ,
+    SELL_CRYSTAL_ACK,
+    EQUIP_CRYSTAL_REQ,
+    EQUIP_CRYSTAL_ACK,
+    DELETE_CRYSTAL_ALL_REQ,
+    DELETE_CRYSTAL_ALL_ACK,
+    ENHANCE_REQ,
+    ENHANCE_ACK,
+    EVOLVE_REQ,
+    EVOLVE_ACK,
+    FUSION_REQ,
+    FUSION_ACK,
+    BUY_GACHA_REQ,
+    BUY_GACHA_ACK,
+    BUY_SPECIAL_GACHA_REQ,
+    BUY_SPECIAL_GACHA_ACK,
+    REFRESH_SPECIAL_GACHA_REQ,
+    REFRESH_SPECIAL_GACHA_ACK,
+    GET_GACHA_BONUS_REQ,
+    GET_GACHA_BONUS_ACK,
+    BUY_ITEM_REQ,
+    BUY_ITEM_ACK,
+    BUY_CASH_ITEM_REQ,
+    BUY_CASH_ITEM_ACK,
+    GET_MAILS_REQ,
+    GET_MAILS_ACK,
+    POP_MAIL_REQ,
+    POP_MAIL_ACK,
+    POP_MAIL_ALL_REQ,
+    POP_MAIL_ALL_ACK,
+    GET_USER_INFO_REQ,
+    GET_USER_INFO_ACK,
+    INVITE_REQ,
+    INVITE_ACK,
+    REFUSE_INVITE_REQ,
+    REFUSE_INVITE_ACK,
+    ACCEPT_INVITE_REQ,
+    ACCEPT_INVITE_ACK,
+    GET_FRIENDS_INFO_REQ,
+    GET_FRIENDS_INFO_ACK,
+    DELETE_FRIEND_REQ,
+    DELETE_FRIEND_ACK,
+    RECOMMEND_FRIENDS_REQ,
+    RECOMMEND_FRIENDS_ACK,
+    VISIT_USER_REQ,
+    VISIT_USER_ACK,
+    CANCEL_INVITE_REQ,
+    CANCEL_INVITE_ACK,
+    SEND_ENERGY_TO_FRIEND_REQ,
+    SEND_ENERGY_TO_FRIEND_ACK,
+    QUEST_REWARD_REQ,
+    QUEST_REWARD_ACK,
+    STORY_GET_REWARD_REQ,
+    /// <summary>
+    /// Pairs with STORY_GET_REWARD_REQ by position even though the names differ.
+    /// </summary>
+    STORY_REWARD_ACK,
+    GET_QUEST_STATES_REQ,
+    GET_QUEST_STATES_ACK,
+    ENABLE_PUSH_REQ,
+    ENABLE_PUSH_ACK,
+    TRANSCEND_REQ,
+    TRANSCEND_ACK,
+    UNEQUIP_CRYSTAL_REQ,
+    UNEQUIP_CRYSTAL_ACK,
+    MIX_ITEM_REQ,
+    MIX_ITEM_ACK,
+    UPGRADE_ITEM_REQ,
+    UPGRADE_ITEM_ACK,
+    CHARGE_TICKET_MAX_REQ,
+    CHARGE_TICKET_MAX_ACK,
+    AWAKE_CARD_REQ,
+    AWAKE_CARD_ACK,
+    ENTER_TOURNAMENT_REQ,
+    ENTER_TOURNAMENT_ACK,
+    GET_TOURNAMENT_LEAGUE_INFO_REQ,
+    GET_TOURNAMENT_LEAGUE_INFO_ACK,
+    GET_TOURNAMENT_LEAGUE_BATTLE_INFO_REQ,
+    GET_TOURNAMENT_LEAGUE_BATTLE_INFO_ACK,
+    GET_TOURNAMENT_LEAGUE_USER_INFO_REQ,
+    GET_TOURNAMENT_LEAGUE_USER_INFO_ACK,
+
+    /// <summary>
+    /// Battle block. From START_WAVE_NOTI (10020) onward, unpaired notices break the REQ/ACK
+    /// pattern; CHECK_GET_BATTLE_POSITION_REQ lands on 10034.
+    /// </summary>
+    ENTER_STAGE_REQ = 10000,
+    ENTER_STAGE_ACK,
+    START_BATTLE_REQ,
+    START_BATTLE_ACK,
+    LEAVE_STAGE_REQ,
+    LEAVE_STAGE_ACK,
+    GO_NEXT_TURN_REQ,
+    GO_NEXT_TURN_ACK,
+    SET_PRIORITY_BATTLE_OBJECT_REQ,
+    SET_PRIORITY_BATTLE_OBJECT_ACK,
+    REVIVE_ALL_REQ,
+    REVIVE_ALL_ACK,
+    NO_RESURRECTION_REQ,
+    NO_RESURRECTION_ACK,
+    AUTO_REQ,
+    AUTO_ACK,
+    MANUAL_REQ,
+    MANUAL_ACK,
+    CALL_HELPER_REQ,
+    CALL_HELPER_ACK,
+    START_WAVE_NOTI,
+    START_TURN_NOTI,
+    /// <summary>
+    /// Has no suffix, but it still takes a code (10022) and shifts everything after it.
+    /// </summary>
+    START_TURN_END_PROCESS,
+    END_STAGE_NOTI,
+    CAST_SKILL_REQ,
+    CAST_SKILL_NOTI,
+    RESURRECTION_TIME_NOTI,
+    ADD_BUFF_DEBUFF_NOTI,
+    REFRESH_BUFF_DEBUFF_DURATION_NOTI,
+    REMOVE_BUFF_DEBUFF_ALL_NOTI,
+    REMOVE_BUFF_DEBUFF_NOTI,
+    ADD_PASSIVE,
+    REMOVE_PASSIVE,
+    ADD_HP_NOTI,
+    CHECK_GET_BATTLE_POSITION_REQ,
+    CHECK_GET_BATTLE_POSITION_ACK,
+    CHECK_ENTER_STAGE_REQ,
+    CHECK_ENTER_STAGE_ACK,
+    CHECK_START_WAVE_REQ,
+    CHECK_START_WAVE_ACK,
+    CHECK_END_STAGE_REQ,
+    CHECK_END_STAGE_ACK,
+    CHECK_CALL_HELPER_REQ,
+    CHECK_CALL_HELPER_ACK,
+    CHECK_REVIVE_ALL_REQ,
+    CHECK_REVIVE_ALL_ACK,
+
+    /// <summary>
+    /// The notice takes 20000, so requests in this block are odd: GET_CHAT_TICKET_REQ is 20001 and
+    /// its ACK is 20002.
+    /// </summary>
+    BROADCAST_GAMEINFO_NOTI = 20000,
+    GET_CHAT_TICKET_REQ,
+    GET_CHAT_TICKET_ACK,
+    ENTER_RANDOM_CHAT_SERVER_REQ,
+    ENTER_RANDOM_CHAT_SERVER_ACK,
+    ENTER_ROOM_CHAT_SERVER_REQ,
+    ENTER_ROOM_CHAT_SERVER_ACK,
+
+    /// <summary>
+    /// The first five are explicit; from EXTRACT_CARD_ACK (30005) numbering is implicit again,
+    /// ending at LINK_PLATFORM_ID_ACK = 30027.
+    /// </summary>
+    REFRESH_ADMIN_ITEMSHOP_REQ = 30000,
+    REFRESH_ADMIN_ITEMSHOP_ACK = 30001,
+    EXCEPTION_REQ = 30002,
+    EXCEPTION_ACK = 30003,
+    EXTRACT_CARD_REQ = 30004,
+    EXTRACT_CARD_ACK,
+    EXCHANGE_CARD_POINT_REQ,//크로스페어 이벤트
+    EXCHANGE_CARD_POINT_ACK,//크로스페어 이벤트
+    BUY_POINT_CARD_REQ,     //포인트 카드 구매
+    BUY_POINT_CARD_ACK,     //포인트 카드 구매
+    GET_EVENT_DUNGEON_USER_INFO_REQ, //EventDungeon 유저 정보 
+    GET_EVENT_DUNGEON_USER_INFO_ACK, //EventDungeon 유저 정보 
+    GET_EVENT_DUNGEON_RANK_REQ, //EventDungeon 순위조회
+    GET_EVENT_DUNGEON_RANK_ACK, //EventDungeon 순위조회
+    GET_EVENT_DUNGEON_REWARD_REQ, //EventDungeon 순위별Reward 받기
+    GET_EVENT_DUNGEON_REWARD_ACK, //EventDungeon 순위별Reward 받기
+    GET_PVP_RANK_REQ, //PVP 순위표 받아오기
+    GET_PVP_RANK_ACK, //PVP 순위표 받아오기
+    GET_PVP_OPPONENT_INFO_REQ,  //PVP 상대 정보 가져오기
+    GET_PVP_OPPONENT_INFO_ACK,  //PVP 상대 정보 가져오기
+    GET_EVENT_REWARD_REQ, //EventDungeon 결과 보상받기
+    GET_EVENT_REWARD_ACK, //EventDungeon 결과 보상받기
+    GET_EVENT_DUNGEON_TICKETS_REQ,  // EventDungeon 이벤트 오픈전 구매권 체크
+    GET_EVENT_DUNGEON_TICKETS_ACK,  // EventDungeon 이벤트 오픈전 구매권 체크
+    BUY_MAX_EVENT_DUNGEON_TICKET_REQ, // EventDungeon 최대 구매권 구매
+    BUY_MAX_EVENT_DUNGEON_TICKET_ACK, // EventDungeon 최대 구매권 구매
+    LINK_PLATFORM_ID_REQ, // 멤버 페이지에서 플랫폼 아이디 연동
+    LINK_PLATFORM_ID_ACK, // 멤버 페이지에서 플랫폼 아이디 연동
+
+    /// <summary>
+    /// Fully explicit block, so these codes stay fixed if members elsewhere are added or removed.
+    /// </summary>
+    MIGRATION_CHECK_GOOGLE_ACCOUNT_REQ = 40000,   // GoogleId&GameId를 마이그레이션 정보에 저장한다
+    MIGRATION_CHECK_GOOGLE_ACCOUNT_ACK = 40001,   // REQ에 대한 응답패킷
+    SET_USER_MIGRATION_READY_REQ = 40002,         // 마이그레이션을 준비 상태로 세팅한다
+    SET_USER_MIGRATION_READY_ACK = 40003,         // REQ에 대한 응답패킷
+    SET_GOOGLE_LEADER_NICK_REQ = 40004,           // 구글로그인으로 접속했을때 해당 플레이어에게 Nick을 저장한다
+    SET_GOOGLE_LEADER_NICK_ACK = 40005,           // REQ에 대한 응답패킷
+
+  }
+}

@@ -1,0 +1,11 @@
+using SampleClassLibrary;
+
+namespace SrpgPacket
+{
+	/// <summary>
+	/// Empty class with no members; nothing in these battle files reads from it.
+	/// </summary>
+	public class IMechaGradeTable
+	{
+	}
+}

@@ -1,0 +1,18 @@
+using System.Net.Sockets;
+using SrpgPacket.Common;
+
+namespace SrpgPacket.Packet
+{
+    /// <summary>
+    /// Accepts the invitation sent by FromUSN.
+    /// </summary>
+    public class AcceptInviteReq : SrpgProtocolReq
+    {
+        public string FromUSN;
+
+        public override ushort ProtocolID()
+        {
+            return 74;
+        }
+    }
+}

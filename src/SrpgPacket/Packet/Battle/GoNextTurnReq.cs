@@ -1,0 +1,15 @@
+namespace SrpgPacket.Packet.Battle
+{
+    /// <summary>
+    /// Asks the server to advance the turn; answered by GoNextTurnAck (10007).
+    /// </summary>
+    public class GoNextTurnReq : SrpgProtocolReq
+    {
+        public bool isPlayerTurn;
+
+        public override ushort ProtocolID()
+        {
+            return 10006;
+        }
+    }
+}

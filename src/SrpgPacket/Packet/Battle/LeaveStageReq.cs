@@ -1,0 +1,13 @@
+namespace SrpgPacket.Packet.Battle
+{
+    /// <summary>
+    /// Request to leave the current stage; answered by LeaveStageAck.
+    /// </summary>
+    public class LeaveStageReq : SrpgProtocolReq
+    {
+        public override ushort ProtocolID()
+        {
+            return 10004;
+        }
+    }
+}

@@ -1,0 +1,16 @@
+using SrpgPacket.Common;
+
+
+namespace SrpgPacket.Packet.Battle
+{
+    /// <summary>
+    /// Declines revival; answered by NoResurrectionAck (10013).
+    /// </summary>
+    public class NoResurrectionReq : SrpgProtocolReq
+    {
+        public override ushort ProtocolID()
+        {
+            return 10012;
+        }
+    }
+}

@@ -1,0 +1,16 @@
+using SrpgPacket.Common;
+
+
+namespace SrpgPacket.Packet.Battle
+{
+    /// <summary>
+    /// Request to revive the whole party; answered by ReviveAllAck (10011).
+    /// </summary>
+    public class ReviveAllReq : SrpgProtocolReq
+    {
+        public override ushort ProtocolID()
+        {
+            return 10010;
+        }
+    }
+}

@@ -1,0 +1,17 @@
+using SrpgPacket.Common;
+
+namespace SrpgPacket.Packet
+{
+    /// <summary>
+    /// Buys the maximum of one event dungeon ticket.
+    /// </summary>
+    public class BuyMaxEventDungeonTicketReq : SrpgProtocolReq
+    {
+        public int EventDungeonTicketID;
+
+        public override ushort ProtocolID()
+        {
+            return 30024;
+        }
+    }
+}

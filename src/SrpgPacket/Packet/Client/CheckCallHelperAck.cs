@@ -1,0 +1,16 @@
+using SrpgPacket.Common;
+using SrpgPacket.Packet.Battle;
+
+namespace SrpgPacket.Packet.Client
+{
+    /// <summary>
+    /// Same payload as CallHelperAck under 10043.
+    /// </summary>
+    public class CheckCallHelperAck : CallHelperAck
+    {
+        public override ushort ProtocolID()
+        {
+            return 10043;
+        }
+    }
+}

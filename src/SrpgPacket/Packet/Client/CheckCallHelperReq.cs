@@ -1,0 +1,19 @@
+using SrpgPacket.Common;
+using SrpgPacket.Packet.Battle;
+
+
+namespace SrpgPacket.Packet.Client
+{
+    /// <summary>
+    /// Adds StageUID to CallHelperReq under a separate protocol number.
+    /// </summary>
+    public class CheckCallHelperReq : CallHelperReq
+    {
+        public ulong StageUID;
+
+        public override ushort ProtocolID()
+        {
+            return 10042;
+        }
+    }
+}

@@ -1,0 +1,17 @@
+namespace SrpgPacket.Packet.Client
+{
+    /// <summary>
+    /// Account creation; protocol number 0 here.
+    /// </summary>
+    public class CreateNewUserIDReq : SrpgProtocolReq
+    {
+        public SrpgPacket.Common.E_LOGIN_PLATFORM_TYPE LoginPlatformType;
+        public string LoginPlatformID;
+        public string DeviceID;
+
+        public override ushort ProtocolID()
+        {
+            return 0;
+        }
+    }
+}

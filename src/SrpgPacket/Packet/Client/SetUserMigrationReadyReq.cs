@@ -1,0 +1,15 @@
+namespace SrpgPacket.Packet.Client
+{
+    /// <summary>
+    /// Marks UserID ready for migration.
+    /// </summary>
+    public class SetUserMigrationReadyReq : SrpgProtocolReq
+    {
+        public string UserID;
+
+        public override ushort ProtocolID()
+        {
+            return 40002;
+        }
+    }
+}

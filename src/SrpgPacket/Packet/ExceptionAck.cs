@@ -1,0 +1,18 @@
+using Protocol;
+
+namespace SrpgPacket.Packet
+{
+    /// <summary>
+    /// Carries a server exception's message and stack trace.
+    /// </summary>
+    public class ExceptionAck : TcpPacket
+    {
+        public string Message;
+        public string StackTrace;
+
+        public override ushort ProtocolID()
+        {
+            return 30003;
+        }
+    }
+}

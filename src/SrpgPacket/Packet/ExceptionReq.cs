@@ -1,0 +1,15 @@
+using Protocol;
+
+namespace SrpgPacket.Packet
+{
+    /// <summary>
+    /// Derives from TcpPacket directly, not from SrpgProtocolReq.
+    /// </summary>
+    public class ExceptionReq : TcpPacket
+    {
+        public override ushort ProtocolID()
+        {
+            return 30002;
+        }
+    }
+}

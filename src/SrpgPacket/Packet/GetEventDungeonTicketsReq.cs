@@ -1,0 +1,13 @@
+namespace SrpgPacket.Packet
+{
+    /// <summary>
+    /// Request with no payload for all event dungeon tickets.
+    /// </summary>
+    public class GetEventDungeonTicketsReq : SrpgProtocolReq
+    {
+        public override ushort ProtocolID()
+        {
+            return 30022;
+        }
+    }
+}

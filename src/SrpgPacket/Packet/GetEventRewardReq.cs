@@ -1,0 +1,17 @@
+using SrpgPacket.Common;
+
+namespace SrpgPacket.Packet
+{
+    /// <summary>
+    /// Claims the reward of one event.
+    /// </summary>
+    public class GetEventRewardReq : SrpgProtocolReq
+    {
+        public int EventID;
+
+        public override ushort ProtocolID()
+        {
+            return 30020;
+        }
+    }
+}

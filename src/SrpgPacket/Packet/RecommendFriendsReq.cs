@@ -1,0 +1,17 @@
+using System.Net.Sockets;
+using SrpgPacket.Common;
+
+namespace SrpgPacket.Packet
+{
+    /// <summary>
+    /// Request with no payload for friend recommendations.
+    /// </summary>
+    public class RecommendFriendsReq : SrpgProtocolReq
+    {
+
+        public override ushort ProtocolID()
+        {
+            return 80;
+        }
+    }
+}
