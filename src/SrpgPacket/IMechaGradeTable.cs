@@ -1,5 +1,3 @@
-using SampleClassLibrary;
-
 namespace SrpgPacket
 {
 	/// <summary>

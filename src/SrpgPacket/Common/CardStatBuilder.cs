@@ -226,7 +226,7 @@ namespace SrpgPacket.Common
                 {
                     E_EQUIP_ABILITY_TYPE abilityType = E_EQUIP_ABILITY_TYPE.NONE;
                     int value = 0;
-                    m_mechaStatBuilder.GetCrystalAbilityType(crystalID, out abilityType, out value);
+                    m_mechaStatBuilder.GetCrystalAbilityType(crystalID, ref abilityType, ref value);
                     switch (abilityType)
                     {
                         // Stat crystals add flat values both to their own totals and to the
@@ -342,7 +342,7 @@ namespace SrpgPacket.Common
                 {
                     E_EQUIP_ABILITY_TYPE abilityType = E_EQUIP_ABILITY_TYPE.NONE;
                     int value = 0;
-                    m_mechaStatBuilder.GetCrystalAbilityType(crystalID, out abilityType, out value);
+                    m_mechaStatBuilder.GetCrystalAbilityType(crystalID, ref abilityType, ref value);
                     switch (abilityType)
                     {
                         case E_EQUIP_ABILITY_TYPE.HP:

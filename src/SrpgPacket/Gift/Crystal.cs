@@ -1,0 +1,16 @@
+using System.Text;
+using SrpgPacket.Common;
+
+namespace SrpgPacket.Gift
+{
+	/// <summary>
+	/// Reads the payload written as the JSON of the value, in UTF-8.
+	/// </summary>
+	public static class Crystal
+	{
+		public static ItemAndCount Deserialize(byte[] data)
+		{
+			return JsonNet.ToObject<ItemAndCount>(Encoding.UTF8.GetString(data));
+		}
+	}
+}
