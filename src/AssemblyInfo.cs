@@ -21,3 +21,10 @@ public struct SkillEventStringParam
   public bool last;
   public bool no_bullet;
 }
+
+public struct AttackEventStringParam
+{
+  public bool first;
+  public bool last;
+  public bool no_bullet;
+}

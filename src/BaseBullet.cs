@@ -256,7 +256,7 @@ public class BaseBullet : BaseFX
         for (int i = 0; i < SoundPathDataList.Count; i++)
         {
             SoundFxData soundData = SoundPathDataList[i];
-            if (soundData.m_playStartType == SoundFxData.PLAY_START_TYPE.OnHit)
+            if (soundData.m_playStartType == SoundFxData.eSoundFxPlayStartType.OnHit)
             {
                 OnSoundFxPlay(soundData);
             }

@@ -1,0 +1,4 @@
+/// <summary>
+/// Makes one new event load info for ActorAnimEventsRepository.FixEventData.
+/// </summary>
+public delegate AnimationEventLoadInfo GenerateT_DELEGETE();
