@@ -22,13 +22,15 @@ namespace SrpgPacket.BattleSupport
 
 		public bool CheckValid(ActionManager actionManager)
 		{
-			return false;
+			return actionManager.Skill != null && actionManager.MainTarget != null &&
+				actionManager.MainTarget.IsDead && actionManager.MainTarget.Team == actionManager.Caster.Team;
 		}
 
 		public bool IsAvailable(ActionManager actionManager)
 		{
 			// Only a dead teammate other than the caster can be chosen; the first one in team list
 			// order wins and becomes MainTarget.
+			actionManager.MainTarget = null;
 			BattlePlayerTeamManager teamManager = actionManager.Caster.TeamManager;
 			List<BattleObjectWrapper> teammateList = teamManager.BattleObjects;
 			for (int i = 0; i < teammateList.Count; ++i)
@@ -41,8 +43,6 @@ namespace SrpgPacket.BattleSupport
 				}
 			}
 
-			// If no teammate is dead, MainTarget stays as it was on entry, so a non-null value set
-			// earlier passes this check.
 			if (actionManager.MainTarget == null)
 			{
 				return false;
@@ -69,12 +69,12 @@ namespace SrpgPacket.BattleSupport
 
 		/// <summary>
 		/// Do relies on IsAvailable having set Skill; it runs whichever skill handler matches that
-		/// skill.
+		/// skill, through Run, which sets the target and the active action as for any other skill.
 		/// </summary>
 		public bool Do(ActionManager actionManager, ISkillHandlerCallBack actionCallBack)
 		{
 			return BattleStageManager.Instance.GetSkillManager()
-				.GetSkillHandler(actionManager.Skill).Do(actionManager, actionCallBack);
+				.GetSkillHandler(actionManager.Skill).Run(actionManager, actionCallBack);
 		}
 	}
 }
