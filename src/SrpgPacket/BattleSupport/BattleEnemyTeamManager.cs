@@ -1,6 +1,5 @@
 using System;
 using SrpgPacket.Common;
-using SrpgPacket.BattleSupport.ConditionAction;
 using UnityEngine;
 
 namespace SrpgPacket.BattleSupport
@@ -32,7 +31,7 @@ namespace SrpgPacket.BattleSupport
         
         public override void Add(BattleObject battleObject)
         {
-            if (Team == E_TEAM.NONE)
+            if (Team != E_TEAM.ENEMY)
             {
                 throw new Exception("Invalid BattleTeamManager, Team must be ENEMY");
             }

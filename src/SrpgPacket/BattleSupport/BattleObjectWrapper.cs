@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using SrpgPacket;
 using SrpgPacket.Common;
-using SrpgPacket.Master;
 using SrpgPacket.Packet.Battle;
 
 namespace SrpgPacket.BattleSupport

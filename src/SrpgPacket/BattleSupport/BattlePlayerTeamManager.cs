@@ -44,7 +44,7 @@ namespace SrpgPacket.BattleSupport
             this.DoneActions = new HashSet<int>();
 
             // In special skill test mode the friendly side starts with a full gauge.
-            if (team == E_TEAM.FRIEND && BattleStageManager.Instance.IsSpecialSkillTest)
+            if (team == E_TEAM.PLAYER && BattleStageManager.Instance.IsSpecialSkillTest)
             {
                 SetSpecialSkillPointMax();
             }

@@ -2,13 +2,10 @@ using System;
 using System.Collections.Generic;
 using SrpgPacket;
 using SrpgPacket.Common;
-using SrpgPacket.Master;
 using SrpgPacket.Packet;
 using SrpgPacket.Packet.Battle;
 using SrpgPacket.Packet.Client;
 using SrpgPacket.BattleSupport;
-using SrpgPacket.BattleSupport.BuffDebuff;
-using SrpgPacket.BattleSupport.Processors;
 using UnityEngine;
 using Protocol;
 using SrpgPacket.BattleSupport.Helper;
@@ -372,7 +369,7 @@ namespace SrpgPacket.BattleSupport
                 }
 
                 // 通常戦闘の場合
-                if (m_stageCategory == E_STAGE_CATEGORY.NORMAL && !this.IsTheLastWave)
+                if (m_stageCategory == E_STAGE_CATEGORY.SINGLE && !this.IsTheLastWave)
                 {
                     // Waveクリア
                     return CastSkillNoti.E_NEXT_ACTION.FINISH_WAVE;
@@ -467,7 +464,7 @@ namespace SrpgPacket.BattleSupport
             {
                 // 敵をすべて倒した
 
-                if ( m_stageCategory == E_STAGE_CATEGORY.NORMAL)
+                if ( m_stageCategory == E_STAGE_CATEGORY.SINGLE)
                 {
                     int waveSetCount = m_monsterBattlePositionSetsInWaves.Count;
                     BattleDebugLogger.Debug("m_currentWaveIndex/waveSetCount:" + m_currentWaveIndex + "/" + waveSetCount);
@@ -673,7 +670,7 @@ namespace SrpgPacket.BattleSupport
             EnterStageAck createdAck = new EnterStageAck();
 
             // エラーは弾く
-            if (checkEnterStageAck.Err != CheckEnterStageAck.E_ERR.OK)
+            if (checkEnterStageAck.Err != CheckEnterStageAck.E_ERR.SUCCESS)
             {
                 createdAck.Err = checkEnterStageAck.Err;
                 BattleDebugLogger.Error("UpdateCheckEnterStageAck : Do Not here!:" + checkEnterStageAck.Err);
@@ -768,7 +765,7 @@ namespace SrpgPacket.BattleSupport
                     }
                 }
             }
-            else if (m_stageCategory == E_STAGE_CATEGORY.NORMAL)
+            else if (m_stageCategory == E_STAGE_CATEGORY.SINGLE)
             {
                 m_waves = m_tableAdapter.StageTableManager.GetWaveIds(m_enterStageReq.StageID);
                 BattleDebugLogger.Debug("StageID:" + m_enterStageReq.StageID);
@@ -956,7 +953,7 @@ namespace SrpgPacket.BattleSupport
         /// <param name="checkWaveClearAck"></param>
         public void UpdateCheckStartWaveAck(CheckStartWaveAck checkWaveClearAck)
         {
-            if (checkWaveClearAck.Err != CheckStartWaveAck.E_ERR.OK)
+            if (checkWaveClearAck.Err != EnterStageAck.E_ERR.SUCCESS)
             {
                 BattleDebugLogger.Error("UpdateCheckStartWaveAck : Do Not here!:" + checkWaveClearAck.Err);
             }
@@ -1236,7 +1233,7 @@ namespace SrpgPacket.BattleSupport
             }
             // The success ack is produced later by UpdateCheckReviveAllReq; this method only sends
             // errors itself.
-            if (ack.Err != ReviveAllAck.E_ERR.OK)
+            if (ack.Err != ReviveAllAck.E_ERR.SUCCESS)
             {
                 this.m_systemManager.HandleBattlePacket(ack);
             }
@@ -1257,7 +1254,7 @@ namespace SrpgPacket.BattleSupport
         {
             BattleDebugLogger.Debug("CreateReviveAllReq m_status:" + this.m_status);
             ReviveAllAck ack = new ReviveAllAck();
-            if (checkAck.Err != CheckReviveAllAck.E_ERR.OK)
+            if (checkAck.Err != CheckReviveAllAck.E_ERR.SUCCESS)
             {
                 ack.Err = checkAck.Err;
 
@@ -1404,7 +1401,7 @@ namespace SrpgPacket.BattleSupport
 
         public void UpdateCheckEndStageAck(CheckEndStageAck checkEndStageAck)
         {
-            if (checkEndStageAck.Err != CheckEndStageAck.E_ERR.OK)
+            if (checkEndStageAck.Err != CheckEndStageAck.E_ERR.SUCCESS)
             {
                 BattleDebugLogger.Error("UpdateCheckEndStage : Do Not here!:" + checkEndStageAck.Err);
             }
@@ -1488,7 +1485,7 @@ namespace SrpgPacket.BattleSupport
 
         public void UpdateCheckCallHelperAck(CheckCallHelperAck checkAck)
         {
-            if (checkAck.Err != CheckCallHelperAck.E_ERR.OK)
+            if (checkAck.Err != CheckCallHelperAck.E_ERR.SUCCESS)
             {
                 BattleDebugLogger.Error("SrpgPacket.Packet.Client.CheckCallHelperAck:" + checkAck.Err);
             }

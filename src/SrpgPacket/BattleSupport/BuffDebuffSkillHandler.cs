@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using Protocol;
 using SrpgPacket.Packet.Battle;
-using SrpgPacket.Battle;
 using SrpgPacket.Common;
 
 namespace SrpgPacket.BattleSupport

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using Protocol;
 using SrpgPacket.Packet.Battle;
-using SrpgPacket.Battle;
 using System.Linq;
 using SrpgPacket.Common;
 
@@ -30,7 +29,7 @@ namespace SrpgPacket.BattleSupport
 			var targets = new List<BattleObjectWrapper>();
 			// An OWN-targeting passive affects only its caster, whatever the coverage would
 			// return.
-			if (actionManager.Skill.Struct().Targetting == E_TARGETING.OWN)
+			if (actionManager.Skill.Struct().Targetting == E_TARGETTING.MYSELF)
 			{
 				targets.Add(actionManager.Caster);
 			}

@@ -3,7 +3,6 @@ namespace SrpgPacket.BattleSupport
     using System.Collections.Generic;
 
     using SrpgPacket.Common;
-    using SrpgPacket.Master.Stage;
 
     /// <summary>
     /// 敵BattleObjectラッパークラスです。

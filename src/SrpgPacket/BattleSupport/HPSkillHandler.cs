@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using Protocol;
 using SrpgPacket.Packet.Battle;
-using SrpgPacket.Battle;
 using SrpgPacket.Common;
 
 namespace SrpgPacket.BattleSupport

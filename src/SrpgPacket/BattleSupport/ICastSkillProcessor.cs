@@ -1,7 +1,7 @@
 using System;
 using Protocol;
 using SrpgPacket.Packet.Battle;
-using SrpgPacket.Battle;
+using SrpgPacket.Common;
 
 namespace SrpgPacket.BattleSupport
 {

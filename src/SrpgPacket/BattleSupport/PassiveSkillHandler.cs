@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using Protocol;
 using SrpgPacket.Packet.Battle;
-using SrpgPacket.Battle;
 using SrpgPacket.Common;
 
 namespace SrpgPacket.BattleSupport
@@ -18,7 +17,7 @@ namespace SrpgPacket.BattleSupport
 
 			// パッシブスキル
 			var targets = new List<BattleObjectWrapper>();
-			if (actionManager.Skill.Struct().Targetting == E_TARGETING.OWN)
+			if (actionManager.Skill.Struct().Targetting == E_TARGETTING.MYSELF)
 			{
 				targets.Add(actionManager.Caster);
 			}

@@ -366,7 +366,7 @@ namespace SrpgPacket.BattleSupport
                 E_STAGE_AREA stageArea = BattleStageManager.Instance.Stage.Area;
                 
                 // 지정한 에리어에서만 발동
-                if (m_skillStruct.UseArea != E_USE_AREA.NONE)
+                if (m_skillStruct.UseArea != E_USE_AREA.ALL)
                 {
                     bool isApplicable = true;
 
@@ -394,7 +394,7 @@ namespace SrpgPacket.BattleSupport
                 {
                     return false;
                 }
-                else if (m_skillStruct.TargetBuffType != E_BUFF_TYPE.NONE && !m_actionManager.Target.HasBuffDebuff(m_skillStruct.TargetBuffType))
+                else if (m_skillStruct.TargetBuffType != E_TARGET_BUFF_TYPE.NONE && !m_actionManager.Target.HasBuffDebuff(m_skillStruct.TargetBuffType))
                 {
                     return false;
                 }

@@ -1,0 +1,13 @@
+namespace SrpgPacket.Packet.Battle
+{
+    /// <summary>
+    /// Reply that the battle now runs in auto mode; counterpart of ManualAck (10017).
+    /// </summary>
+    public class AutoAck : SrpgProtocolAck
+    {
+        public override ushort ProtocolID()
+        {
+            return 10015;
+        }
+    }
+}
