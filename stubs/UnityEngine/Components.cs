@@ -1,0 +1,84 @@
+// Stands in for the Unity engine (UnityEngine): the built-in components the scripts name. A renderer
+// and a sound device are not rebuilt: cameras only do their maths, particles keep a playing flag,
+// and audio records each clip played in EngineHost.playedClips.
+using System;
+
+namespace UnityEngine
+{
+	public class Camera : Behaviour
+	{
+		[SerializeField] Rect m_rect = new Rect(0f, 0f, 1f, 1f);
+		public bool orthographic = true;
+		public float orthographicSize = 5f;
+		public float fieldOfView = 60f;
+
+		public Rect rect { get { return m_rect; } set { m_rect = value; } }
+
+		// The camera tagged MainCamera, else the first enabled one.
+		public static Camera main
+		{
+			get
+			{
+				Camera first = null;
+				foreach (Object o in EngineHost.s_objects)
+				{
+					Camera c = o as Camera;
+					if (c == null || !c.enabled || !c.gameObject.activeInHierarchy) continue;
+					if (c.gameObject.tag == "MainCamera") return c;
+					if (first == null) first = c;
+				}
+				return first;
+			}
+		}
+
+		public Vector3 WorldToScreenPoint(Vector3 position)
+		{
+			float w = m_rect.width * Screen.width, h = m_rect.height * Screen.height;
+			Vector3 v = Quaternion.Inverse(transform.rotation) * (position - transform.position);
+			float halfH = orthographic ? orthographicSize : v.z * (float)Math.Tan(fieldOfView * 0.5f * Mathf.Deg2Rad);
+			float halfW = halfH * w / h;
+			return new Vector3(m_rect.x * Screen.width + (v.x / halfW * 0.5f + 0.5f) * w,
+				m_rect.y * Screen.height + (v.y / halfH * 0.5f + 0.5f) * h, v.z);
+		}
+	}
+
+	public class Renderer : Component { }
+
+	public class SkinnedMeshRenderer : Renderer { }
+
+	public class ParticleSystem : Component
+	{
+		public float playbackSpeed = 1f;
+		bool m_playing;
+		public bool isPlaying { get { return m_playing; } }
+		public void Play() { m_playing = true; }
+		public void Stop() { m_playing = false; }
+	}
+
+	public class AudioSource : Behaviour
+	{
+		public AudioClip clip;
+		public float volume = 1f;
+		public bool loop;
+		float m_endTime = float.MinValue;
+
+		public bool isPlaying { get { return Time.time < m_endTime; } }
+		public void Play()
+		{
+			if (clip == null) return;
+			EngineHost.playedClips.Add(clip);
+			m_endTime = loop ? float.MaxValue : Time.time + clip.length;
+		}
+		public void Stop() { m_endTime = float.MinValue; }
+		public void PlayOneShot(AudioClip clip) { PlayOneShot(clip, 1f); }
+		public void PlayOneShot(AudioClip clip, float volumeScale) { if (clip != null) EngineHost.playedClips.Add(clip); }
+		public static void PlayClipAtPoint(AudioClip clip, Vector3 position) { if (clip != null) EngineHost.playedClips.Add(clip); }
+	}
+
+	public sealed class AnimationEvent
+	{
+		public float time;
+		public string functionName = "";
+		public string stringParameter = "";
+	}
+}

@@ -1,0 +1,131 @@
+// Stands in for the Unity engine (UnityEngine): the player's services: Application, PlayerPrefs,
+// Debug (to the console), Screen, Profiler, Physics (no colliders exist) and Social (the sign-in
+// service is not rebuilt: the local user is the id the host sets in EngineHost.userId).
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+
+namespace UnityEngine
+{
+	public enum RuntimePlatform
+	{
+		OSXEditor = 0, OSXPlayer = 1, WindowsPlayer = 2, WindowsEditor = 7, IPhonePlayer = 8, Android = 11, LinuxPlayer = 13
+	}
+
+	public static class Application
+	{
+		static string s_dataPath = Path.Combine(Path.GetTempPath(), "UnityEngineStandIn");
+		static string s_persistentDataPath = s_dataPath;
+		public static string dataPath { get { return s_dataPath; } internal set { s_dataPath = value; } }
+		public static string persistentDataPath { get { return s_persistentDataPath; } internal set { s_persistentDataPath = value; } }
+		public static RuntimePlatform platform { get; set; } = RuntimePlatform.LinuxPlayer;
+	}
+
+	public static class Screen
+	{
+		public static int width { get; set; } = 1334;
+		public static int height { get; set; } = 750;
+	}
+
+	// Kept in memory; Save() writes them to persistentDataPath/PlayerPrefs.txt, read back by EngineHost.SetDataFolder.
+	public static class PlayerPrefs
+	{
+		internal static readonly Dictionary<string, object> s_prefs = new Dictionary<string, object>();
+		static string FilePath { get { return Path.Combine(Application.persistentDataPath, "PlayerPrefs.txt"); } }
+
+		public static void SetString(string key, string value) { s_prefs[key] = value; }
+		public static void SetInt(string key, int value) { s_prefs[key] = value; }
+		public static void SetFloat(string key, float value) { s_prefs[key] = value; }
+		public static string GetString(string key) { return GetString(key, ""); }
+		public static string GetString(string key, string defaultValue) { return Get(key, defaultValue); }
+		public static int GetInt(string key) { return GetInt(key, 0); }
+		public static int GetInt(string key, int defaultValue) { return Get(key, defaultValue); }
+		public static float GetFloat(string key) { return GetFloat(key, 0f); }
+		public static float GetFloat(string key, float defaultValue) { return Get(key, defaultValue); }
+		public static bool HasKey(string key) { return s_prefs.ContainsKey(key); }
+		public static void DeleteKey(string key) { s_prefs.Remove(key); }
+		public static void DeleteAll() { s_prefs.Clear(); }
+
+		static T Get<T>(string key, T defaultValue)
+		{
+			object v;
+			return s_prefs.TryGetValue(key, out v) && v is T ? (T)v : defaultValue;
+		}
+
+		public static void Save()
+		{
+			Directory.CreateDirectory(Application.persistentDataPath);
+			File.WriteAllLines(FilePath, s_prefs.Select(p => (p.Value is int ? "i" : p.Value is float ? "f" : "s") + "\t"
+				+ Uri.EscapeDataString(p.Key) + "\t" + Uri.EscapeDataString(Convert.ToString(p.Value, CultureInfo.InvariantCulture))));
+		}
+
+		internal static void Load()
+		{
+			s_prefs.Clear();
+			if (!File.Exists(FilePath)) return;
+			foreach (string line in File.ReadAllLines(FilePath))
+			{
+				string[] f = line.Split('\t');
+				if (f.Length != 3) continue;
+				string key = Uri.UnescapeDataString(f[1]), value = Uri.UnescapeDataString(f[2]);
+				s_prefs[key] = f[0] == "i" ? int.Parse(value, CultureInfo.InvariantCulture)
+					: f[0] == "f" ? (object)float.Parse(value, CultureInfo.InvariantCulture) : value;
+			}
+		}
+	}
+
+	public static class Debug
+	{
+		public static bool isDebugBuild { get; set; } = true;
+		public static void Log(object message) { Console.WriteLine(message); }
+		public static void Log(object message, Object context) { Log(message); }
+		public static void LogWarning(object message) { Console.WriteLine("Warning: " + message); }
+		public static void LogWarning(object message, Object context) { LogWarning(message); }
+		public static void LogError(object message)
+		{
+			Console.Error.WriteLine("Error: " + message);
+			EngineHost.errors.Add(Convert.ToString(message));
+		}
+		public static void LogError(object message, Object context) { LogError(message); }
+		public static void LogException(Exception exception) { LogError(exception); }
+		public static void Break() { Console.WriteLine("Debug.Break"); }
+		public static void DebugBreak() { Console.WriteLine("Debug.DebugBreak"); }
+		public static void DrawLine(Vector3 start, Vector3 end, Color color) { }
+	}
+
+	public static class Profiler
+	{
+		public static int GetRuntimeMemorySize(Object o)
+		{
+			Texture t = o as Texture;
+			TextAsset a = o as TextAsset;
+			return t != null ? t.width * t.height * 4 : a != null ? a.bytes.Length : 0;
+		}
+		public static uint GetTotalAllocatedMemory() { return (uint)Math.Min(GC.GetTotalMemory(false), uint.MaxValue); }
+	}
+
+	public static class Physics
+	{
+		public static bool CheckCapsule(Vector3 start, Vector3 end, float radius, int layermask) { return false; }
+	}
+
+	public interface ILocalUser
+	{
+		string id { get; }
+		bool authenticated { get; }
+		void Authenticate(Action<bool> callback);
+	}
+
+	public static class Social
+	{
+		sealed class LocalUser : ILocalUser
+		{
+			public string id { get { return EngineHost.userId; } }
+			public bool authenticated { get { return !string.IsNullOrEmpty(id) && id != "0"; } }
+			public void Authenticate(Action<bool> callback) { callback(authenticated); }
+		}
+		public static ILocalUser localUser { get; } = new LocalUser();
+	}
+}

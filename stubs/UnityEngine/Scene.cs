@@ -1,0 +1,236 @@
+// Stands in for the Unity engine (UnityEngine): GameObject, Component, Behaviour, MonoBehaviour
+// and Transform, with a real hierarchy (local and world position, rotation, scale) and the engine
+// messages (Awake, OnEnable, OnDisable, ...) sent through EngineHost. No renderer, no physics.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+
+namespace UnityEngine
+{
+	public sealed class GameObject : Object
+	{
+		[ThreadStatic] internal static GameObject s_adding;
+		internal readonly List<Component> m_components = new List<Component>();
+		internal bool m_activeSelf = true;
+		internal bool m_isAsset, m_dying;	// a prefab: never active in the scene, gets no messages
+		Transform m_transform;
+		public string tag = "Untagged";
+		public int layer;
+
+		public GameObject() : this("New Game Object") { }
+		public GameObject(string name)
+		{
+			this.name = name;
+			m_transform = (Transform)AddComponentInternal(typeof(Transform), false);
+		}
+		public GameObject(string name, params Type[] components) : this(name)
+		{
+			foreach (Type t in components) AddComponent(t);
+		}
+
+		public Transform transform { get { return m_transform; } }
+		public GameObject gameObject { get { return this; } }
+		public bool activeSelf { get { return m_activeSelf; } }
+		public bool activeInHierarchy
+		{
+			get
+			{
+				if (!m_activeSelf || m_destroyed) return false;
+				Transform p = m_transform.m_parent;
+				return p == null ? !m_isAsset : p.gameObject.activeInHierarchy;
+			}
+		}
+
+		public void SetActive(bool value)
+		{
+			if (value == m_activeSelf) return;
+			bool was = activeInHierarchy;
+			m_activeSelf = value;
+			if (was != activeInHierarchy) EngineHost.Activate(this, !was);
+		}
+
+		public Component AddComponent(Type type) { return AddComponentInternal(type, true); }
+		public T AddComponent<T>() where T : Component { return (T)AddComponentInternal(typeof(T), true); }
+
+		internal Component AddComponentInternal(Type type, bool required)
+		{
+			if (required)
+			{
+				foreach (RequireComponent r in type.GetCustomAttributes(typeof(RequireComponent), true))
+				{
+					if (r.m_Type0 != null && GetComponent(r.m_Type0) == null) AddComponent(r.m_Type0);
+					if (r.m_Type1 != null && GetComponent(r.m_Type1) == null) AddComponent(r.m_Type1);
+				}
+			}
+			GameObject before = s_adding;
+			s_adding = this;
+			Component c;
+			try { c = (Component)Activator.CreateInstance(type, true); }
+			finally { s_adding = before; }
+			m_components.Add(c);
+			MonoBehaviour mb = c as MonoBehaviour;
+			if (mb != null)
+			{
+				EngineHost.s_behaviours.Add(mb);
+				if (activeInHierarchy) EngineHost.Wake(mb);
+			}
+			return c;
+		}
+
+		public Component GetComponent(Type type)
+		{
+			foreach (Component c in m_components) if (type.IsInstanceOfType(c)) return c;
+			return null;
+		}
+		public T GetComponent<T>() { return (T)(object)GetComponent(typeof(T)); }
+		public T[] GetComponentsInChildren<T>() { return GetComponentsInChildren<T>(false); }
+		public T[] GetComponentsInChildren<T>(bool includeInactive)
+		{
+			var list = new List<T>();
+			bool active = true;
+			for (Transform p = m_transform.m_parent; p != null; p = p.m_parent) active &= p.gameObject.m_activeSelf;
+			if (includeInactive || active) Collect(this, includeInactive, list);
+			return list.ToArray();
+		}
+		static void Collect<T>(GameObject go, bool includeInactive, List<T> list)
+		{
+			if (!includeInactive && !go.m_activeSelf) return;
+			foreach (Component c in go.m_components) if (c is T) list.Add((T)(object)c);
+			foreach (Transform t in go.m_transform.m_children) Collect(t.gameObject, includeInactive, list);
+		}
+
+		public void SendMessage(string methodName) { SendMessage(methodName, null, SendMessageOptions.RequireReceiver); }
+		public void SendMessage(string methodName, object value) { SendMessage(methodName, value, SendMessageOptions.RequireReceiver); }
+		public void SendMessage(string methodName, object value, SendMessageOptions options)
+		{
+			bool received = false;
+			foreach (Component c in m_components.ToArray())
+				if (c is MonoBehaviour && !c.m_destroyed) received |= EngineHost.Send((MonoBehaviour)c, methodName, value, true);
+			if (!received && options == SendMessageOptions.RequireReceiver)
+				Debug.LogError("SendMessage " + methodName + " has no receiver!");
+		}
+	}
+
+	public class Component : Object
+	{
+		internal GameObject m_gameObject;
+		public Component() { m_gameObject = GameObject.s_adding; }
+
+		internal override string GetName() { return m_gameObject.name; }
+		internal override void SetName(string value) { m_gameObject.name = value; }
+		public GameObject gameObject { get { return m_gameObject; } }
+		public Transform transform { get { return m_gameObject.transform; } }
+		public Camera camera { get { return GetComponent<Camera>(); } }
+		public string tag { get { return m_gameObject.tag; } set { m_gameObject.tag = value; } }
+		public Component GetComponent(Type type) { return m_gameObject.GetComponent(type); }
+		public T GetComponent<T>() { return m_gameObject.GetComponent<T>(); }
+		public T[] GetComponentsInChildren<T>() { return m_gameObject.GetComponentsInChildren<T>(false); }
+		public T[] GetComponentsInChildren<T>(bool includeInactive) { return m_gameObject.GetComponentsInChildren<T>(includeInactive); }
+		public void SendMessage(string methodName) { m_gameObject.SendMessage(methodName); }
+		public void SendMessage(string methodName, object value) { m_gameObject.SendMessage(methodName, value); }
+		public void SendMessage(string methodName, object value, SendMessageOptions options) { m_gameObject.SendMessage(methodName, value, options); }
+	}
+
+	public class Behaviour : Component
+	{
+		internal bool m_enabled = true;
+		public bool enabled
+		{
+			get { return m_enabled; }
+			set
+			{
+				if (value == m_enabled) return;
+				m_enabled = value;
+				MonoBehaviour mb = this as MonoBehaviour;
+				if (mb != null && mb.m_awoken && !m_destroyed && gameObject.activeInHierarchy)
+					EngineHost.Send(mb, value ? "OnEnable" : "OnDisable", null, false);
+			}
+		}
+	}
+
+	public class MonoBehaviour : Behaviour
+	{
+		internal bool m_awoken, m_started;
+
+		public Coroutine StartCoroutine(IEnumerator routine)
+		{
+			if (routine == null) throw new NullReferenceException("StartCoroutine: routine is null");
+			if (!gameObject.activeInHierarchy)
+			{
+				Debug.LogError("Coroutine couldn't be started because the game object '" + name + "' is inactive!");
+				return null;
+			}
+			return EngineHost.StartRoutine(this, routine);
+		}
+	}
+
+	public class Transform : Component, IEnumerable
+	{
+		internal Transform m_parent;
+		internal readonly List<Transform> m_children = new List<Transform>();
+		internal Vector3 m_localPosition = Vector3.zero, m_localScale = Vector3.one;
+		internal Quaternion m_localRotation = Quaternion.identity;
+
+		public Vector3 localPosition { get { return m_localPosition; } set { m_localPosition = value; } }
+		public Quaternion localRotation { get { return m_localRotation; } set { m_localRotation = value; } }
+		public Vector3 localScale { get { return m_localScale; } set { m_localScale = value; } }
+		public Vector3 position
+		{
+			get { return m_parent == null ? m_localPosition : m_parent.TransformPoint(m_localPosition); }
+			set { m_localPosition = m_parent == null ? value : m_parent.InverseTransformPoint(value); }
+		}
+		public Quaternion rotation
+		{
+			get { return m_parent == null ? m_localRotation : m_parent.rotation * m_localRotation; }
+			set { m_localRotation = m_parent == null ? value : Quaternion.Inverse(m_parent.rotation) * value; }
+		}
+		public Vector3 lossyScale { get { return m_parent == null ? m_localScale : Vector3.Scale(m_parent.lossyScale, m_localScale); } }
+		public Vector3 forward { get { return rotation * Vector3.forward; } }
+
+		public Transform parent { get { return m_parent; } set { SetParent(value, true); } }
+		public void SetParent(Transform p) { SetParent(p, true); }
+		public void SetParent(Transform p, bool worldPositionStays)
+		{
+			if (ReferenceEquals(p, m_parent)) return;
+			for (Transform a = p; a != null; a = a.m_parent)
+				if (a == this) { Debug.LogError("SetParent: a transform can't be its own ancestor"); return; }
+			Vector3 wp = position, ws = lossyScale;
+			Quaternion wr = rotation;
+			bool was = gameObject.activeInHierarchy;
+			if (m_parent != null) m_parent.m_children.Remove(this);
+			m_parent = p;
+			if (p != null) p.m_children.Add(this);
+			if (worldPositionStays)
+			{
+				position = wp;
+				rotation = wr;
+				Vector3 ps = p == null ? Vector3.one : p.lossyScale;
+				m_localScale = new Vector3(Div(ws.x, ps.x), Div(ws.y, ps.y), Div(ws.z, ps.z));
+			}
+			if (was != gameObject.activeInHierarchy) EngineHost.Activate(gameObject, !was);
+		}
+		static float Div(float a, float b) { return b == 0f ? 0f : a / b; }
+
+		public int childCount { get { return m_children.Count; } }
+		public Transform GetChild(int index) { return m_children[index]; }
+		public IEnumerator GetEnumerator() { return m_children.ToArray().GetEnumerator(); }
+
+		public Vector3 TransformPoint(Vector3 p)
+		{
+			Vector3 v = m_localPosition + m_localRotation * Vector3.Scale(m_localScale, p);
+			return m_parent == null ? v : m_parent.TransformPoint(v);
+		}
+		public Vector3 InverseTransformPoint(Vector3 p)
+		{
+			Vector3 v = m_parent == null ? p : m_parent.InverseTransformPoint(p);
+			v = Quaternion.Inverse(m_localRotation) * (v - m_localPosition);
+			return new Vector3(Div(v.x, m_localScale.x), Div(v.y, m_localScale.y), Div(v.z, m_localScale.z));
+		}
+		public void LookAt(Transform target) { LookAt(target.position); }
+		public void LookAt(Vector3 worldPosition)
+		{
+			Vector3 dir = worldPosition - position;
+			if (dir != Vector3.zero) rotation = Quaternion.LookRotation(dir, Vector3.up);
+		}
+	}
+}
