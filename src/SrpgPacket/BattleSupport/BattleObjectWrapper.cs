@@ -1678,7 +1678,7 @@ namespace SrpgPacket.BattleSupport
 
 				// SubSkillType
 				AddHpNoti sendData = null;
-                if (buff.SubSkillType == E_SUB_SKILL_TYPE.NONE ||
+                if (buff.SubSkillType == E_SUB_SKILL_TYPE.HP ||
 				    buff.SubSkillType == E_SUB_SKILL_TYPE.DOT_DAMAGE)
 				{
 					sendData =

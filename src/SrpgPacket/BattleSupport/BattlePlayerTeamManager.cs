@@ -394,9 +394,14 @@ namespace SrpgPacket.BattleSupport
         {
             // 結果データが届く前に保持しているデータをクリアする
             this.ClearActionResultList();
-            // Only helper units are taken out of BattleObjects. CommonBattleObjects and the tile
-            // grid keep them.
+            // Helper units are taken out of BattleObjects; the tile grid keeps them until ReviveAll.
+            // The server's units then take the place of the ones with the same card UIDs.
             this.BattleObjects.RemoveAll(e => e.BattleObject.IsFriend);
+            for (int i = 0; i < battleObjects.Count; i++)
+            {
+                this.Replace(battleObjects[i]);
+            }
+            this.CommonBattleObjects = this.BattleObjects.Select(e => e.BattleObject).ToList();
         }
 
         /// <summary>

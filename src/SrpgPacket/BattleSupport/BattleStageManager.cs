@@ -1721,6 +1721,7 @@ namespace SrpgPacket.BattleSupport
             if((requestToServer==true)&&(req.BattlePositionID == "NORMAL_PVP"))
             {
                 CheckGetBattlePositionReq serverReq = new CheckGetBattlePositionReq();
+                serverReq.BattlePositionID = req.BattlePositionID;
                 m_systemManager.SendPacket<CheckGetBattlePositionReq>(serverReq, UpdateCheckGetBattlePositionAck);
                 return ack;
                 
@@ -1745,6 +1746,7 @@ namespace SrpgPacket.BattleSupport
                     if (req.BattlePositionID == "COMMON")
                     {
                         CheckGetBattlePositionReq serverReq = new CheckGetBattlePositionReq();
+                        serverReq.BattlePositionID = req.BattlePositionID;
                         m_systemManager.SendPacket<CheckGetBattlePositionReq>(serverReq, UpdateCheckGetBattlePositionAck);
                     }
                     else

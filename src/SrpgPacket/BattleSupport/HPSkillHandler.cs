@@ -192,6 +192,10 @@ namespace SrpgPacket.BattleSupport
 			var applyValue = Math.Abs(actionManager.GetApplyValue());
 			if (isAttackSkill)
 			{
+				if (actionManager.IsBaseSkill)
+				{
+					actionManager.Caster.CheckConditionPassive(E_CONDITION_TYPE.BEFORE_ATTACKING, actionManager);
+				}
 				if (target.IsImmune)
 				{
 					applyValue = 0;
@@ -225,10 +229,6 @@ namespace SrpgPacket.BattleSupport
 				// The shields have to be changed before the after-attacking passives run, so that
 				// those passives see the final HP and shield state.
 				target.RemoveUsedShields();
-				if (actionManager.IsBaseSkill)
-				{
-					actionManager.Caster.CheckConditionPassive(E_CONDITION_TYPE.BEFORE_ATTACKING, actionManager);
-				}
 				if (actionManager.IsBaseSkill)
 				{
 					actionManager.Caster.CheckConditionPassive(E_CONDITION_TYPE.AFTER_ATTACKING, actionManager);
