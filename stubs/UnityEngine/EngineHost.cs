@@ -165,6 +165,7 @@ namespace UnityEngine
 				if (routine != null && mb.gameObject.activeInHierarchy) StartRoutine(mb, routine);
 			}
 			catch (TargetInvocationException e) { Debug.LogException(e.InnerException); }
+			catch (ArgumentException e) { Debug.LogException(e); }
 			return true;
 		}
 
@@ -175,7 +176,18 @@ namespace UnityEngine
 				mb.m_awoken = true;
 				Send(mb, "Awake", null, false);
 			}
-			if (mb.m_enabled && !mb.m_destroyed && mb.gameObject.activeInHierarchy) Send(mb, "OnEnable", null, false);
+			if (mb.m_enabled && !mb.m_live && !mb.m_destroyed && mb.gameObject.activeInHierarchy)
+			{
+				mb.m_live = true;
+				Send(mb, "OnEnable", null, false);
+			}
+		}
+
+		internal static void Disable(MonoBehaviour mb)
+		{
+			if (!mb.m_live) return;
+			mb.m_live = false;
+			Send(mb, "OnDisable", null, false);
 		}
 
 		// go's activeInHierarchy has just become 'active': tell the scripts under it that follow it.
@@ -186,7 +198,7 @@ namespace UnityEngine
 				MonoBehaviour mb = c as MonoBehaviour;
 				if (mb == null || mb.m_destroyed || go.activeInHierarchy != active) continue;
 				if (active) Wake(mb);
-				else if (mb.m_enabled && mb.m_awoken) Send(mb, "OnDisable", null, false);
+				else Disable(mb);
 			}
 			if (!active) foreach (Coroutine c in s_coroutines) if (c.m_owner.gameObject == go) c.m_done = true;
 			foreach (Transform t in go.transform.m_children.ToArray())
@@ -221,7 +233,7 @@ namespace UnityEngine
 			MonoBehaviour mb = c as MonoBehaviour;
 			if (mb != null && mb.m_awoken)
 			{
-				if (mb.m_enabled && mb.gameObject.activeInHierarchy) Send(mb, "OnDisable", null, false);
+				Disable(mb);
 				if (!c.m_destroyed) Send(mb, "OnDestroy", null, false);
 			}
 			c.gameObject.m_components.Remove(c);

@@ -130,7 +130,7 @@ namespace UnityEngine
 			{
 				foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
 				{
-					if (f.IsInitOnly || f.IsNotSerialized) continue;
+					if (f.IsInitOnly || f.IsDefined(typeof(NonSerializedAttribute), false)) continue;
 					if (!f.IsPublic && !f.IsDefined(typeof(SerializeField), true)) continue;
 					object v = CopyValue(f.GetValue(src), map, 0);
 					if (v != Skip) f.SetValue(dst, v);
@@ -169,7 +169,7 @@ namespace UnityEngine
 				}
 				return n;
 			}
-			if (!t.IsSerializable || t.Assembly == typeof(object).Assembly) return Skip;
+			if (!t.IsDefined(typeof(SerializableAttribute), false) || (t.Namespace ?? "").StartsWith("System")) return Skip;
 			object copy;
 			try { copy = Activator.CreateInstance(t, true); }
 			catch (MissingMethodException) { copy = RuntimeHelpers.GetUninitializedObject(t); }

@@ -105,7 +105,7 @@ namespace UnityEngine
 		{
 			bool received = false;
 			foreach (Component c in m_components.ToArray())
-				if (c is MonoBehaviour && !c.m_destroyed) received |= EngineHost.Send((MonoBehaviour)c, methodName, value, true);
+				if (c is MonoBehaviour && !c.m_destroyed) received |= EngineHost.Send((MonoBehaviour)c, methodName, value, value != null);
 			if (!received && options == SendMessageOptions.RequireReceiver)
 				Debug.LogError("SendMessage " + methodName + " has no receiver!");
 		}
@@ -142,15 +142,16 @@ namespace UnityEngine
 				if (value == m_enabled) return;
 				m_enabled = value;
 				MonoBehaviour mb = this as MonoBehaviour;
-				if (mb != null && mb.m_awoken && !m_destroyed && gameObject.activeInHierarchy)
-					EngineHost.Send(mb, value ? "OnEnable" : "OnDisable", null, false);
+				if (mb == null) return;
+				if (!value) EngineHost.Disable(mb);
+				else if (mb.m_awoken) EngineHost.Wake(mb);
 			}
 		}
 	}
 
 	public class MonoBehaviour : Behaviour
 	{
-		internal bool m_awoken, m_started;
+		internal bool m_awoken, m_started, m_live;	// m_live: OnEnable sent, OnDisable not yet
 
 		public Coroutine StartCoroutine(IEnumerator routine)
 		{
