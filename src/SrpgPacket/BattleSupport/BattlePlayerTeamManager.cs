@@ -756,12 +756,16 @@ namespace SrpgPacket.BattleSupport
 
         public virtual void ApplyPassiveSkills()
         {
-            // All passives are cleared and re-applied first. Dynamic passives and stats follow in
-            // a second pass, so cross-unit effects see every unit's base passives.
+            // All passives are cleared first, then re-applied, so a passive that one unit puts on
+            // its allies is not cleared again by a later unit. Dynamic passives and stats follow in
+            // a last pass, so cross-unit effects see every unit's base passives.
+            for (int i = 0; i < this.BattleObjects.Count; i++)
+            {
+                this.BattleObjects[i].ClearPassiveSkills();
+            }
             for (int i = 0; i < this.BattleObjects.Count; i++)
             {
                 var battleObject = this.BattleObjects[i];
-                battleObject.ClearPassiveSkills();
                 battleObject.ApplyPassiveSkills();
             }
 

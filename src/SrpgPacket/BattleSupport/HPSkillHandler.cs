@@ -163,7 +163,7 @@ namespace SrpgPacket.BattleSupport
 				applyValue += (int)
 					(applyValue * (passiveDealAmount / (float)GameConfig.Instance.PERCENT_UNIT));
 			}
-			var passiveTieAmount = actionManager.Target.GetPassiveAmount(
+			var passiveTieAmount = target.GetPassiveAmount(
 				E_SUB_SKILL_TYPE.ATTACKED_DAMAGE_RATE);
 			if (passiveTieAmount != 0)
 			{
