@@ -5,12 +5,11 @@ using System;
 
 namespace UnityEngine
 {
+	// An orthographic camera (as NGUI's are): only the maths of its view.
 	public class Camera : Behaviour
 	{
 		[SerializeField] Rect m_rect = new Rect(0f, 0f, 1f, 1f);
-		public bool orthographic = true;
 		public float orthographicSize = 5f;
-		public float fieldOfView = 60f;
 
 		public Rect rect { get { return m_rect; } set { m_rect = value; } }
 
@@ -35,10 +34,9 @@ namespace UnityEngine
 		{
 			float w = m_rect.width * Screen.width, h = m_rect.height * Screen.height;
 			Vector3 v = Quaternion.Inverse(transform.rotation) * (position - transform.position);
-			float halfH = orthographic ? orthographicSize : v.z * (float)Math.Tan(fieldOfView * 0.5f * Mathf.Deg2Rad);
-			float halfW = halfH * w / h;
+			float halfW = orthographicSize * w / h;
 			return new Vector3(m_rect.x * Screen.width + (v.x / halfW * 0.5f + 0.5f) * w,
-				m_rect.y * Screen.height + (v.y / halfH * 0.5f + 0.5f) * h, v.z);
+				m_rect.y * Screen.height + (v.y / orthographicSize * 0.5f + 0.5f) * h, v.z);
 		}
 	}
 
@@ -58,8 +56,6 @@ namespace UnityEngine
 	public class AudioSource : Behaviour
 	{
 		public AudioClip clip;
-		public float volume = 1f;
-		public bool loop;
 		float m_endTime = float.MinValue;
 
 		public bool isPlaying { get { return Time.time < m_endTime; } }
@@ -67,7 +63,7 @@ namespace UnityEngine
 		{
 			if (clip == null) return;
 			EngineHost.playedClips.Add(clip);
-			m_endTime = loop ? float.MaxValue : Time.time + clip.length;
+			m_endTime = Time.time + clip.length;
 		}
 		public void Stop() { m_endTime = float.MinValue; }
 		public void PlayOneShot(AudioClip clip) { PlayOneShot(clip, 1f); }

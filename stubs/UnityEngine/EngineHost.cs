@@ -279,7 +279,7 @@ namespace UnityEngine
 	{
 		public static float time { get; internal set; }
 		public static float deltaTime { get; internal set; }
-		public static int frameCount { get; internal set; }
+		internal static int frameCount;
 	}
 
 	public class YieldInstruction { }

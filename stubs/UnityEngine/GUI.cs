@@ -7,7 +7,7 @@ namespace UnityEngine
 
 	public class GUIStyleState
 	{
-		public Color textColor = Color.black;
+		public Color textColor = new Color(0f, 0f, 0f);
 	}
 
 	public class GUIStyle

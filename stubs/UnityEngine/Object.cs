@@ -179,7 +179,6 @@ namespace UnityEngine
 	}
 
 	public enum HideFlags { None = 0, HideInHierarchy = 1, HideInInspector = 2, DontSave = 4, NotEditable = 8, HideAndDontSave = 13 }
-	public enum SendMessageOptions { RequireReceiver = 0, DontRequireReceiver = 1 }
 	public enum TextAnchor { UpperLeft, UpperCenter, UpperRight, MiddleLeft, MiddleCenter, MiddleRight, LowerLeft, LowerCenter, LowerRight }
 
 	[AttributeUsage(AttributeTargets.Field)]

@@ -80,7 +80,6 @@ namespace UnityEngine
 	{
 		public static bool isDebugBuild { get; set; } = true;
 		public static void Log(object message) { Console.WriteLine(message); }
-		public static void Log(object message, Object context) { Log(message); }
 		public static void LogWarning(object message) { Console.WriteLine("Warning: " + message); }
 		public static void LogWarning(object message, Object context) { LogWarning(message); }
 		public static void LogError(object message)
@@ -88,7 +87,6 @@ namespace UnityEngine
 			Console.Error.WriteLine("Error: " + message);
 			EngineHost.errors.Add(Convert.ToString(message));
 		}
-		public static void LogError(object message, Object context) { LogError(message); }
 		public static void LogException(Exception exception) { LogError(exception); }
 		public static void Break() { Console.WriteLine("Debug.Break"); }
 		public static void DebugBreak() { Console.WriteLine("Debug.DebugBreak"); }
