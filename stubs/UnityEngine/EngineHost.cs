@@ -5,7 +5,8 @@
 //                                                            (files for Resources.Load go under dataPath/Resources/)
 //   EngineHost.CreatePrefab(name)                 a GameObject that is an asset: its scripts get no messages
 //   EngineHost.RegisterResource(path, obj)        Resources.Load(path) returns obj (a GameObject becomes a prefab)
-//   EngineHost.Step(deltaTime)                    one frame: Start, Update, coroutines, LateUpdate, OnGUI, destroys
+//   EngineHost.Step(deltaTime)                    one frame: Start, Update, coroutines, LateUpdate, OnGUI, then the
+//                                                 Destroy calls made since the last frame take effect
 //   EngineHost.Reset()                            destroys the whole scene; clears time, prefs in memory, records,
 //                                                 resources and the host settings below (not the data folder)
 //   EngineHost.PressButton(text)                  the next GUI button or toggle drawn with this text is pressed
@@ -29,7 +30,6 @@ namespace UnityEngine
 		internal static readonly List<Object> s_pendingDestroy = new List<Object>();
 		internal static readonly Dictionary<string, Object> s_resources = new Dictionary<string, Object>();
 		internal static readonly HashSet<string> s_pressed = new HashSet<string>();
-		internal static bool s_inFrame;
 
 		public static readonly List<string> guiTexts = new List<string>();
 		public static readonly List<AudioClip> playedClips = new List<AudioClip>();
@@ -65,7 +65,6 @@ namespace UnityEngine
 			Time.deltaTime = deltaTime;
 			Time.time += deltaTime;
 			Time.frameCount++;
-			s_inFrame = true;
 			try
 			{
 				foreach (MonoBehaviour mb in s_behaviours.ToArray())
@@ -89,7 +88,6 @@ namespace UnityEngine
 			}
 			finally
 			{
-				s_inFrame = false;
 				Object[] pending = s_pendingDestroy.ToArray();
 				s_pendingDestroy.Clear();
 				foreach (Object o in pending) if (!o.m_destroyed) DestroyNow(o);

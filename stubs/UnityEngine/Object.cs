@@ -40,12 +40,11 @@ namespace UnityEngine
 		public static bool operator !=(Object a, Object b) { return !(a == b); }
 		public static implicit operator bool(Object o) { return !IsNull(o); }
 
-		// Destroy waits for the end of the current frame (EngineHost.Step); outside a frame it acts at once.
+		// As in the engine, Destroy waits for the end of the frame (the end of the current or next EngineHost.Step),
+		// so that a caller may go on walking its lists; DestroyImmediate acts at once.
 		public static void Destroy(Object obj)
 		{
-			if (IsNull(obj)) return;
-			if (EngineHost.s_inFrame) EngineHost.s_pendingDestroy.Add(obj);
-			else EngineHost.DestroyNow(obj);
+			if (!IsNull(obj)) EngineHost.s_pendingDestroy.Add(obj);
 		}
 		public static void DestroyImmediate(Object obj) { if (!IsNull(obj)) EngineHost.DestroyNow(obj); }
 		public static void DontDestroyOnLoad(Object target) { }
