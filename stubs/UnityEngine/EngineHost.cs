@@ -71,7 +71,7 @@ namespace UnityEngine
 				{
 					if (mb.m_started || !mb.m_awoken || !Runs(mb)) continue;
 					mb.m_started = true;
-					Send(mb, "Start", null, false);
+					Send(mb, "Start");
 				}
 				Each("Update");
 				foreach (Coroutine c in s_coroutines.ToArray())
@@ -127,34 +127,37 @@ namespace UnityEngine
 		static void Each(string message)
 		{
 			foreach (MonoBehaviour mb in s_behaviours.ToArray())
-				if (mb.m_started && Runs(mb)) Send(mb, message, null, false);
+				if (mb.m_started && Runs(mb)) Send(mb, message);
 		}
 
 		// Engine messages: found by name on the script's class and its bases, public or not.
-		static readonly Dictionary<string, MethodInfo> s_methods = new Dictionary<string, MethodInfo>();
+		static readonly Dictionary<(Type, string, int), MethodInfo> s_methods = new Dictionary<(Type, string, int), MethodInfo>();
 
-		static MethodInfo Find(Type type, string name, bool withArg)
+		// want: 0 = no parameter only (engine messages), 1 = one parameter preferred, else none (SendMessage with
+		// a value), 2 = none preferred, else one (SendMessage without a value).
+		static MethodInfo Find(Type type, string name, int want)
 		{
-			string key = type.FullName + ":" + name + ":" + withArg;
 			MethodInfo found;
-			if (s_methods.TryGetValue(key, out found)) return found;
+			if (s_methods.TryGetValue((type, name, want), out found)) return found;
 			for (Type t = type; found == null && t != typeof(MonoBehaviour); t = t.BaseType)
 			{
 				foreach (MethodInfo m in t.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
 				{
 					if (m.Name != name || m.IsGenericMethodDefinition) continue;
 					int n = m.GetParameters().Length;
-					if (n == (withArg ? 1 : 0)) { found = m; break; }
-					if (n <= 1 && found == null) found = m;
+					if (n == (want == 1 ? 1 : 0)) { found = m; break; }
+					if (want != 0 && n <= 1 && found == null) found = m;
 				}
 			}
-			s_methods[key] = found;
+			s_methods[(type, name, want)] = found;
 			return found;
 		}
 
-		internal static bool Send(MonoBehaviour mb, string name, object arg, bool withArg)
+		internal static bool Send(MonoBehaviour mb, string name) { return Send(mb, name, null, 0); }
+
+		internal static bool Send(MonoBehaviour mb, string name, object arg, int want)
 		{
-			MethodInfo m = Find(mb.GetType(), name, withArg);
+			MethodInfo m = Find(mb.GetType(), name, want);
 			if (m == null) return false;
 			try
 			{
@@ -172,12 +175,12 @@ namespace UnityEngine
 			if (!mb.m_awoken)
 			{
 				mb.m_awoken = true;
-				Send(mb, "Awake", null, false);
+				Send(mb, "Awake");
 			}
 			if (mb.m_enabled && !mb.m_live && !mb.m_destroyed && mb.gameObject.activeInHierarchy)
 			{
 				mb.m_live = true;
-				Send(mb, "OnEnable", null, false);
+				Send(mb, "OnEnable");
 			}
 		}
 
@@ -185,7 +188,7 @@ namespace UnityEngine
 		{
 			if (!mb.m_live) return;
 			mb.m_live = false;
-			Send(mb, "OnDisable", null, false);
+			Send(mb, "OnDisable");
 		}
 
 		// go's activeInHierarchy has just become 'active': tell the scripts under it that follow it.
@@ -232,7 +235,7 @@ namespace UnityEngine
 			if (mb != null && mb.m_awoken)
 			{
 				Disable(mb);
-				if (!c.m_destroyed) Send(mb, "OnDestroy", null, false);
+				if (!c.m_destroyed) Send(mb, "OnDestroy");
 			}
 			c.gameObject.m_components.Remove(c);
 			if (mb != null) s_behaviours.Remove(mb);

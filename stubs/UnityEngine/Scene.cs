@@ -100,7 +100,7 @@ namespace UnityEngine
 		{
 			bool received = false;
 			foreach (Component c in m_components.ToArray())
-				if (c is MonoBehaviour && !c.m_destroyed) received |= EngineHost.Send((MonoBehaviour)c, methodName, value, value != null);
+				if (c is MonoBehaviour && !c.m_destroyed) received |= EngineHost.Send((MonoBehaviour)c, methodName, value, value != null ? 1 : 2);
 			if (!received) Debug.LogError("SendMessage " + methodName + " has no receiver!");
 		}
 	}
