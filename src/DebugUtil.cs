@@ -7,21 +7,21 @@ public class DebugUtil
     {
         if( Debug.isDebugBuild == true || forceRelease == true ) {
             Debug.Log( szLog );
-            ScreenLog( (string)szLog );
+            ScreenLog( Convert.ToString( szLog ) );
         }
     }
     public static void Error( object szLog , bool forceRelease = false )
     {
         if( Debug.isDebugBuild == true || forceRelease == true ) {
             Debug.LogError( szLog );
-            ScreenLog( (string)szLog );
+            ScreenLog( Convert.ToString( szLog ) );
         }
     }
     public static void Warning( object szLog , bool forceRelease = false )
     {
         if( Debug.isDebugBuild == true || forceRelease == true ) {
             Debug.LogWarning( szLog );
-            ScreenLog( (string)szLog );
+            ScreenLog( Convert.ToString( szLog ) );
         }
     }
     public static void Exception( Exception e , bool forceRelease = false )
@@ -47,7 +47,7 @@ public class DebugUtil
     public static void LogDebugBreak( object szLog , bool forceRelease = false )
     {
         if( Debug.isDebugBuild == true || forceRelease == true ) {
-            Log( szLog , false );
+            Log( szLog , forceRelease );
             Debug.DebugBreak();
         }
     }
@@ -55,7 +55,7 @@ public class DebugUtil
     {
         if( Debug.isDebugBuild == true || forceRelease == true ) {
             Debug.Log( szLog );
-            ScreenLog( (string)szLog );
+            ScreenLog( Convert.ToString( szLog ) );
             Debug.Break();
         }
     }
@@ -63,7 +63,7 @@ public class DebugUtil
     {
         if( Debug.isDebugBuild == true || forceRelease == true ) {
             Debug.LogWarning( szLog );
-            ScreenLog( (string)szLog );
+            ScreenLog( Convert.ToString( szLog ) );
             Debug.Break();
         }
     }
@@ -71,7 +71,7 @@ public class DebugUtil
     {
         if( Debug.isDebugBuild == true || forceRelease == true ) {
             Debug.LogError( szLog );
-            ScreenLog( (string)szLog );
+            ScreenLog( Convert.ToString( szLog ) );
             Debug.Break();
         }
     }

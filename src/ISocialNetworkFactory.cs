@@ -21,6 +21,9 @@ public class ISocialNetworkFactory
 
 	private void BuildCommonSNS(OnSNS_CreateDelegate createDelegate)
 	{
+		// The platform's own sign-in (Social.localUser) backs the common service.
+		SNS_TYPE snsType = (Application.platform == RuntimePlatform.IPhonePlayer) ? SNS_TYPE.GameCenter : SNS_TYPE.GooglePlay;
+		createDelegate(snsType, new BaseSocialNetworkService());
 	}
 
 	/// <summary>

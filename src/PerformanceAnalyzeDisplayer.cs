@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Debug overlay with frame rates and per-type memory use; the figures refresh only when the button
+/// Debug overlay with frame rates and per-type memory use; the memory figures refresh only when the button
 /// is pressed.
 /// </summary>
 public class PerformanceAnalyzeDisplayer : MonoBehaviour
@@ -32,6 +32,12 @@ public class PerformanceAnalyzeDisplayer : MonoBehaviour
 
 	private void Update()
 	{
+		if (Time.deltaTime > 0f)
+		{
+			// FPS is this frame's rate; FPS2 is the same rate smoothed over the last frames.
+			this.FPS = 1f / Time.deltaTime;
+			this.FPS2 = (this.FPS2 == 0f) ? this.FPS : this.FPS2 * 0.9f + this.FPS * 0.1f;
+		}
 	}
 
 	private void OnGUI()

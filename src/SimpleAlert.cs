@@ -40,6 +40,13 @@ public class SimpleAlert : MonoBehaviour
 
     }
 
+    // Draws the alert until its OK button clears the message; then a new one can be shown.
+    void OnGUI()
+    {
+        DebugUtil.ProcAlert( ref strAlertMsg );
+        isShowAlert = string.IsNullOrEmpty( strAlertMsg ) == false;
+    }
+
     public void ShowMessage( string strMessage )
     {
         if( isShowAlert == true ) {

@@ -78,8 +78,8 @@ public class StepWalk
         Vector3 lastPos = m_lastPos[m_towIndex];
 
         // 이번 절대위치와 지난 절대위치를 현재 방향에 투영 시키고, 그 차이다.
-        float projPos = pos.magnitude * Mathf.Cos(Vector3.Angle(dir, pos) * Mathf.Deg2Rad);
-        float projLastPos = lastPos.magnitude * Mathf.Cos(Vector3.Angle(dir, lastPos) * Mathf.Deg2Rad);
+        float projPos = pos.magnitude * Mathf.Cos(Vector3.Angle(nVector, pos) * Mathf.Deg2Rad);
+        float projLastPos = lastPos.magnitude * Mathf.Cos(Vector3.Angle(nVector, lastPos) * Mathf.Deg2Rad);
         m_delta = dir.normalized * Mathf.Abs(projPos - projLastPos);
 
         BackupToePos(selfTransform);
@@ -176,7 +176,7 @@ public class StepWalkHelper : MonoBehaviour
         Vector3 tow = toeTransArray[m_stepWalk.towIndex].position - rootTransform.position;
         Vector3 otherTow = toeTransArray[m_stepWalk.otherTowIndex].position - rootTransform.position;
 
-        Vector3 checkLine = rootTransform.position + rootTransform.forward * 100.0f;
+        Vector3 checkLine = rootTransform.forward * 100.0f;
 
         float towDistance = Vector3.Distance(checkLine, tow);
         float otherTowDistance = Vector3.Distance(checkLine, otherTow);

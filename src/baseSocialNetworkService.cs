@@ -57,6 +57,17 @@ public class BaseSocialNetworkService : ISocialNetworkService
 	public virtual void LogIn(LogInSocialNetworkResultDelegate logInResultDelegate)
 	{
 		this.m_logInResultDelegate = logInResultDelegate;
+		UnityEngine.Social.localUser.Authenticate(this.OnAuthenticated);
+	}
+
+	protected virtual void OnAuthenticated(bool success)
+	{
+		this.authenticated = success;
+		this.authenticationState = success;
+		if (this.m_logInResultDelegate != null)
+		{
+			this.m_logInResultDelegate(success);
+		}
 	}
 
 	public void AutoLogIn(LogInSocialNetworkResultDelegate logInResultDelegate)
