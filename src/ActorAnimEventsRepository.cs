@@ -135,15 +135,15 @@ public class ActorAnimEventsRepository<T> : IAnimEventsRepository where T : Anim
 	#endregion
 
 	/// <summary>
-	/// The input list is not read. The result is a new list of aniMax items from GenerateT, and is
-	/// empty when aniMax is zero or less. The cast throws if the generator returns something that
-	/// is not a T.
+	/// The result is a new list of aniMax items: the input's own items first, then new ones from
+	/// GenerateT, and is empty when aniMax is zero or less. The cast throws if the generator
+	/// returns something that is not a T.
 	/// </summary>
 	public List<T> FixEventData(List<T> eventInfoList, int aniMax, GenerateT_DELEGETE GenerateT)
 	{
 		List<T> list = new List<T>();
 		for (int i = 0; i < aniMax; i++)
-			list.Add((T)GenerateT());
+			list.Add(i < eventInfoList.Count ? eventInfoList[i] : (T)GenerateT());
 		return list;
 	}
 

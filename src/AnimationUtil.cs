@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 
 public class AnimationUtil
 {
@@ -199,7 +200,7 @@ public class AnimationUtil
     // 排序事件列表
     public static void SortAnimEventList(ref List<AnimationEventData20> aesList)
     {
-        return;
+        aesList = aesList.OrderBy(ev => ev.time).ToList();
     }
 
     // 转换链表到数组

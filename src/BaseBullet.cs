@@ -203,7 +203,7 @@ public class BaseBullet : BaseFX
         m_targetTransform = targetTransform;
 
         // 목적지의 위치는 실제 트랜스폼의 위치로 할것(히트 트랜스폼의 위치로 하지 말것)
-        m_destPos = targetTransform.TransformPoint(Vector3.zero);
+        m_destPos = destTransform.TransformPoint(Vector3.zero);
 
         // Measured from where the bullet is now. MakeTween derives the flight time from this, so
         // it must be set before MakeTween runs.

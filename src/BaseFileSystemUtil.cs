@@ -244,9 +244,9 @@ public class BaseFileSystemUtil : MonoBehaviour
     }
 
     /// <summary>
-    /// Writes one chunk per frame and reports progress in (0,1]. Chunks are always read from index
-    /// 0, so readOffset only shortens the amount written: the last readOffset bytes are dropped
-    /// rather than the first. An empty payload writes nothing and never calls updateCb.
+    /// Writes one chunk per frame and reports progress in (0,1]. Reading starts at readOffset, so
+    /// the first readOffset bytes are skipped. An empty payload writes nothing and never calls
+    /// updateCb.
     /// </summary>
     public static IEnumerator WriteAllBytesCo(string path, byte[] bytes, WirteStateUpdateCB updateCb, FileMode mode, int readOffset)
     {
@@ -260,7 +260,7 @@ public class BaseFileSystemUtil : MonoBehaviour
 
             for (int i = 0; i < quotient; i++)
             {
-                int pos = i * splitCount;
+                int pos = readOffset + i * splitCount;
 
                 stream.Write(bytes, pos, splitCount);
                 stream.Flush();
@@ -275,7 +275,7 @@ public class BaseFileSystemUtil : MonoBehaviour
             }
             if (remainder != 0)
             {
-                int pos = quotient * splitCount;
+                int pos = readOffset + quotient * splitCount;
 
                 stream.Write(bytes, pos, remainder);
                 stream.Flush();
@@ -365,13 +365,13 @@ public class BaseFileSystemUtil : MonoBehaviour
     }
 
     //ファイル名を取得
-    //"fugafuga.jpg" <- "hogehoge/fugafuga.jpg"
+    //"fugafuga" <- "hogehoge/fugafuga.jpg"
     public static string GetFileNameWithoutExtension(string szFilePath)
     {
         int offset = szFilePath.LastIndexOf("/") + 1;
 
         string fileName = szFilePath.Substring(offset, szFilePath.Length - offset);
-        return fileName;
+        return RemoveExtension(fileName);
     }
 
     //ファイル名を取得
@@ -388,14 +388,14 @@ public class BaseFileSystemUtil : MonoBehaviour
     }
 
     //ファイル名を取得
-    //"fugafuga.jpg" <- "hogehoge/fugafuga.jpg"
+    //"fugafuga" <- "hogehoge/fugafuga.jpg"
     //大文字のまま
     public static string GetFileNameNocastWithoutExtension(string szFilePath)
     {
         int offset = szFilePath.LastIndexOf("/") + 1;
 
         string fileName = szFilePath.Substring(offset, szFilePath.Length - offset);
-        return fileName;
+        return RemoveExtension(fileName);
     }
 
     //"hogehoge/fugafuga" <- "hogehoge/fugafuga.jpg"

@@ -52,7 +52,7 @@ public class BaseFxManager : MonoBehaviour {
 	protected GameObject CreateFxObject(UnityEngine.Object prefab) {
 		GameObject fxObject = Instantiate(prefab) as GameObject;
 
-		BaseFX fxComponent = fxObject.GetComponent<BaseFX>();
+		BaseFX fxComponent = fxObject == null ? null : fxObject.GetComponent<BaseFX>();
 		if (fxObject == null || fxComponent == null) {
 			Debug.LogError("[BaseFxManager] Can't create FX:" + prefab);
 		}

@@ -148,9 +148,35 @@ public class PackDataInfo
 ///////////////////////////////////////////
 public class BinaryPacker
 {
+    /// <summary>
+    /// Writes the pack file dir from fileList; each path, less removePath, is the file's place
+    /// under bundleRootPath, where WritePack reads it and UnPack puts it back.
+    /// </summary>
     public static void Pack(string dir, List<string> fileList, string removePath)
     {
-    
+        List<PackDataInfo> dataFileInfoList = new List<PackDataInfo>();
+        long tocSize = 0;
+        foreach (string file in fileList)
+        {
+            PackDataInfo info = new PackDataInfo();
+            info.dataFilePath = string.IsNullOrEmpty(removePath) ? file : file.Replace(removePath, string.Empty);
+            info.dataFileSize = new FileInfo(BundleSystemDefine.bundleRootPath + info.dataFilePath).Length;
+            tocSize += PackDataInfo.GetSizeExceptString() + BaseStringUtil.StringToByte(info.dataFilePath).Length;
+            dataFileInfoList.Add(info);
+        }
+
+        PackFileHeader header = new PackFileHeader();
+        header.dataCount = dataFileInfoList.Count;
+        header.dataStartOffset = tocSize;
+        header.totalDataByteSize = PackFileHeader.Size() + tocSize;
+        List<byte> tocBytes = new List<byte>();
+        foreach (PackDataInfo info in dataFileInfoList)
+        {
+            info.dataFileOffset = header.totalDataByteSize;
+            header.totalDataByteSize += info.dataFileSize;
+            tocBytes.AddRange(info.GetByte());
+        }
+        WritePack(dir, header.GetByte(), tocBytes.ToArray(), dataFileInfoList);
     }
 
     /// <summary>

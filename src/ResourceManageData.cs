@@ -6,7 +6,7 @@ public class ResourceManageData {
     public ResourceManageData() { }
 
     public void Add( Object obj ) {
-        string szKey = obj.name;
+        string szKey = obj.name.Replace("(Clone)", string.Empty);
 
         if( m_dicResourceCount.ContainsKey( szKey ) ) {
             m_dicResourceCount[ szKey ].m_refCount += 1;
@@ -31,8 +31,9 @@ public class ResourceManageData {
 
         m_dicResourceCount[ szKey ].m_refCount -= 1;
         if( m_dicResourceCount[ szKey ].m_refCount < 1 ) {
+            Object stored = m_dicResourceCount[ szKey ].m_object;
             m_dicResourceCount.Remove( szKey );
-            NoRefCount( obj );
+            NoRefCount( stored );
         }
     }
 

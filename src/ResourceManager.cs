@@ -59,5 +59,8 @@ public class ResourceManager : MonoBehaviour
     }
 
     public void Report() {
+        foreach( KeyValuePair<System.Type , ResourceManageData> pair in m_objDict ) {
+            pair.Value.Report( pair.Key.ToString() );
+        }
     }
 }
