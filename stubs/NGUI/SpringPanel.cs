@@ -21,7 +21,7 @@ public class SpringPanel : MonoBehaviour
 		transform.localPosition = after;
 
 		UIPanel panel = GetComponent<UIPanel>();
-		if (panel != null) panel.clipOffset = panel.clipOffset - (Vector2)(after - before);
+		if (panel != null) panel.clipOffset = new Vector2(panel.clipOffset.x - (after.x - before.x), panel.clipOffset.y - (after.y - before.y));
 
 		if (arrived)
 		{
