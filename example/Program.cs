@@ -8,6 +8,7 @@ public static class Program
 	{
 		UnityHost.Run(args, new Action[] {
 			UnityHost.ShowScene,
+			PrefsDemo.Run,
 		});
 	}
 }
