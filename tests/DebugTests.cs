@@ -102,7 +102,6 @@ public class DebugTests
 		Assert.True(box.intersect(new Vector3(1, 1, 1)));
 		Assert.False(box.intersect(new Vector3(2, 1, 1)));
 		Assert.True(box.intersectExeptY(new Vector3(1, 9, 1)));
-		DebugUtil.DrawBox(box, Color.red);
 
 		EngineHost.Reset();
 		GameObject root = new GameObject("root"), mid = new GameObject("mid"), leaf = new GameObject("leaf");
