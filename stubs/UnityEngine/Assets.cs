@@ -108,8 +108,5 @@ namespace UnityEngine
 
 	public class AnimationClip : Object { }
 
-	public class AudioClip : Object
-	{
-		public float length;
-	}
+	public class AudioClip : Object { }
 }

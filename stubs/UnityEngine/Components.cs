@@ -50,24 +50,10 @@ namespace UnityEngine
 		bool m_playing;
 		public bool isPlaying { get { return m_playing; } }
 		public void Play() { m_playing = true; }
-		public void Stop() { m_playing = false; }
 	}
 
 	public class AudioSource : Behaviour
 	{
-		public AudioClip clip;
-		float m_endTime = float.MinValue;
-
-		public bool isPlaying { get { return Time.time < m_endTime; } }
-		public void Play()
-		{
-			if (clip == null) return;
-			EngineHost.playedClips.Add(clip);
-			m_endTime = Time.time + clip.length;
-		}
-		public void Stop() { m_endTime = float.MinValue; }
-		public void PlayOneShot(AudioClip clip) { PlayOneShot(clip, 1f); }
-		public void PlayOneShot(AudioClip clip, float volumeScale) { if (clip != null) EngineHost.playedClips.Add(clip); }
 		public static void PlayClipAtPoint(AudioClip clip, Vector3 position) { if (clip != null) EngineHost.playedClips.Add(clip); }
 	}
 
