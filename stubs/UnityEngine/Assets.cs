@@ -101,7 +101,6 @@ namespace UnityEngine
 	{
 		public Shader shader;
 		public Material() { shader = new Shader(); }
-		public Material(Shader shader) { this.shader = shader; }
 	}
 
 	public class Mesh : Object { }

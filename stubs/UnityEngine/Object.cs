@@ -103,7 +103,6 @@ namespace UnityEngine
 			Transform t = go.transform, st = src.transform;
 			t.m_localPosition = parent == null ? st.position : st.m_localPosition;	// the copy is a root where the original is
 			t.m_localRotation = parent == null ? st.rotation : st.m_localRotation;
-			t.m_localScale = st.m_localScale;
 			if (parent != null) { t.m_parent = parent; parent.m_children.Add(t); }
 			map[src] = go;
 			map[st] = t;

@@ -3,9 +3,7 @@
 // service is not rebuilt: the local user is the id the host sets in EngineHost.userId).
 using System;
 using System.Collections.Generic;
-using System.Globalization;
 using System.IO;
-using System.Linq;
 
 namespace UnityEngine
 {
@@ -32,33 +30,23 @@ namespace UnityEngine
 	// Kept in memory; Save() writes them to persistentDataPath/PlayerPrefs.txt, read back by EngineHost.SetDataFolder.
 	public static class PlayerPrefs
 	{
-		internal static readonly Dictionary<string, object> s_prefs = new Dictionary<string, object>();
+		internal static readonly Dictionary<string, string> s_prefs = new Dictionary<string, string>();
 		static string FilePath { get { return Path.Combine(Application.persistentDataPath, "PlayerPrefs.txt"); } }
 
 		public static void SetString(string key, string value) { s_prefs[key] = value; }
-		public static void SetInt(string key, int value) { s_prefs[key] = value; }
-		public static void SetFloat(string key, float value) { s_prefs[key] = value; }
 		public static string GetString(string key) { return GetString(key, ""); }
-		public static string GetString(string key, string defaultValue) { return Get(key, defaultValue); }
-		public static int GetInt(string key) { return GetInt(key, 0); }
-		public static int GetInt(string key, int defaultValue) { return Get(key, defaultValue); }
-		public static float GetFloat(string key) { return GetFloat(key, 0f); }
-		public static float GetFloat(string key, float defaultValue) { return Get(key, defaultValue); }
-		public static bool HasKey(string key) { return s_prefs.ContainsKey(key); }
-		public static void DeleteKey(string key) { s_prefs.Remove(key); }
-		public static void DeleteAll() { s_prefs.Clear(); }
-
-		static T Get<T>(string key, T defaultValue)
+		public static string GetString(string key, string defaultValue)
 		{
-			object v;
-			return s_prefs.TryGetValue(key, out v) && v is T ? (T)v : defaultValue;
+			string v;
+			return s_prefs.TryGetValue(key, out v) ? v : defaultValue;
 		}
 
 		public static void Save()
 		{
 			Directory.CreateDirectory(Application.persistentDataPath);
-			File.WriteAllLines(FilePath, s_prefs.Select(p => (p.Value is int ? "i" : p.Value is float ? "f" : "s") + "\t"
-				+ Uri.EscapeDataString(p.Key) + "\t" + Uri.EscapeDataString(Convert.ToString(p.Value, CultureInfo.InvariantCulture))));
+			var lines = new List<string>();
+			foreach (var p in s_prefs) lines.Add(Uri.EscapeDataString(p.Key) + "\t" + Uri.EscapeDataString(p.Value));
+			File.WriteAllLines(FilePath, lines);
 		}
 
 		internal static void Load()
@@ -68,10 +56,7 @@ namespace UnityEngine
 			foreach (string line in File.ReadAllLines(FilePath))
 			{
 				string[] f = line.Split('\t');
-				if (f.Length != 3) continue;
-				string key = Uri.UnescapeDataString(f[1]), value = Uri.UnescapeDataString(f[2]);
-				s_prefs[key] = f[0] == "i" ? int.Parse(value, CultureInfo.InvariantCulture)
-					: f[0] == "f" ? (object)float.Parse(value, CultureInfo.InvariantCulture) : value;
+				if (f.Length == 2) s_prefs[Uri.UnescapeDataString(f[0])] = Uri.UnescapeDataString(f[1]);
 			}
 		}
 	}

@@ -159,12 +159,10 @@ namespace UnityEngine
 	{
 		internal Transform m_parent;
 		internal readonly List<Transform> m_children = new List<Transform>();
-		internal Vector3 m_localPosition = Vector3.zero, m_localScale = Vector3.one;
+		internal Vector3 m_localPosition = Vector3.zero;	// no scale: nothing sets one
 		internal Quaternion m_localRotation = Quaternion.identity;
 
 		public Vector3 localPosition { get { return m_localPosition; } set { m_localPosition = value; } }
-		public Quaternion localRotation { get { return m_localRotation; } set { m_localRotation = value; } }
-		public Vector3 localScale { get { return m_localScale; } set { m_localScale = value; } }
 		public Vector3 position
 		{
 			get { return m_parent == null ? m_localPosition : m_parent.TransformPoint(m_localPosition); }
@@ -175,46 +173,41 @@ namespace UnityEngine
 			get { return m_parent == null ? m_localRotation : m_parent.rotation * m_localRotation; }
 			set { m_localRotation = m_parent == null ? value : Quaternion.Inverse(m_parent.rotation) * value; }
 		}
-		public Vector3 lossyScale { get { return m_parent == null ? m_localScale : Vector3.Scale(m_parent.lossyScale, m_localScale); } }
 		public Vector3 forward { get { return rotation * Vector3.forward; } }
 
-		public Transform parent { get { return m_parent; } set { SetParent(value, true); } }
-		public void SetParent(Transform p) { SetParent(p, true); }
-		public void SetParent(Transform p, bool worldPositionStays)
+		// Set, the world position and rotation stay.
+		public Transform parent
 		{
-			if (ReferenceEquals(p, m_parent)) return;
-			for (Transform a = p; a != null; a = a.m_parent)
-				if (a == this) { Debug.LogError("SetParent: a transform can't be its own ancestor"); return; }
-			Vector3 wp = position, ws = lossyScale;
-			Quaternion wr = rotation;
-			bool was = gameObject.activeInHierarchy;
-			if (m_parent != null) m_parent.m_children.Remove(this);
-			m_parent = p;
-			if (p != null) p.m_children.Add(this);
-			if (worldPositionStays)
+			get { return m_parent; }
+			set
 			{
+				if (ReferenceEquals(value, m_parent)) return;
+				for (Transform a = value; a != null; a = a.m_parent)
+					if (a == this) { Debug.LogError("A transform can't be its own parent."); return; }
+				Vector3 wp = position;
+				Quaternion wr = rotation;
+				bool was = gameObject.activeInHierarchy;
+				if (m_parent != null) m_parent.m_children.Remove(this);
+				m_parent = value;
+				if (value != null) value.m_children.Add(this);
 				position = wp;
 				rotation = wr;
-				Vector3 ps = p == null ? Vector3.one : p.lossyScale;
-				m_localScale = new Vector3(Div(ws.x, ps.x), Div(ws.y, ps.y), Div(ws.z, ps.z));
+				if (was != gameObject.activeInHierarchy) EngineHost.Activate(gameObject, !was);
 			}
-			if (was != gameObject.activeInHierarchy) EngineHost.Activate(gameObject, !was);
 		}
-		static float Div(float a, float b) { return b == 0f ? 0f : a / b; }
 
 		public int childCount { get { return m_children.Count; } }
 		public Transform GetChild(int index) { return m_children[index]; }
 
 		public Vector3 TransformPoint(Vector3 p)
 		{
-			Vector3 v = m_localPosition + m_localRotation * Vector3.Scale(m_localScale, p);
+			Vector3 v = m_localPosition + m_localRotation * p;
 			return m_parent == null ? v : m_parent.TransformPoint(v);
 		}
 		public Vector3 InverseTransformPoint(Vector3 p)
 		{
 			Vector3 v = m_parent == null ? p : m_parent.InverseTransformPoint(p);
-			v = Quaternion.Inverse(m_localRotation) * (v - m_localPosition);
-			return new Vector3(Div(v.x, m_localScale.x), Div(v.y, m_localScale.y), Div(v.z, m_localScale.z));
+			return Quaternion.Inverse(m_localRotation) * (v - m_localPosition);
 		}
 		public void LookAt(Transform target) { LookAt(target.position); }
 		public void LookAt(Vector3 worldPosition)
