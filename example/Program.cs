@@ -9,6 +9,7 @@ public static class Program
 		UnityHost.Run(args, new Action[] {
 			UnityHost.ShowScene,
 			PrefsDemo.Run,
+			EffectPackDemo.Run,
 		});
 	}
 }
