@@ -10,8 +10,6 @@ public class ResourceTests
 	[Fact]
 	public void AssetPathsTurnIntoBundlePathsUnderTheBundleRootAndBack()
 	{
-		EngineHost.Reset();
-		EngineHost.SetDataFolder(Path.GetTempPath(), Path.Combine(Path.GetTempPath(), "unityjobs-tests"));
 		string root = Application.persistentDataPath + "/android/";
 		Assert.Equal(root + "FX/", BundleSystemDefine.FX_Resource_Root);
 		Assert.Equal(root + "Sound/SE/", BundleSystemDefine.SE_Resource_Root);
