@@ -13,7 +13,6 @@ using Newtonsoft.Json;
 using SrpgPacket;
 using SrpgPacket.BattleSupport;
 using SrpgPacket.Common;
-using SrpgPacket.Packet;
 using SrpgPacket.Packet.Battle;
 using SrpgPacket.Packet.Client;
 
@@ -64,8 +63,6 @@ namespace GameServer
 			m_handlers.Add(new CheckCallHelperReq().ProtocolID(), json => CallHelper(JsonNet.ToObject<CheckCallHelperReq>(json)));
 			m_handlers.Add(new CheckEndStageReq().ProtocolID(), json => EndStage(JsonNet.ToObject<CheckEndStageReq>(json)));
 		}
-
-		public ServerStore Store { get { return m_store; } }
 
 		/// <summary>
 		/// One request as it comes over the wire (its protocol ID and JSON body); the reply body.
