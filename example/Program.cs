@@ -10,6 +10,7 @@ public static class Program
 			UnityHost.ShowScene,
 			PrefsDemo.Run,
 			EffectPackDemo.Run,
+			Example.Battle.BattleDemo.Run,
 		});
 	}
 }
