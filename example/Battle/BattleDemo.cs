@@ -19,6 +19,7 @@ namespace Example.Battle
 			Console.WriteLine("== Stage 1 by hand: " + (battle.IsStageCleared ? "cleared" : "failed") + " ==");
 
 			// Second run (issue 5): the same stage in auto battle, to its end.
+			AutoBattleDemo.Run();
 		}
 
 		/// <summary>
