@@ -1,4 +1,3 @@
-using System.Collections;
 using UnityEngine;
 
 /// <summary>
@@ -19,8 +18,7 @@ public class BaseSoundManager : MonoBehaviour
     }
 
     /// <summary>
-    /// Plays the clip at path (under Resources, without extension) where owner is, after delay
-    /// seconds.
+    /// Plays the clip at path (under Resources, without extension) where owner is.
     /// </summary>
     public virtual void PlaySound(SOUND_FX_TYPE type, GameObject owner, string path, float delay)
     {
@@ -30,20 +28,6 @@ public class BaseSoundManager : MonoBehaviour
             DebugUtil.Error("PlaySound error! path = " + path, false);
             return;
         }
-        Vector3 position = (owner != null) ? owner.transform.position : transform.position;
-        if (delay > 0f)
-        {
-            StartCoroutine(PlayLater(clip, position, delay));
-        }
-        else
-        {
-            AudioSource.PlayClipAtPoint(clip, position);
-        }
-    }
-
-    IEnumerator PlayLater(AudioClip clip, Vector3 position, float delay)
-    {
-        yield return new WaitForSeconds(delay);
-        AudioSource.PlayClipAtPoint(clip, position);
+        AudioSource.PlayClipAtPoint(clip, (owner != null) ? owner.transform.position : transform.position);
     }
 }
