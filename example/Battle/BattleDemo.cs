@@ -18,7 +18,7 @@ namespace Example.Battle
 			BattleStageManager battle = PlayByHand(new ExampleTableAdapter(ExampleTableAdapter.DefaultTablesPath()), 1);
 			Console.WriteLine("== Stage 1 by hand: " + (battle.IsStageCleared ? "cleared" : "failed") + " ==");
 
-			// Second run (issue 5): the same stage in auto battle, to its end.
+			// Second run: the same stage in auto battle, to its end.
 			AutoBattleDemo.Run();
 		}
 
