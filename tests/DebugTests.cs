@@ -103,7 +103,16 @@ public class DebugTests
 		Assert.False(box.intersect(new Vector3(2, 1, 1)));
 		Assert.True(box.intersectExeptY(new Vector3(1, 9, 1)));
 
+		// Both forms draw the box's twelve edges between the same corners.
 		EngineHost.Reset();
+		DebugUtil.DrawBox(box, Color.red);
+		Assert.Equal(12, EngineHost.drawnLines.Count);
+		Assert.Equal(new[] { box[0], box[1] }, EngineHost.drawnLines[0]);
+		Vector3[][] edges = EngineHost.drawnLines.ToArray();
+		EngineHost.drawnLines.Clear();
+		DebugUtil.DrawBox(box.center, box.size, Color.red);
+		Assert.Equal(edges, EngineHost.drawnLines.ToArray());
+
 		GameObject root = new GameObject("root"), mid = new GameObject("mid"), leaf = new GameObject("leaf");
 		mid.transform.parent = root.transform;
 		leaf.transform.parent = mid.transform;

@@ -13,7 +13,7 @@
 //   EngineHost.userId                             Social.localUser.id ("0" = nobody signed in)
 //   Screen.width/height, Application.platform, Debug.isDebugBuild are settable.
 // Records a run can read: guiTexts (texts drawn by the last OnGUI), playedClips (every clip played),
-// unloadedAssets (Resources.UnloadAsset), errors (LogError / LogException / exceptions in messages).
+// drawnLines (each Debug.DrawLine, as its two ends), unloadedAssets (Resources.UnloadAsset), errors (LogError / LogException / exceptions in messages).
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -33,6 +33,7 @@ namespace UnityEngine
 
 		public static readonly List<string> guiTexts = new List<string>();
 		public static readonly List<AudioClip> playedClips = new List<AudioClip>();
+		public static readonly List<Vector3[]> drawnLines = new List<Vector3[]>();
 		public static readonly List<Object> unloadedAssets = new List<Object>();
 		public static readonly List<string> errors = new List<string>();
 		public static string userId = "0";
@@ -110,6 +111,7 @@ namespace UnityEngine
 			s_pressed.Clear();
 			guiTexts.Clear();
 			playedClips.Clear();
+			drawnLines.Clear();
 			unloadedAssets.Clear();
 			errors.Clear();
 			userId = "0";

@@ -75,7 +75,7 @@ namespace UnityEngine
 		public static void LogException(Exception exception) { LogError(exception); }
 		public static void Break() { Console.WriteLine("Debug.Break"); }
 		public static void DebugBreak() { Console.WriteLine("Debug.DebugBreak"); }
-		public static void DrawLine(Vector3 start, Vector3 end, Color color) { }
+		public static void DrawLine(Vector3 start, Vector3 end, Color color) { EngineHost.drawnLines.Add(new[] { start, end }); }
 	}
 
 	public static class Profiler
