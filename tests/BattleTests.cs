@@ -119,6 +119,29 @@ public class BattleTests
 	}
 
 	[Fact]
+	public void Job2_PvpAndMirrorWaves_TheEnemyIsTheOpponentFromTheServer_OrTheOwnFormationAtTheStageRank()
+	{
+		List<BattlePos> positions = new List<BattlePos> { new BattlePos(10001, 20001, 1, 0), new BattlePos(10003, 20003, 0, 1) };
+		battle.CreateSetBattlePositionReq(new SetBattlePositionsReq { BattlePositionID = "NORMAL_PVP", Positions = positions });
+		battle.CreateEnterStageAck(new EnterStageReq { StageID = 3, PvpOpponentUserID = "rival-01", PvpOpponentRandomPassiveIDs = new List<int> { 9101 } });
+		Assert.Equal(new Dictionary<int, int> { { 102, 1 }, { 103, 1 } }, Last<EnterStageAck>().MonstersCountInStages);
+		battle.CreateStartBattleReq(new StartBattleReq());
+		battle.CreateStartWaveNoti();
+		// The opponent's units face the player, with the PvP passive (+20% defence); both teams' power is counted.
+		Assert.Equal(new[] { "102 0,0", "103 1,1" }, Last<StartWaveNoti>().Monsters.Select(m => m.MechaID + " " + m.X + "," + m.Y).OrderBy(s => s));
+		Assert.All(Team(E_TEAM.ENEMY).BattleObjects, u => Assert.Equal(u.DefaultDefensePoint * 12 / 10, u.DefensePoint));
+		Assert.True(Team(E_TEAM.PLAYER).BattlePower > 0 && Team(E_TEAM.ENEMY).BattlePower > 0);
+
+		// Mirror stage 2: the player's own formation faces the player at rank 1, with its mecha skills.
+		battle.CreateSetBattlePositionReq(new SetBattlePositionsReq { BattlePositionID = "MIRROR_2", Positions = positions });
+		battle.CreateEnterStageAck(new EnterStageReq { StageID = 2 });
+		battle.CreateStartBattleReq(new StartBattleReq());
+		battle.CreateStartWaveNoti();
+		Assert.Equal(new[] { "101 0,0 1", "103 1,1 1" }, Last<StartWaveNoti>().Monsters.Select(m => m.MechaID + " " + m.X + "," + m.Y + " " + m.MechaRank).OrderBy(s => s));
+		Assert.Equal(1011, Team(E_TEAM.ENEMY).BattleObjects.First(u => u.BattleObject.MechaID == 101).GetActiveSkill(0).ID);
+	}
+
+	[Fact]
 	public void Job3_CastByHand_RunsTheSkillItsBuffAndTheConditionPassive_AndARefusedCastComesBackWithItsCastErr()
 	{
 		StartFirstTurn();

@@ -29,6 +29,10 @@ namespace GameServer
 		public Dictionary<string, List<BattlePos>> BattlePositions = new Dictionary<string, List<BattlePos>>();
 		public Dictionary<int, BattleObjectInfo> NpcHelpers = new Dictionary<int, BattleObjectInfo>();
 		public Dictionary<string, BattleObjectInfo> UserHelpers = new Dictionary<string, BattleObjectInfo>();
+		/// <summary>
+		/// Each PvP user's defence formation: the units by slot (X * 3 + Y, as that user placed them).
+		/// </summary>
+		public Dictionary<string, Dictionary<int, BattleObjectInfo>> PvpUsers = new Dictionary<string, Dictionary<int, BattleObjectInfo>>();
 
 		/// <summary>
 		/// The user's cards and the stat tables, from which the server works out the player units.
@@ -106,6 +110,17 @@ namespace GameServer
 				return ack;
 			}
 			players.ForEach(p => p.IsPlayerTeam = true);
+			// A PvP entry names its opponent: the opponent's formation is sent as it is stored.
+			if (!string.IsNullOrEmpty(req.PvpOpponentUserID))
+			{
+				Dictionary<int, BattleObjectInfo> opponent;
+				if (!m_store.PvpUsers.TryGetValue(req.PvpOpponentUserID, out opponent))
+				{
+					ack.Err = EnterStageAck.E_ERR.NOT_FOUND_PVP_ENEMY;
+					return ack;
+				}
+				ack.PvpOpponentBatleInfosStr = JsonNet.ToJson(opponent);
+			}
 			ack.StageUID = ++m_lastStageUID;
 			ack.Players = players;
 			m_stages.Add(ack.StageUID, new StageRecord { StageID = req.StageID, Players = players });
