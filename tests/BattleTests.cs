@@ -83,7 +83,7 @@ public class BattleTests
 		Assert.Equal(new Dictionary<int, int> { { 301, 1 }, { 302, 1 }, { 303, 1 } }, ack.MonstersCountInStages);
 		Assert.Equal(new List<int> { 111, 121 }, battle.GetMonsterBattlePositionSetsInWaves());
 		Assert.Equal(1, battle.GetIndexBossWave());
-		// Sakura and Maria synced: combination 1 (+10% critical); the start crystal; the pilots' passives.
+		// The striker and guard pilots synced: combination 1 (+10% critical); the start crystal; the pilots' passives.
 		Assert.Equal(1, ack.CombinationSetID);
 		Assert.Equal(30, Team(E_TEAM.PLAYER).SpecialSkillPoint);
 		BattleObjectWrapper dealer = Unit(101);
