@@ -48,7 +48,7 @@ public class EffectTests
 		Assert.Equal("spark", Assert.Single(EngineHost.playedClips).name);
 
 		BaseFxManager.instance.SetVisibleAll(false);
-		Assert.False(go.activeSelf);
+		Assert.False(go.activeInHierarchy);
 		BaseFxManager.instance.SetVisibleAll(true);
 		Assert.True(go.activeInHierarchy);
 		BaseFxManager.instance.SetPlaySpeedAll(2f);
@@ -77,7 +77,7 @@ public class EffectTests
 		EngineHost.RegisterResource("Data/Fx/Plain", plain);
 		GameObject untracked = BaseFxManager.instance.CreateFxObject("Plain");
 		BaseFxManager.instance.SetVisibleAll(false);
-		Assert.True(untracked.activeSelf);
+		Assert.True(untracked.activeInHierarchy);
 
 		EngineHost.RegisterResource("Data/Fx/Flat", new Texture2D(1, 1));
 		Assert.Null(BaseFxManager.instance.CreateFxObject("Flat"));
@@ -121,8 +121,8 @@ public class EffectTests
 
 		Steps(8);	// 10 units at 20 per second
 		Assert.Equal(new Vector3(10f, 0f, 0f), go.transform.position);
-		Assert.True(bullet.explosion.activeSelf && bullet.explosion.GetComponent<ParticleSystem>().isPlaying);
-		Assert.False(bullet.bulletModel.gameObject.activeSelf);
+		Assert.True(bullet.explosion.activeInHierarchy);
+		Assert.False(bullet.bulletModel.gameObject.activeInHierarchy);
 		Assert.Empty(calls);
 		Steps(4);
 		Assert.Equal(new[] { "attack True", "remove True" }, calls);

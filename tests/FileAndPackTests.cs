@@ -83,17 +83,17 @@ public class FileAndPackTests
 		Directory.CreateDirectory(root + "/Assets/Resources/Text");
 		File.WriteAllText(root + "/Assets/Resources/Text/hello.txt", "hi");
 		Assert.True(BaseFileSystemUtil.ExistResource("Text/hello.txt"));
-		Assert.Equal("hi", ((TextAsset)BaseFileSystemUtil.Load("Text/hello", typeof(FileAndPackTests))).text);
+		Assert.Equal("hello", ((TextAsset)BaseFileSystemUtil.Load("Text/hello", typeof(FileAndPackTests))).name);
 		Assert.Null(BaseFileSystemUtil.Load("Text/hello", typeof(Texture), null));
 
 		BaseFileSystemUtil host = UnityEngine.Object.FindObjectOfType<BaseFileSystemUtil>();
 		List<string> got = new List<string>();
-		host.LoadAsync<TextAsset>("Text\\hello", a => got.Add(a.text));
+		host.LoadAsync<TextAsset>("Text\\hello", a => got.Add(a.name));
 		host.LoadParamAsync<TextAsset>("Text/none", (a, p) => got.Add("none"), 1);
 		Assert.Empty(got);
 		EngineHost.Step(0.02f);
 		EngineHost.Step(0.02f);
-		Assert.Equal(new[] { "hi" }, got);
+		Assert.Equal(new[] { "hello" }, got);
 		Assert.Single(EngineHost.errors);
 	}
 

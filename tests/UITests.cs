@@ -195,7 +195,6 @@ public class UITests
 	{
 		EngineHost.Reset();
 		GameObject main = new GameObject("Main");
-		main.tag = "MainCamera";
 		main.AddComponent<Camera>();
 		GameObject topLeft = new GameObject("TopLeft"), bottomRight = new GameObject("BottomRight");
 		// The main camera (size 5 on a 1334x750 screen) sees x in +-8.89 and y in +-5: this is its top-right quarter.

@@ -5,14 +5,12 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Text;
 
 namespace UnityEngine
 {
 	public static class Resources
 	{
 		public static Object Load(string path) { return Load(path, typeof(Object)); }
-		public static T Load<T>(string path) where T : Object { return (T)Load(path, typeof(T)); }
 
 		public static Object Load(string path, Type systemTypeInstance)
 		{
@@ -76,12 +74,8 @@ namespace UnityEngine
 
 	public class TextAsset : Object
 	{
-		readonly byte[] m_bytes;
-		public TextAsset() : this(new byte[0]) { }
+		internal readonly byte[] m_bytes;
 		internal TextAsset(byte[] bytes) { m_bytes = bytes; }
-		public string text { get { return Encoding.UTF8.GetString(m_bytes); } }
-		public byte[] bytes { get { return m_bytes; } }
-		public override string ToString() { return text; }
 	}
 
 	public class Texture : Object
@@ -100,7 +94,7 @@ namespace UnityEngine
 	public class Material : Object
 	{
 		public Shader shader;
-		public Material() { shader = new Shader(); }
+		internal Material() { shader = new Shader(); }
 	}
 
 	public class Mesh : Object { }

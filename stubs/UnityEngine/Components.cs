@@ -1,5 +1,5 @@
 // Stands in for the Unity engine (UnityEngine): the built-in components the scripts name. A renderer
-// and a sound device are not rebuilt: cameras only do their maths, particles keep a playing flag,
+// and a sound device are not rebuilt: cameras only do their maths, particles only take their calls,
 // and audio records each clip played in EngineHost.playedClips.
 using System;
 
@@ -13,20 +13,17 @@ namespace UnityEngine
 
 		public Rect rect { get { return m_rect; } set { m_rect = value; } }
 
-		// The camera tagged MainCamera, else the first enabled one.
+		// No tags here: the first enabled camera in the scene.
 		public static Camera main
 		{
 			get
 			{
-				Camera first = null;
 				foreach (Object o in EngineHost.s_objects)
 				{
 					Camera c = o as Camera;
-					if (c == null || !c.enabled || !c.gameObject.activeInHierarchy) continue;
-					if (c.gameObject.tag == "MainCamera") return c;
-					if (first == null) first = c;
+					if (c != null && c.enabled && c.gameObject.activeInHierarchy) return c;
 				}
-				return first;
+				return null;
 			}
 		}
 
@@ -40,16 +37,12 @@ namespace UnityEngine
 		}
 	}
 
-	public class Renderer : Component { }
-
-	public class SkinnedMeshRenderer : Renderer { }
+	public class SkinnedMeshRenderer : Component { }
 
 	public class ParticleSystem : Component
 	{
 		public float playbackSpeed = 1f;
-		bool m_playing;
-		public bool isPlaying { get { return m_playing; } }
-		public void Play() { m_playing = true; }
+		public void Play() { }
 	}
 
 	public class AudioSource : Behaviour

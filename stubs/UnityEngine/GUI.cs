@@ -24,7 +24,6 @@ namespace UnityEngine
 		internal static void Show(string text) { EngineHost.guiTexts.Add(text); }
 		internal static bool Pressed(string text) { Show(text); return EngineHost.s_pressed.Remove(text); }
 
-		public static void Label(Rect position, string text) { Show(text); }
 		public static void Label(Rect position, string text, GUIStyle style) { Show(text); }
 		public static void Box(Rect position, string text) { Show(text); }
 		public static bool Button(Rect position, string text) { return Pressed(text); }

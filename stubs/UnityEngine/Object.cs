@@ -97,8 +97,6 @@ namespace UnityEngine
 			GameObject go = new GameObject(src.name);
 			go.m_isAsset = parent == null;	// silent while it is built; woken once complete
 			go.m_activeSelf = src.m_activeSelf;
-			go.tag = src.tag;
-			go.layer = src.layer;
 			go.hideFlags = src.hideFlags;
 			Transform t = go.transform, st = src.transform;
 			t.m_localPosition = parent == null ? st.position : st.m_localPosition;	// the copy is a root where the original is
@@ -176,13 +174,11 @@ namespace UnityEngine
 		}
 	}
 
-	public enum HideFlags { None = 0, HideInHierarchy = 1, HideInInspector = 2, DontSave = 4, NotEditable = 8, HideAndDontSave = 13 }
-	public enum TextAnchor { UpperLeft, UpperCenter, UpperRight, MiddleLeft, MiddleCenter, MiddleRight, LowerLeft, LowerCenter, LowerRight }
+	public enum HideFlags { HideInHierarchy = 1 }
+	public enum TextAnchor { MiddleCenter = 4 }
 
 	[AttributeUsage(AttributeTargets.Field)]
 	public sealed class SerializeField : Attribute { }
-	[AttributeUsage(AttributeTargets.Field)]
-	public sealed class HideInInspector : Attribute { }
 	[AttributeUsage(AttributeTargets.Class)]
 	public sealed class ExecuteInEditMode : Attribute { }
 	[AttributeUsage(AttributeTargets.Class)]
@@ -192,8 +188,7 @@ namespace UnityEngine
 	[AttributeUsage(AttributeTargets.Class, AllowMultiple = true)]
 	public sealed class RequireComponent : Attribute
 	{
-		public Type m_Type0, m_Type1;
+		public Type m_Type0;
 		public RequireComponent(Type requiredComponent) { m_Type0 = requiredComponent; }
-		public RequireComponent(Type requiredComponent, Type requiredComponent2) { m_Type0 = requiredComponent; m_Type1 = requiredComponent2; }
 	}
 }

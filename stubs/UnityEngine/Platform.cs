@@ -9,7 +9,7 @@ namespace UnityEngine
 {
 	public enum RuntimePlatform
 	{
-		OSXEditor = 0, OSXPlayer = 1, WindowsPlayer = 2, WindowsEditor = 7, IPhonePlayer = 8, Android = 11, LinuxPlayer = 13
+		IPhonePlayer = 8, Android = 11, LinuxPlayer = 13
 	}
 
 	public static class Application
@@ -84,7 +84,7 @@ namespace UnityEngine
 		{
 			Texture t = o as Texture;
 			TextAsset a = o as TextAsset;
-			return t != null ? t.width * t.height * 4 : a != null ? a.bytes.Length : 0;
+			return t != null ? t.width * t.height * 4 : a != null ? a.m_bytes.Length : 0;
 		}
 		public static uint GetTotalAllocatedMemory() { return (uint)Math.Min(GC.GetTotalMemory(false), uint.MaxValue); }
 	}

@@ -14,8 +14,6 @@ namespace UnityEngine
 		internal bool m_activeSelf = true;
 		internal bool m_isAsset, m_dying;	// a prefab: never active in the scene, gets no messages
 		Transform m_transform;
-		public string tag = "Untagged";
-		public int layer;
 
 		public GameObject() : this("New Game Object") { }
 		public GameObject(string name)
@@ -25,8 +23,6 @@ namespace UnityEngine
 		}
 
 		public Transform transform { get { return m_transform; } }
-		public GameObject gameObject { get { return this; } }
-		public bool activeSelf { get { return m_activeSelf; } }
 		public bool activeInHierarchy
 		{
 			get
@@ -55,7 +51,6 @@ namespace UnityEngine
 				foreach (RequireComponent r in type.GetCustomAttributes(typeof(RequireComponent), true))
 				{
 					if (r.m_Type0 != null && GetComponent(r.m_Type0) == null) AddComponent(r.m_Type0);
-					if (r.m_Type1 != null && GetComponent(r.m_Type1) == null) AddComponent(r.m_Type1);
 				}
 			}
 			GameObject before = s_adding;
@@ -115,10 +110,8 @@ namespace UnityEngine
 		public GameObject gameObject { get { return m_gameObject; } }
 		public Transform transform { get { return m_gameObject.transform; } }
 		public Camera camera { get { return GetComponent<Camera>(); } }
-		public Component GetComponent(Type type) { return m_gameObject.GetComponent(type); }
 		public T GetComponent<T>() { return m_gameObject.GetComponent<T>(); }
 		public T[] GetComponentsInChildren<T>() { return m_gameObject.GetComponentsInChildren<T>(false); }
-		public T[] GetComponentsInChildren<T>(bool includeInactive) { return m_gameObject.GetComponentsInChildren<T>(includeInactive); }
 	}
 
 	public class Behaviour : Component
