@@ -53,7 +53,6 @@ namespace GameServer
 		readonly ServerStore m_store;
 		readonly Dictionary<ushort, Func<string, object>> m_handlers = new Dictionary<ushort, Func<string, object>>();
 		readonly Dictionary<ulong, StageRecord> m_stages = new Dictionary<ulong, StageRecord>();
-		readonly Dictionary<string, DateTime> m_helpedUntil = new Dictionary<string, DateTime>();
 		ulong m_lastStageUID;
 		int m_lastClearedStageID;
 
@@ -135,9 +134,7 @@ namespace GameServer
 			if (!m_stages.ContainsKey(req.StageUID))
 			{
 				ack.Err = EnterStageAck.E_ERR.NOT_EXISTS_BATTLE_INFO;
-				return ack;
 			}
-			ack.NextWaveIndex = req.CurrentWaveIndex + 1;
 			return ack;
 		}
 
@@ -185,25 +182,9 @@ namespace GameServer
 			ack.NPCHelperId = req.NPCHelperId;
 			ack.NPCAttribute = req.NPCAttribute;
 			ack.IsFriend = req.CallHelperType == E_CALL_HELPER_TYPE.FRIEND;
-			bool isNpc = req.CallHelperType == E_CALL_HELPER_TYPE.NPC;
-			string key = isNpc ? "NPC " + req.NPCHelperId : req.CallHelperUserID;
-			DateTime now = DateTime.Now;
-			DateTime until;
-			// A helper can be called again once the last call's help has run out.
-			if (m_helpedUntil.TryGetValue(key, out until) && until > now)
-			{
-				ack.Err = CallHelperAck.E_ERR.ALREADY_HELP;
-				return ack;
-			}
-			BattleObjectInfo helper = isNpc ? m_store.NpcHelpers[req.NPCHelperId] : m_store.UserHelpers[req.CallHelperUserID];
+			BattleObjectInfo helper = req.CallHelperType == E_CALL_HELPER_TYPE.NPC ? m_store.NpcHelpers[req.NPCHelperId] : m_store.UserHelpers[req.CallHelperUserID];
 			ack.HelperObjectStr = JsonNet.ToJson(helper);
-			ack.HelpExpiration = now.AddHours(m_store.HelpHours);
-			m_helpedUntil[key] = ack.HelpExpiration;
-			if (isNpc)
-			{
-				ack.NPCHelperExpirations = m_store.NpcHelpers.Keys.OrderBy(id => id)
-					.Select(id => m_helpedUntil.TryGetValue("NPC " + id, out until) ? until : now).ToList();
-			}
+			ack.HelpExpiration = DateTime.Now.AddHours(m_store.HelpHours);
 			return ack;
 		}
 
