@@ -74,7 +74,10 @@ public class BattleTests
 	[Fact]
 	public void Job1_EnterStage_IsCheckedByTheServerAndAnsweredWithPlayersWavesAndPassives()
 	{
-		Enter();
+		// The supporter (Field medic: +10% max HP to all allies) stands first, the others after it.
+		List<BattlePos> positions = new List<BattlePos> { new BattlePos(10003, 20003, 0, 1), new BattlePos(10001, 20001, 1, 0), new BattlePos(10002, 20002, 1, 1) };
+		battle.CreateSetBattlePositionReq(new SetBattlePositionsReq { BattlePositionID = "COMMON", Positions = positions, IsBattleStarting = true });
+		battle.CreateEnterStageAck(new EnterStageReq { StageID = 1, Difficulty = E_STAGE_DIFFICULTY.NORMAL });
 		Assert.Equal(3, Last<CheckEnterStageReq>().BattlePosList.Count);
 		EnterStageAck ack = Last<EnterStageAck>();
 		Assert.Equal(EnterStageAck.E_ERR.SUCCESS, ack.Err);
