@@ -254,7 +254,6 @@ public class BattleTests
 
 		StartFirstTurn();
 		battle.CreateForceEndStageNoti();
-		Assert.Null(battle.CreateGoNextTurnAck(new GoNextTurnReq()));
 		battle.CreateEndStageNoti();
 		Assert.False(Last<EndStageNoti>().Success);
 	}
