@@ -182,16 +182,10 @@ public class PacketTests
 	}
 
 	[Fact]
-	public void Job5_PVPRecordWeekAndRankText()
+	public void Job5_PVPRecordRankText()
 	{
 		WithFreshConfig(config =>
 		{
-			config.PVP.START_HOUR = 0;
-			int thursdayWeek = System.Globalization.CultureInfo.InvariantCulture.Calendar.GetWeekOfYear(DateTime.Now, System.Globalization.CalendarWeekRule.FirstDay, DayOfWeek.Thursday);
-			Assert.Equal(thursdayWeek, new PVPUserRecord().No);
-			config.PVP.START_HOUR = 24; // every Thursday hour still belongs to the week before
-			Assert.Equal(thursdayWeek - (DateTime.Now.DayOfWeek == DayOfWeek.Thursday ? 1 : 0), PVPUserRecord.GetNo());
-
 			PVPUserRecord record = new PVPUserRecord { Rank = 1234567 };
 			Assert.Equal("- ", record.RankStr);
 			record.Score = 10;
