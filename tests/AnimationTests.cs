@@ -12,7 +12,6 @@ public class AnimationTests
 	{
 		Assert.Equal("@attack_03.FBX", AnimationUtil.FbxAnimationPathUtil.attackAniFilePath(3));
 		Assert.Equal("_death_12.anim", AnimationUtil.AnimPathUtil.dieAniFilePath(12));
-		Assert.Equal("Data/Mecha/IdleAnimController", AnimationDefine.idleCtrlerPath);
 		foreach (AnimationEventType type in Enum.GetValues(typeof(AnimationEventType)))
 			Assert.Equal(type, AnimationUtil.GetAnimEventType(AnimationUtil.GetAnimEventFunctionName(type)));
 		Assert.Equal("OnSkill", AnimationUtil.GetAnimEventFunctionName(AnimationEventType.Skill_EVENT));

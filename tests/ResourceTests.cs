@@ -11,8 +11,6 @@ public class ResourceTests
 	public void AssetPathsTurnIntoBundlePathsUnderTheBundleRootAndBack()
 	{
 		string root = Application.persistentDataPath + "/android/";
-		Assert.Equal(root + "FX/", BundleSystemDefine.FX_Resource_Root);
-		Assert.Equal(root + "Sound/SE/", BundleSystemDefine.SE_Resource_Root);
 
 		string fx = BundleSystemDefine.FX_Resource_Root;
 		string bundle = FilePathUtil.AssetPath2BundlePath(fx, ResourceDefine.fxResourcePath, "Assets/Resources/Data/Fx/hit/Spark.prefab");

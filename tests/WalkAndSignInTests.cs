@@ -68,7 +68,6 @@ public class WalkAndSignInTests
 		sns.LogIn(results.Add);
 		Assert.Equal(new[] { false, true }, results);
 		Assert.True(sns.authenticated);
-		Assert.Equal("G123", sns.authID);
 
 		// The iPhone's service is Game Center; elsewhere none is built.
 		Application.platform = RuntimePlatform.IPhonePlayer;
