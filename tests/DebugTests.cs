@@ -9,7 +9,7 @@ public class DebugTests
 	{
 		EngineHost.Reset();
 		new GameObject("LogDisplayer").AddComponent<LogDisplayer>();
-		DebugUtil.Log(42);
+		DebugUtil.Log("42");
 		DebugUtil.Error("bad");
 		EngineHost.Step(0.02f);
 		Assert.Contains("bad", EngineHost.guiTexts);
