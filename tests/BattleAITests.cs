@@ -68,7 +68,7 @@ public class BattleAITests
 	[Fact]
 	public void Job2_AutoBattle_ThePlayersUnitsActByTheAI_AndTheStageIsPlayedToEndStageNoti()
 	{
-		AutoBattleDemo.PlayAuto(host, 1);
+		BattleDemo.Play(host, 1, true);
 		List<TcpPacket> packets = host.System.Packets;
 		Assert.DoesNotContain(packets.OfType<CastSkillNoti>(), c => c.Err != CastSkillNoti.E_ERR.SUCCESS);
 		Assert.Contains(packets.OfType<CastSkillNoti>(), c => Team(E_TEAM.PLAYER).GetByInstID(c.CasterInstID) != null);

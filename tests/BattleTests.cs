@@ -245,7 +245,7 @@ public class BattleTests
 	[Fact]
 	public void Job7_EndStage_AStagePlayedByHandEndsThroughTheServer_AndAForcedEndIsAFailure()
 	{
-		BattleStageManager played = BattleDemo.PlayByHand(host, 1);
+		BattleStageManager played = BattleDemo.Play(host, 1);
 		EndStageNoti end = Last<EndStageNoti>();
 		Assert.Equal(EndStageNoti.E_ERR.SUCCESS, end.Err);
 		Assert.Equal(played.IsStageCleared, end.Success);

@@ -1,5 +1,7 @@
 // The README's start command, battle part: one stage played through BattleStageManager as the game
-// client drives it, every packet printed with its fields by ExampleBattleSystem.
+// client drives it, by hand, then the same stage in auto battle, where the library's AI
+// (ActionAIManager) acts for both sides on GoNextTurnReq; every packet printed with its fields by
+// ExampleBattleSystem.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -15,26 +17,33 @@ namespace Example.Battle
 		public static void Run()
 		{
 			Console.WriteLine("== Battle: stage 1 played by hand ==");
-			BattleStageManager battle = PlayByHand(new ExampleTableAdapter(ExampleTableAdapter.DefaultTablesPath()), 1);
+			BattleStageManager battle = Play(new ExampleTableAdapter(ExampleTableAdapter.DefaultTablesPath()), 1);
 			Console.WriteLine("== Stage 1 by hand: " + (battle.IsStageCleared ? "cleared" : "failed") + " ==");
 
 			// Second run: the same stage in auto battle, to its end.
-			AutoBattleDemo.Run();
+			Console.WriteLine("== Battle: stage 1 in auto battle ==");
+			battle = Play(new ExampleTableAdapter(ExampleTableAdapter.DefaultTablesPath()), 1, true);
+			Console.WriteLine("== Stage 1 in auto battle: " + (battle.IsStageCleared ? "cleared" : "failed") + " ==");
 		}
 
 		/// <summary>
-		/// Positions set, stage entered, battle started, then each wave and turn: the player's units
-		/// cast by hand (CastSkillReq), the enemy acts on GoNextTurnReq, until EndStageNoti.
+		/// Positions set, stage entered, battle started (and switched to auto: AutoAck), then each wave
+		/// and turn: the player's units cast by hand (CastSkillReq), or in auto battle act on
+		/// GoNextTurnReq as the enemy does, until EndStageNoti.
 		/// </summary>
-		public static BattleStageManager PlayByHand(ExampleTableAdapter host, int stageID)
+		public static BattleStageManager Play(ExampleTableAdapter host, int stageID, bool auto = false)
 		{
 			BattleStageManager battle = BattleStageManager.CreateBattleStageManager(host);
 			SetPositions(battle, host);
 			battle.CreateEnterStageAck(new EnterStageReq { StageID = stageID, Category = E_STAGE_CATEGORY.SINGLE, Difficulty = E_STAGE_DIFFICULTY.NORMAL });
 			battle.CreateStartBattleReq(new StartBattleReq());
+			if (auto)
+			{
+				battle.CreateAutoAck();
+			}
 			battle.CreateStartWaveNoti();
 			battle.CreateStartTurnNoti();
-			for (int step = 0; step < 1000 && Step(battle); step++)
+			for (int step = 0; step < 1000 && Step(battle, auto); step++)
 			{
 			}
 			return battle;
@@ -54,12 +63,12 @@ namespace Example.Battle
 		/// What the client does next in the state the battle is in; false once the stage has ended
 		/// (EndStageNoti) or a hand cast was refused.
 		/// </summary>
-		public static bool Step(BattleStageManager battle)
+		public static bool Step(BattleStageManager battle, bool auto = false)
 		{
 			switch (battle.GetStatus())
 			{
 				case E_BATTLE_STAGE_STATUS.START_ACTION:
-					if (battle.GetCurrentTeamManager().Team == E_TEAM.ENEMY)
+					if (auto || battle.GetCurrentTeamManager().Team == E_TEAM.ENEMY)
 					{
 						battle.CreateGoNextTurnAck(new GoNextTurnReq());
 						return true;
