@@ -189,13 +189,13 @@ namespace SrpgPacket.BattleSupport
 			// A negative Amount marks an attack; zero or positive means a heal.
 			var isAttackSkill = actionManager.Skill.Amount < 0;
 			var isCritical = false;
+			if (isAttackSkill && actionManager.IsBaseSkill)
+			{
+				actionManager.Caster.CheckConditionPassive(E_CONDITION_TYPE.BEFORE_ATTACKING, actionManager);
+			}
 			var applyValue = Math.Abs(actionManager.GetApplyValue());
 			if (isAttackSkill)
 			{
-				if (actionManager.IsBaseSkill)
-				{
-					actionManager.Caster.CheckConditionPassive(E_CONDITION_TYPE.BEFORE_ATTACKING, actionManager);
-				}
 				if (target.IsImmune)
 				{
 					applyValue = 0;
