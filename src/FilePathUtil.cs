@@ -95,8 +95,8 @@ public class FilePathUtil
         }
 
         string strDirTag = GetDirTag( dirList );
-        if( string.IsNullOrEmpty( strDirTag ) == false ) {
-            fileName = fileName.Replace( strDirTag , string.Empty );
+        if( string.IsNullOrEmpty( strDirTag ) == false && fileName.StartsWith( strDirTag , System.StringComparison.Ordinal ) ) {
+            fileName = fileName.Substring( strDirTag.Length );
         }
 
         fileName = BaseFileSystemUtil.RemoveExtension( fileName );
@@ -106,8 +106,8 @@ public class FilePathUtil
 
         string strDirPath = GetDirPath( dirList );
         strDirTag = GetDirTag( dirList );
-        if( string.IsNullOrEmpty( strDirTag ) == false ) {
-            fileName = fileName.Replace( strDirTag , string.Empty );
+        if( string.IsNullOrEmpty( strDirTag ) == false && fileName.StartsWith( strDirTag , System.StringComparison.Ordinal ) ) {
+            fileName = fileName.Substring( strDirTag.Length );
         }
 
         string fullPath = ResourceRoot;

@@ -77,6 +77,17 @@ public class FileAndPackTests
 	}
 
 	[Fact]
+	public void ABundlePathLosesOnlyTheFolderTagInFrontOfTheName()
+	{
+		string root = BundleSystemDefine.actorRoot;
+		foreach (string path in new[] { "Data/Mecha/pc/pc_gun", "Data/Mecha/npc/npc_drone01" })
+		{
+			string bundle = FilePathUtil.ResourcePath2BundlePath(root, ResourceDefine.actorModelRootPath, path);
+			Assert.Equal(path, FilePathUtil.BundlePath2ResourcePath(root, ResourceDefine.actorModelRootPath, bundle));
+		}
+	}
+
+	[Fact]
 	public void ResourcesLoadAtOnceOrAFrameLaterAndAFailedAsyncLoadNeverCallsBack()
 	{
 		string root = Folders();
