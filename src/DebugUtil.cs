@@ -174,7 +174,12 @@ public class DebugUtil
         bottom[2] = new Vector3( inf.x , inf.y , inf.z );
         bottom[3] = new Vector3( sup.x , inf.y , inf.z );
 
-        return true;
+        for( int index = 0; index < 4; index++ ) {
+            if( Physics.Linecast( bottom[ index ] , top[ index ] , layerMask ) == true ) {
+                return true;
+            }
+        }
+        return false;
     }
     public static bool testCollideCapsule( Vector3 inf , Vector3 sup , int layerMask )
     {

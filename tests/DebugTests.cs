@@ -118,4 +118,12 @@ public class DebugTests
 		leaf.transform.parent = mid.transform;
 		Assert.Equal("root/mid/leaf", DebugUtil.GetHierarchyFullPath(leaf.transform));
 	}
+
+	[Fact]
+	public void ABoxInASceneWithoutCollidersDoesNotCollide()
+	{
+		// The engine stand-in's Physics holds no colliders, so in a run nothing lies there and the
+		// box does not collide.
+		Assert.False(DebugUtil.testCollide(Vector3.zero, new Vector3(2, 4, 6), ~0));
+	}
 }

@@ -92,6 +92,7 @@ namespace UnityEngine
 	public static class Physics
 	{
 		public static bool CheckCapsule(Vector3 start, Vector3 end, float radius, int layermask) { return false; }
+		public static bool Linecast(Vector3 start, Vector3 end, int layerMask) { return false; }
 	}
 
 	public interface ILocalUser
