@@ -57,10 +57,10 @@ namespace SrpgPacket.BattleSupport
 				return true;
 			}
 
-			if (actionManager.Caster.HasActiveSkill(E_SUB_SKILL_TYPE.REVIVE) &&
-				actionManager.Caster.GetActiveSkill(0).IsAvailable)
+			SkillWrapper reviveSkill = actionManager.Caster.GetActiveSkills().Find(s => s.SubSkillType == E_SUB_SKILL_TYPE.REVIVE);
+			if (reviveSkill != null && reviveSkill.IsAvailable)
 			{
-				actionManager.Skill = actionManager.Caster.GetActiveSkill(0);
+				actionManager.Skill = reviveSkill;
 				return true;
 			}	
 
