@@ -374,6 +374,7 @@ namespace SrpgPacket.BattleSupport
             // Both sync IDs come from the tables by ID. This overload has no null check, so a
             // missing character still compares whatever GetSynchro returns for that ID.
             battleObj.IsSynced = (mechaSyncID == charSyncID);
+            battleObj.SyncID = mechaSyncID;
 
             return battleObj;
         }
