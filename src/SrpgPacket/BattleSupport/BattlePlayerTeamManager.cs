@@ -874,12 +874,18 @@ namespace SrpgPacket.BattleSupport
             {
                 ApplySpecialSkillPointByAction(actionManager);
             }
-            // Chained skills skip the end-of-action work until the last step.
+            // Chained skills skip the end-of-action work until the last step; when the added
+            // skill's roll fails, ISkillHandler.Run ends the action through EndAction.
             if (actionManager.Skill.HasNextAction)
             {
                 return;
             }
 
+            EndAction(actionManager);
+        }
+
+        public void EndAction(ActionManager actionManager)
+        {
             actionManager.Caster.DidAction();
 
             if (actionManager.Target != null && actionManager.Caster != actionManager.Target)

@@ -58,6 +58,11 @@ namespace SrpgPacket.BattleSupport
 					// result.
 					return newSkillHandler.Run(newActionManager, actionCallBack);
 				}
+				else if (ret)
+				{
+					// No added step follows, so this skill's action ends here.
+					actionCallBack.EndAction(actionManager);
+				}
 			}
 			return ret;
 		}

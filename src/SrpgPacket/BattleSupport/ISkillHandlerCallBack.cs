@@ -10,5 +10,6 @@ namespace SrpgPacket.BattleSupport
         void AddSkillResult(TcpPacket packet);
         void AddConditionPassiveResult(TcpPacket packet);
         void DidSkill(ISkillHandler skillHandler, ActionManager actionManager);
+        void EndAction(ActionManager actionManager);
     }
 }
