@@ -107,4 +107,18 @@ public class BattleAITests
 		Assert.Equal(Unit(101).BattleObject.InstID, cast.CasterInstID);
 		Assert.Equal(1012, cast.SkillID);
 	}
+
+	[Fact]
+	public void AMonsterRevivesWithItsReviveSkill_NotWithItsFirstActiveSkill()
+	{
+		StartFirstTurn();
+		BattleObjectWrapper salvager = Team(E_TEAM.ENEMY).Get(0, 0), fallen = Team(E_TEAM.ENEMY).Get(0, 2);
+		salvager.GetActiveSkills().Add(SkillWrapper.CreateSkill(3022, 1));   // [Rend, Reassemble]
+		fallen.Attacked(-fallen.HP);
+		BattleDemo.Cast(battle, Unit(103), 1031, Unit(101));   // a repair, so no enemy is hit before its turn
+
+		CastSkillNoti cast = NextTurn().OfType<CastSkillNoti>().Single();
+		Assert.Equal((salvager.BattleObject.InstID, 3022), (cast.CasterInstID, cast.SkillID));
+		Assert.False(fallen.IsDead);
+	}
 }

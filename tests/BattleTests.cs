@@ -145,6 +145,17 @@ public class BattleTests
 	}
 
 	[Fact]
+	public void APvpOpponentsSyncedPairGetsItsCombination()
+	{
+		List<BattlePos> positions = new List<BattlePos> { new BattlePos(10001, 20001, 1, 0), new BattlePos(10003, 20003, 0, 1) };
+		battle.CreateSetBattlePositionReq(new SetBattlePositionsReq { BattlePositionID = "NORMAL_PVP", Positions = positions });
+		battle.CreateEnterStageAck(new EnterStageReq { StageID = 3, PvpOpponentUserID = "rival-02", PvpOpponentRandomPassiveIDs = new List<int>() });
+		battle.CreateStartBattleReq(new StartBattleReq());
+		battle.CreateStartWaveNoti();
+		Assert.Equal(1, Team(E_TEAM.ENEMY).CombinationSetID);   // Striker and Bulwark, each with its own pilot
+	}
+
+	[Fact]
 	public void Job3_CastByHand_RunsTheSkillItsBuffAndTheConditionPassive_AndARefusedCastComesBackWithItsCastErr()
 	{
 		StartFirstTurn();
@@ -322,6 +333,18 @@ public class BattleTests
 			battle.CreateGoNextTurnAck(new GoNextTurnReq());
 		}
 		Assert.Equal(E_CAST_SKILL_ERR.COOLTIME, BattleDemo.Cast(battle, dealer, 1011, front).CastErr);
+	}
+
+	[Fact]
+	public void AnAddedSkillWhoseRollFailsStillEndsTheCastersAction()
+	{
+		StartFirstTurn();
+		BattleObjectWrapper dealer = Unit(101), front = Team(E_TEAM.ENEMY).Get(0, 0);
+		dealer.GetActiveSkills()[0] = SkillWrapper.CreateSkill(1014, 3);   // Feint: its Armor Break never lands
+		Assert.Equal(E_CAST_SKILL_ERR.SUCCESS, BattleDemo.Cast(battle, dealer, 1014, front).CastErr);
+		Assert.Empty(host.System.Packets.OfType<AddBuffDebuffNoti>());
+		Assert.False(dealer.IsActionAvailable);
+		Assert.Equal(3, dealer.GetActiveSkill(0).CoolTime);
 	}
 
 	[Fact]
