@@ -48,7 +48,7 @@ namespace SrpgPacket.BattleSupport
 				return false;
 			}
 
-			// The special skill is tried before the first active skill, and it needs the team's
+			// The special skill is tried before an active revive skill, and it needs the team's
 			// special skill point at its maximum.
 			if (actionManager.Caster.HasSpecialSkill(E_SUB_SKILL_TYPE.REVIVE) &&
 				teamManager.IsSpecialSkillPointMAX)
