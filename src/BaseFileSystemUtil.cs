@@ -184,8 +184,8 @@ public class BaseFileSystemUtil : MonoBehaviour
             return true;
         }
         int file1byte, file2byte;
-        FileStream fs1 = new FileStream(file1,FileMode.Open);
-        FileStream fs2 = new FileStream(file2,FileMode.Open);
+        using FileStream fs1 = new FileStream(file1,FileMode.Open,FileAccess.Read);
+        using FileStream fs2 = new FileStream(file2,FileMode.Open,FileAccess.Read);
         // Different lengths settle the result without reading any bytes.
         if (fs1.Length != fs2.Length) 
         {
@@ -349,6 +349,7 @@ public class BaseFileSystemUtil : MonoBehaviour
     public static string GetExtensionNocast(string szFileName)
     {
         int offset = szFileName.LastIndexOf(".");
+        if (offset < 0) return string.Empty;
 
         string extension = szFileName.Substring(offset, szFileName.Length - offset);
         return extension;
@@ -359,6 +360,7 @@ public class BaseFileSystemUtil : MonoBehaviour
     {
         int offsetA = szFilePath.LastIndexOf("/") + 1;
         int offsetB = szFilePath.LastIndexOf(".");
+        if (offsetB < offsetA) offsetB = szFilePath.Length;
 
         string fileName = szFilePath.Substring(offsetA, offsetB - offsetA);
         return fileName.ToLower();
@@ -381,7 +383,7 @@ public class BaseFileSystemUtil : MonoBehaviour
         int offsetA = szFilePath.LastIndexOf("/") + 1;
         int offsetB = szFilePath.LastIndexOf(".");
         // A name with no extension is returned whole instead of throwing.
-        if (offsetB == -1 || offsetB >= szFilePath.Length) return GetFileNameWithoutExtension(szFilePath);
+        if (offsetB < offsetA || offsetB >= szFilePath.Length) return GetFileNameWithoutExtension(szFilePath);
 
         string fileName = szFilePath.Substring(offsetA, offsetB - offsetA);
         return fileName;

@@ -69,6 +69,9 @@ public class FileAndPackTests
 		Assert.Equal("Tank", BaseFileSystemUtil.GetFileNameNoExtension("Data/Mecha/Tank"));
 		Assert.Equal((".prefab", ".Prefab"), (BaseFileSystemUtil.GetExtension("a/Tank.Prefab"), BaseFileSystemUtil.GetExtensionNocast("a/Tank.Prefab")));
 		Assert.Equal("", BaseFileSystemUtil.GetExtension("a/Tank"));
+		// No extension, or a dot in a folder name only.
+		Assert.Equal(("", "tank", "tank", "Tank"), (BaseFileSystemUtil.GetExtensionNocast("a/Tank"), BaseFileSystemUtil.GetFileName("Data/Tank"),
+			BaseFileSystemUtil.GetFileName("Data/v1.2/Tank"), BaseFileSystemUtil.GetFileNameNoExtension("Data/v1.2/Tank")));
 		Assert.Equal(("Data/Mecha/Tank", "Data/Mecha"), (BaseFileSystemUtil.RemoveExtension("Data/Mecha/Tank.fbx"), BaseFileSystemUtil.GetDirectory("Data\\Mecha\\Tank.fbx")));
 		Assert.Equal(ENUM_DATA_TYPE.EDT_MODEL, BaseFileSystemUtil.GetDataTypeByExtension("Tank.FBX"));
 		Assert.Equal(ENUM_DATA_TYPE.EDT_UNKNOWN, BaseFileSystemUtil.GetDataTypeByExtension("Tank.exr"));
