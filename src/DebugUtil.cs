@@ -7,21 +7,21 @@ public class DebugUtil
     {
         if( Debug.isDebugBuild == true || forceRelease == true ) {
             Debug.Log( szLog );
-            ScreenLog( (string)szLog );
+            ScreenLog( szLog?.ToString() );
         }
     }
     public static void Error( object szLog , bool forceRelease = false )
     {
         if( Debug.isDebugBuild == true || forceRelease == true ) {
             Debug.LogError( szLog );
-            ScreenLog( (string)szLog );
+            ScreenLog( szLog?.ToString() );
         }
     }
     public static void Warning( object szLog , bool forceRelease = false )
     {
         if( Debug.isDebugBuild == true || forceRelease == true ) {
             Debug.LogWarning( szLog );
-            ScreenLog( (string)szLog );
+            ScreenLog( szLog?.ToString() );
         }
     }
     public static void Exception( Exception e , bool forceRelease = false )
@@ -55,7 +55,7 @@ public class DebugUtil
     {
         if( Debug.isDebugBuild == true || forceRelease == true ) {
             Debug.Log( szLog );
-            ScreenLog( (string)szLog );
+            ScreenLog( szLog?.ToString() );
             Debug.Break();
         }
     }
@@ -63,7 +63,7 @@ public class DebugUtil
     {
         if( Debug.isDebugBuild == true || forceRelease == true ) {
             Debug.LogWarning( szLog );
-            ScreenLog( (string)szLog );
+            ScreenLog( szLog?.ToString() );
             Debug.Break();
         }
     }
@@ -71,7 +71,7 @@ public class DebugUtil
     {
         if( Debug.isDebugBuild == true || forceRelease == true ) {
             Debug.LogError( szLog );
-            ScreenLog( (string)szLog );
+            ScreenLog( szLog?.ToString() );
             Debug.Break();
         }
     }

@@ -10,6 +10,7 @@ public class DebugTests
 		EngineHost.Reset();
 		new GameObject("LogDisplayer").AddComponent<LogDisplayer>();
 		DebugUtil.Log("42");
+		DebugUtil.Warning(7);
 		DebugUtil.Error("bad");
 		EngineHost.Step(0.02f);
 		Assert.Contains("bad", EngineHost.guiTexts);
@@ -20,6 +21,7 @@ public class DebugTests
 		EngineHost.Step(0.02f);
 		EngineHost.Step(0.02f);
 		Assert.Contains("42", EngineHost.guiTexts);
+		Assert.Contains("7", EngineHost.guiTexts);
 
 		// A release build logs only what is forced.
 		Debug.isDebugBuild = false;
