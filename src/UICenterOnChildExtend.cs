@@ -163,8 +163,8 @@ public class UICenterOnChildExtend : MonoBehaviour {
         if(childIndex >= limitIndex)
         {
             childIndex = limitIndex;
-            min = Vector3.SqrMagnitude(child.position - vCenter);
             child = centerTransform.GetChild(childIndex);
+            min = Vector3.SqrMagnitude(child.position - vCenter);
         }
         //上下文（左滑滑动偏差）
         if (nextPageThreshold > 0.0f && UICamera.currentTouch != null && mCenteredObject != null
