@@ -114,7 +114,8 @@ public class BaseBullet : BaseFX
 
     /// <summary>
     /// Pushes the value to every child particle system before storing it on the base, so the
-    /// particles stay in step with the time scale.
+    /// particles stay in step with the time scale; an always-normal-speed bullet's particles keep
+    /// the speed the bullet keeps.
     /// </summary>
     public override float PlaySpeed
     {
@@ -123,7 +124,7 @@ public class BaseBullet : BaseFX
             ParticleSystem[] particles = GetComponentsInChildren<ParticleSystem>();
             for (int i = 0; i < particles.Length; ++i)
             {
-                particles[i].playbackSpeed = value;
+                particles[i].playbackSpeed = IsAlwaysNormalSpeed ? PlaySpeed : value;
             }
 
             base.PlaySpeed = value;
