@@ -306,6 +306,15 @@ public class BattleTests
 	}
 
 	[Fact]
+	public void AnAllCoverageConditionPassiveLeavesOutTheDeadAsWidthAndHeightDo()
+	{
+		Enter();
+		Unit(101).Attacked(-Unit(101).HP);
+		ActionManager aegis = new ActionManager { Caster = Unit(102), Skill = SkillWrapper.CreateSkill(1022, 3) };
+		Assert.Equal(new[] { 102, 103 }, battle.GetActionTargetManager().GetTargetsInConditionPassive(aegis).Select(u => u.BattleObject.MechaID).OrderBy(id => id));
+	}
+
+	[Fact]
 	public void AnEntryTheServerRefusesComesBackWithItsErrorAndNoWaves()
 	{
 		List<BattlePos> positions = new List<BattlePos> { new BattlePos(10001, 20001, 1, 0), new BattlePos(99999, 0, 1, 1) };

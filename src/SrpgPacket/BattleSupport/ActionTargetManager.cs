@@ -167,7 +167,7 @@ namespace SrpgPacket.BattleSupport
 
 			if (coverage == E_COVERAGE.ALL)
 			{
-				targetInCoverageList.UnionWith(teamManager.BattleObjects);
+				targetInCoverageList.UnionWith(teamManager.BattleObjects.Where(battleObject => battleObject.IsDead == false));
 			}
 			else if (coverage == E_COVERAGE.WIDTH)
 			{
