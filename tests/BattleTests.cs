@@ -315,6 +315,15 @@ public class BattleTests
 	}
 
 	[Fact]
+	public void APassiveWhoseCasterHasDiedNoLongerCounts()
+	{
+		Enter();
+		BattleObjectWrapper dealer = Unit(101);   // Fighting spirit: +10% attack from itself
+		dealer.Attacked(-dealer.HP);
+		Assert.Equal(dealer.DefaultAttackPoint, dealer.AttackPoint);
+	}
+
+	[Fact]
 	public void AnEntryTheServerRefusesComesBackWithItsErrorAndNoWaves()
 	{
 		List<BattlePos> positions = new List<BattlePos> { new BattlePos(10001, 20001, 1, 0), new BattlePos(99999, 0, 1, 1) };

@@ -1206,12 +1206,12 @@ namespace SrpgPacket.BattleSupport
         public void ApplyDynamicPassive(E_SUB_SKILL_TYPE subSkillType)
         {
             // From all sources that applied this passive type, only the largest Amount among
-            // living casters takes effect. The effects do not stack.
+            // living casters takes effect, and none when no caster lives. The effects do not stack.
             if (!m_appliedPassiveSkills.ContainsKey(subSkillType)) { return; }
 
 			List<KeyValuePair<int, SkillWrapper>> list = m_appliedPassiveSkills[subSkillType];
 
-			int index = 0;
+			int index = -1;
 			int maxAmount = 0;
 			for (int i = 0; i < list.Count; i++)
 			{
@@ -1225,7 +1225,7 @@ namespace SrpgPacket.BattleSupport
 					continue;
 				}
 
-				if (list[i].Value.Amount > maxAmount)
+				if (index == -1 || list[i].Value.Amount > maxAmount)
 				{
 					index = i;
 					maxAmount = list[i].Value.Amount;
@@ -1234,7 +1234,7 @@ namespace SrpgPacket.BattleSupport
 
 			int dynamicValue = 0;
             // 新しく、より大きい効果を更新
-			if (list[index].Value.Struct().ApplyType == E_APPLY_TYPE.PERCENT)
+			if (index != -1 && list[index].Value.Struct().ApplyType == E_APPLY_TYPE.PERCENT)
 			{
 				// %値
 				if (list[index].Value.Struct().ApplyStat != E_APPLY_STAT.NONE)
@@ -1246,7 +1246,7 @@ namespace SrpgPacket.BattleSupport
 				// ApplyStat NONE the base is 0, so the result is 0.
 				dynamicValue = (int)(dynamicValue * (list[index].Value.Amount / (float)GameConfig.Instance.PERCENT_UNIT));
 			}
-			else if (list[index].Value.Struct().ApplyType == E_APPLY_TYPE.ABSOLUTE)
+			else if (index != -1 && list[index].Value.Struct().ApplyType == E_APPLY_TYPE.ABSOLUTE)
 			{
 				// 絶対値
 				dynamicValue = list[index].Value.Amount;
