@@ -324,6 +324,16 @@ public class BattleTests
 	}
 
 	[Fact]
+	public void ASkillThatGivesSpecialPointsEndsItsActionWithoutATarget()
+	{
+		StartFirstTurn();
+		BattleObjectWrapper dealer = Unit(101);
+		Team(E_TEAM.PLAYER).DidSkill(null, new ActionManager { Caster = dealer, Skill = SkillWrapper.CreateSkill(1001, 3) });
+		Assert.Equal(30 + 20, Team(E_TEAM.PLAYER).SpecialSkillPoint);
+		Assert.False(dealer.IsActionAvailable);
+	}
+
+	[Fact]
 	public void AnEntryTheServerRefusesComesBackWithItsErrorAndNoWaves()
 	{
 		List<BattlePos> positions = new List<BattlePos> { new BattlePos(10001, 20001, 1, 0), new BattlePos(99999, 0, 1, 1) };

@@ -975,9 +975,8 @@ namespace SrpgPacket.BattleSupport
             AddSpecialSkillPoint(actionManager.Skill.Struct().GetSpecial);
             
             BattlePlayerTeamManager teamManager = BattleStageManager.Instance.GetOpponentTeamManager(this.Team);
-            // Needs a non-null target. A living enemy target also gives its own crystal recovery
-            // to its team.
-            if (actionManager.Caster.Team != actionManager.Target.Team && !actionManager.Target.IsDead)
+            // A living enemy target also gives its own crystal recovery to its team.
+            if (actionManager.Target != null && actionManager.Caster.Team != actionManager.Target.Team && !actionManager.Target.IsDead)
             {
                 teamManager.AddSpecialSkillPoint(actionManager.Target);
             }
