@@ -344,6 +344,17 @@ public class BattleTests
 	}
 
 	[Fact]
+	public void AnEntryWithNoFormationStoredYetComesBackWithTheServersError()
+	{
+		battle.CreateEnterStageAck(new EnterStageReq { StageID = 1 });
+		Assert.Empty(Last<CheckEnterStageReq>().BattlePosList);
+		Assert.Equal(EnterStageAck.E_ERR.EMPTY_BATTLE_POS, Last<EnterStageAck>().Err);
+		// The server's formation has come back meanwhile and is stored: entering again works.
+		battle.CreateEnterStageAck(new EnterStageReq { StageID = 1 });
+		Assert.Equal(EnterStageAck.E_ERR.SUCCESS, Last<EnterStageAck>().Err);
+	}
+
+	[Fact]
 	public void HandCastsAreRefusedForAnUnreachableTargetAnEmptyGaugeADeadCasterAndACooldown()
 	{
 		StartFirstTurn();

@@ -619,9 +619,10 @@ namespace SrpgPacket.BattleSupport
 
             GetBattlePositionsReq getBattlePositionsReq = new GetBattlePositionsReq();
             getBattlePositionsReq.BattlePositionID = BattlePositionHelper.GetBattlePositionID(this.Stage);
-            // Only the first stored formation set is sent for the entry check, so a stored or
-            // empty set must exist by this point or the index throws.
-            checkEnterStageReq.BattlePosList = CreateGetBattlePositionReq(getBattlePositionsReq).LocalPositionSet[0];
+            // Only the first stored formation set is sent for the entry check; with none stored
+            // an empty list goes to the server, which answers with its error.
+            List<List<BattlePos>> positionSets = CreateGetBattlePositionReq(getBattlePositionsReq).LocalPositionSet;
+            checkEnterStageReq.BattlePosList = positionSets.Count > 0 ? positionSets[0] : new List<BattlePos>();
 
             checkEnterStageReq.CombinationSetID = this.GetTeamManager(E_TEAM.PLAYER).CombinationSetID;
             checkEnterStageReq.BattleRoundID = this.m_enterStageReq.BattleRoundID;
