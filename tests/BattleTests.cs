@@ -334,6 +334,19 @@ public class BattleTests
 	}
 
 	[Fact]
+	public void TheAttackAttributeOrderPutsTheWeakTargetsFirstWhicheverWayAPairIsCompared()
+	{
+		StartFirstTurn();
+		BattleObjectWrapper drone = Team(E_TEAM.ENEMY).Get(0, 0), twin = Team(E_TEAM.ENEMY).Get(0, 2), gunner = Team(E_TEAM.ENEMY).Get(1, 0);
+		IBattleObjectWrapperComparer byFire = BattleObjectWrapperComparerBuilder.BuildByAttackAttribute(E_ATTR.FIRE);
+		Assert.Equal(0, byFire.Compare(drone, twin));   // two tree drones alike
+		Assert.Equal(-byFire.Compare(gunner, drone), byFire.Compare(drone, gunner));
+		List<BattleObjectWrapper> targets = new List<BattleObjectWrapper> { gunner, drone, twin };
+		targets.Sort(byFire);
+		Assert.Same(gunner, targets[2]);
+	}
+
+	[Fact]
 	public void AnEntryTheServerRefusesComesBackWithItsErrorAndNoWaves()
 	{
 		List<BattlePos> positions = new List<BattlePos> { new BattlePos(10001, 20001, 1, 0), new BattlePos(99999, 0, 1, 1) };

@@ -220,15 +220,13 @@ namespace SrpgPacket.BattleSupport
                     return 1;
                 }
             }
-            // Only y's attribute is passed to the weight lookup, and x's attribute is never
-            // checked. As a result the result depends on argument order: a positive weight sorts x
-            // after y even when x has the same attribute as y.
-            int weight = this.m_tableAdapter.GetAttackWeightRate(this.m_attribute, y.Attribute);
-            if (weight != 0)
+            // The target the attack attribute weighs more against sorts first. Equal weights
+            // fall through to the stat steps.
+            int weightX = this.m_tableAdapter.GetAttackWeightRate(this.m_attribute, x.Attribute);
+            int weightY = this.m_tableAdapter.GetAttackWeightRate(this.m_attribute, y.Attribute);
+            if (weightX != weightY)
             {
-                // A negative weight returns -1 and a positive weight returns 1. A weight of 0
-                // falls through to the stat steps.
-                return weight <= 0 ? -1 : 1;
+                return weightX > weightY ? -1 : 1;
             }
             if (x.MaxHP != y.MaxHP)
             {
