@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using Example.Battle;
 using SrpgPacket.BattleSupport;
 using SrpgPacket.Common;
@@ -397,6 +398,37 @@ public class BattleTests
 		Assert.Empty(host.System.Packets.OfType<AddBuffDebuffNoti>());
 		Assert.False(dealer.IsActionAvailable);
 		Assert.Equal(3, dealer.GetActiveSkill(0).CoolTime);
+	}
+
+	// A battle random that always rolls the given end of its range.
+	class FixedRoll : Random
+	{
+		readonly bool m_highest;
+		public FixedRoll(bool highest) { m_highest = highest; }
+		public override int Next(int minValue, int maxValue) { return m_highest ? maxValue - 1 : minValue; }
+	}
+
+	class NoChance : SkillWrapper
+	{
+		public NoChance(SkillWrapper skill) : base(skill.Struct(), 3) { m_applyProb = 0; }
+	}
+
+	[Fact]
+	public void AnApplyChanceOfZeroNeverPasses_AndAFullChanceAlwaysDoes()
+	{
+		FieldInfo random = typeof(BattleStageManager).GetField("s_random", BindingFlags.NonPublic | BindingFlags.Static);
+		SkillWrapper armorBreak = SkillWrapper.CreateSkill(1013, 3);
+		try
+		{
+			random.SetValue(null, new FixedRoll(false));
+			Assert.False(new NoChance(armorBreak).CanApplyProb());
+			random.SetValue(null, new FixedRoll(true));
+			Assert.True(armorBreak.CanApplyProb());
+		}
+		finally
+		{
+			random.SetValue(null, null);
+		}
 	}
 
 	[Fact]

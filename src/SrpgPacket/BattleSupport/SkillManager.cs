@@ -198,14 +198,14 @@ namespace SrpgPacket.BattleSupport
         }
 
         /// <summary>
-        /// Rolls in [0, PERCENT_UNIT) and passes when the roll is at or under m_applyProb. The
-        /// comparison is inclusive, so an m_applyProb of 0 still passes on a roll of 0.
+        /// Rolls in [0, PERCENT_UNIT) and passes when the roll is under m_applyProb, so an
+        /// m_applyProb of 0 never passes and one of PERCENT_UNIT always does.
         /// </summary>
         public bool CanApplyProb()
         {
             int prob = BattleStageManager.BattleRandom.Next(0, GameConfig.Instance.PERCENT_UNIT);
-            bool result = prob <= m_applyProb;
-            BattleDebugLogger.Warning(string.Format("[CanApplyProb] Skill[{0}] prob[{1}] <= m_applyProb[{2}] Result[{3}]", ID, prob, m_applyProb, result));
+            bool result = prob < m_applyProb;
+            BattleDebugLogger.Warning(string.Format("[CanApplyProb] Skill[{0}] prob[{1}] < m_applyProb[{2}] Result[{3}]", ID, prob, m_applyProb, result));
             return result;
         }
 
