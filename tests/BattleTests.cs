@@ -228,6 +228,7 @@ public class BattleTests
 		Assert.All(Team(E_TEAM.PLAYER).BattleObjects, u => Assert.Equal(u.MaxHP, u.HP));
 		Assert.Equal(Team(E_TEAM.PLAYER).BattleObjects.Select(u => u.BattleObject).OrderBy(o => o.InstID), revived.Players.OrderBy(o => o.InstID));
 		Assert.Empty(revived.Players.Intersect(before));
+		Assert.Equal(0, Team(E_TEAM.PLAYER).DeadCount);
 		Assert.Equal(E_BATTLE_STAGE_STATUS.START_ACTION, battle.GetStatus());
 
 		WipePlayers();

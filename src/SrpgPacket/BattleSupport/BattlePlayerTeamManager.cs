@@ -669,6 +669,7 @@ namespace SrpgPacket.BattleSupport
         {
             this.DoneActions.Clear();
             this.ProvocationList.Clear();
+            this.DeadCount = 0;
 
             // Helpers are removed from both lists, and the grid is rebuilt from the units that
             // remain. Clearing it first keeps helper or stale entries out of the grid.
