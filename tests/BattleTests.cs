@@ -456,6 +456,7 @@ public class BattleTests
 		battle.CreateStartWaveNoti();
 		BattleObject boss = Last<StartWaveNoti>().Monsters.Single(m => m.IsBoss);
 		Assert.Equal(303, boss.MechaID);
+		Assert.Null(Team(E_TEAM.ENEMY).Get(0, 0));   // the first wave's drone is gone from its tile
 		Assert.Equal(2, Team(E_TEAM.ENEMY).GetByInstID(boss.InstID).GetActiveSkill(1).CoolTime);
 		battle.CreateStartTurnNoti();
 		Assert.Equal(CastSkillNoti.E_NEXT_ACTION.FINISH_STAGE, FinishEnemies().NextAction);

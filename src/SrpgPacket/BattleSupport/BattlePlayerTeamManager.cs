@@ -352,6 +352,7 @@ namespace SrpgPacket.BattleSupport
         {
             this.CommonBattleObjects.Clear();
             this.BattleObjects.Clear();
+            Array.Clear(this.BattleObjectsOnTile, 0, this.BattleObjectsOnTile.Length);
         }
 
         public void ClearActionResultList()
