@@ -43,7 +43,7 @@ namespace SrpgPacket.BattleSupport
 			// Tells RemoveBuffDebuff whether the old effect belongs to an after-attacking
 			// condition passive.
 			bool isConditonPassive = false;
-			if (buffDebuff.SkillType == E_SKILL_TYPE.CONDITION_PASSIVE && buffDebuff.Struct().ConditionType == E_CONDITION_TYPE.AFTER_ATTACKING)
+			if (originalBuffDebuff.SkillType == E_SKILL_TYPE.CONDITION_PASSIVE && originalBuffDebuff.Struct().ConditionType == E_CONDITION_TYPE.AFTER_ATTACKING)
 			{
 				isConditonPassive = true;
 			}
