@@ -255,6 +255,7 @@ namespace SrpgPacket.Common
 			INVEN = new Inven();
 			ENHANCE = new Enhance();
 			SHOP = new Shop();
+			LOBBY = new Lobby();
 			CARD = new Card();
 			// The available maximum is one above the awakening maximum, 58 against 57; keep both
 			// in step if either changes.
