@@ -53,9 +53,7 @@ namespace SrpgPacket.Common
 		public static DateTime GetInfinityGroupExpirationDate()
 		{
 			DateTime nowDateTime = DateTime.Now;
-			// Reads DateTime.Now a second time for the month; close to a month change the two
-			// reads can differ.
-			DateTime plannedDate = new DateTime(nowDateTime.Year, DateTime.Now.Month, 1);
+			DateTime plannedDate = new DateTime(nowDateTime.Year, nowDateTime.Month, 1);
 			DateTime currentDate = plannedDate.AddMonths(1);
 			return currentDate;
 		}
