@@ -433,6 +433,27 @@ public class BattleTests
 	}
 
 	[Fact]
+	public void AnAreaAttackHitsEachTargetByItsOwnDamageTakenPassive()
+	{
+		StartFirstTurn();
+		BattleObjectWrapper drone = Team(E_TEAM.ENEMY).Get(0, 0), plated = Team(E_TEAM.ENEMY).Get(0, 2);
+		plated.GetPassiveSkills().Add(SkillWrapper.CreateSkill(3041, 1));   // Plating: half the damage taken
+		Team(E_TEAM.PLAYER).SetSpecialSkillPointMax();
+		FieldInfo random = typeof(BattleStageManager).GetField("s_random", BindingFlags.NonPublic | BindingFlags.Static);
+		try
+		{
+			random.SetValue(null, new FixedRoll(true));   // no critical hit
+			BattleDemo.Cast(battle, Unit(101), 1012, drone);
+		}
+		finally
+		{
+			random.SetValue(null, null);
+		}
+		int hit = host.System.Packets.OfType<AddHpNoti>().Single(n => n.TargetInstID == drone.BattleObject.InstID).AdditionalHp;
+		Assert.Equal(hit - hit / 2, host.System.Packets.OfType<AddHpNoti>().Single(n => n.TargetInstID == plated.BattleObject.InstID).AdditionalHp);
+	}
+
+	[Fact]
 	public void TheSpecialSkillSpendsAFullGauge_AndItsShieldsTakeTheNextHit()
 	{
 		StartFirstTurn();
