@@ -419,16 +419,24 @@ public class BattleTests
 	{
 		FieldInfo random = typeof(BattleStageManager).GetField("s_random", BindingFlags.NonPublic | BindingFlags.Static);
 		SkillWrapper armorBreak = SkillWrapper.CreateSkill(1013, 3);
+		StartFirstTurn();
+		Team(E_TEAM.ENEMY).Get(0, 0).Attacked(-Team(E_TEAM.ENEMY).Get(0, 0).HP);   // the gunner behind it is in reach
+		int frontRatio = GameConfig.Instance.BATTLE.MELEE_FRONT_TARGET_RATIO;
 		try
 		{
 			random.SetValue(null, new FixedRoll(false));
 			Assert.False(new NoChance(armorBreak).CanApplyProb());
+			// A front-row chance of 0 sends a melee strike to the rear.
+			GameConfig.Instance.BATTLE.MELEE_FRONT_TARGET_RATIO = 0;
+			ActionManager strike = new ActionManager { Caster = Unit(101), Skill = SkillWrapper.CreateSkill(1001, 3) };
+			Assert.Same(Team(E_TEAM.ENEMY).Get(1, 0), battle.GetActionTargetManager().GetOpponentTargetManager().FindTarget(strike));
 			random.SetValue(null, new FixedRoll(true));
 			Assert.True(armorBreak.CanApplyProb());
 		}
 		finally
 		{
 			random.SetValue(null, null);
+			GameConfig.Instance.BATTLE.MELEE_FRONT_TARGET_RATIO = frontRatio;
 		}
 	}
 

@@ -69,10 +69,10 @@ namespace SrpgPacket.BattleSupport
 
 				if (provocation != null && IsTargetAvailable(caster, target, skill))
 				{
-					// Next is upper exclusive, and <= lets a roll equal to Amount succeed; with
-					// PERCENT_UNIT 100 and Amount 30, rolls 0 to 30 win, 31 chances in 100.
+					// Next is upper exclusive, and a roll under Amount succeeds; with PERCENT_UNIT
+					// 100 and Amount 30, rolls 0 to 29 win, 30 chances in 100.
 					int random = BattleStageManager.BattleRandom.Next(0, GameConfig.Instance.PERCENT_UNIT);
-					bool result = random <= provocation.Amount;
+					bool result = random < provocation.Amount;
 					if (result == true)
 					{
 						return target;
@@ -121,9 +121,9 @@ namespace SrpgPacket.BattleSupport
 
 			if (hasFrontTarget == true && hasRearTarget == true)
 			{
-				// Roll is 0 to PERCENT_UNIT-1 compared with <=, so a ratio equal to PERCENT_UNIT
-				// always picks the front row.
-				bool result = BattleStageManager.BattleRandom.Next(0, GameConfig.Instance.PERCENT_UNIT) <= percentForFrontAttack;
+				// Roll is 0 to PERCENT_UNIT-1 compared with <, so a ratio equal to PERCENT_UNIT
+				// always picks the front row and a ratio of 0 never does.
+				bool result = BattleStageManager.BattleRandom.Next(0, GameConfig.Instance.PERCENT_UNIT) < percentForFrontAttack;
 				if (result == false)
 				{
 					targetList = rearTargetList;
@@ -184,11 +184,11 @@ namespace SrpgPacket.BattleSupport
 			E_ATTR_RELATIVITY relativity = E_ATTR_RELATIVITY.NONE;
 			int totalProb = 0;
 			// Cumulative pick: weights 50, 30, 20 with a roll of 65 select the second entry
-			// because 65 <= 80.
+			// because 65 < 80.
 			for (int i = 0; i < relativityProblow.Count; ++i)
 			{
 				totalProb += relativityProblow[i].Value;
-				if (randomTargetting <= totalProb)
+				if (randomTargetting < totalProb)
 				{
 					relativity = relativityProblow[i].Key;
 					break;
@@ -245,7 +245,7 @@ namespace SrpgPacket.BattleSupport
 			}
 
 			int percentFrontTargetAttack = GameConfig.Instance.BATTLE.MELEE_FRONT_TARGET_RATIO;
-			// Tutorial sets the ratio to PERCENT_UNIT, which with the <= roll always targets the
+			// Tutorial sets the ratio to PERCENT_UNIT, which with the < roll always targets the
 			// front row.
 			if (m_actionTargetManager.IsTutorial == true)
 			{
