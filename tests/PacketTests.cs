@@ -48,7 +48,7 @@ public class PacketTests
 	}
 
 	[Fact]
-	public void Job1_LoginAckGoesOutZippedAndComesBack()
+	public void LoginAckGoesOutZippedAndComesBack()
 	{
 		LoginAck ack = new LoginAck { Err = LoginAck.E_ERR.SUCCESS, Nick = "leader", LastLoginDate = new DateTime(2024, 5, 6, 7, 8, 9) };
 		MechaCard mecha = new MechaCard("u1", 7, 0, 1010112, 1, 2, 3, 4, 5, E_ATTR.NONE, 0, 0, 0);
@@ -101,7 +101,7 @@ public class PacketTests
 	}
 
 	[Fact]
-	public void Job2_GameConfigIsCreatedOnceFromTheShippedFile()
+	public void GameConfigIsCreatedOnceFromTheShippedFile()
 	{
 		WithFreshConfig(config =>
 		{
@@ -115,7 +115,7 @@ public class PacketTests
 	}
 
 	[Fact]
-	public void Job3_SynchroCombinationFindsTheMatchOrNone()
+	public void SynchroCombinationFindsTheMatchOrNone()
 	{
 		E_SYNC_ID a = (E_SYNC_ID)1, b = (E_SYNC_ID)2, c = (E_SYNC_ID)4;
 		SortedDictionary<int, E_SYNC_ID> sums = new SortedDictionary<int, E_SYNC_ID> { { 10, a }, { 20, a | b }, { 30, b } };
@@ -129,7 +129,7 @@ public class PacketTests
 	}
 
 	[Fact]
-	public void Job4_GiftResultLogLineForEveryKindWithACase()
+	public void GiftResultLogLineForEveryKindWithACase()
 	{
 		DateTime expiration = new DateTime(2024, 1, 2);
 		object[][] cases =
@@ -157,7 +157,7 @@ public class PacketTests
 	}
 
 	[Fact]
-	public void Job5_RewardPathQuestOrderStarsAndWeeks()
+	public void RewardPathQuestOrderStarsAndWeeks()
 	{
 		Assert.Equal(E_MAIL_TYPE.ACHIEVEMENT_STAGE_REWARD, RewardGetPathUtil.ConvertGetPathToMail(E_ITEM_PATH.STAGE_STAR_REWARD));
 		Assert.Equal(E_MAIL_TYPE.EVENT_REWARD, RewardGetPathUtil.ConvertGetPathToMail(E_ITEM_PATH.COUPON));
@@ -182,7 +182,7 @@ public class PacketTests
 	}
 
 	[Fact]
-	public void Job5_PVPRecordRankText()
+	public void PVPRecordRankText()
 	{
 		WithFreshConfig(config =>
 		{
@@ -194,7 +194,7 @@ public class PacketTests
 	}
 
 	[Fact]
-	public void Job5_TournamentBattleScoresWinnerAndLoser()
+	public void TournamentBattleScoresWinnerAndLoser()
 	{
 		PVPTournamentLeagueBattle battle = new PVPTournamentLeagueBattle(E_PVP_TOURNAMENT_ROUND.ROUND1, 5, new PVPTournamentLeague(3, 2, "home", "H"), new PVPTournamentLeague(3, 2, "away", "A"));
 		battle.SetScore("away", 40, 1, 60, true, true);
@@ -214,7 +214,7 @@ public class PacketTests
 	}
 
 	[Fact]
-	public void Job5_SpecialStageResets()
+	public void SpecialStageResets()
 	{
 		DateTime now = new DateTime(2024, 3, 5, 23, 50, 0);
 		PlayedSpecialStage stage = new PlayedSpecialStage { EnterCount = 4, ClearCount = 2, IsCleared = true };
@@ -233,7 +233,7 @@ public class PacketTests
 	}
 
 	[Fact]
-	public void Job5_GiftRequestsFromTextAndMailAcceptance()
+	public void GiftRequestsFromTextAndMailAcceptance()
 	{
 		GiftRequest[] requests = GiftRequest.Create(new object[] { "GOLD", "MECHA" }, new object[] { "0", "1010112" }, new object[] { "500", "1" }, new object[] { "NONE", "WATER" });
 		Assert.Equal("Type [GOLD] ID[0] Count[500] Option[NONE]", requests[0].ToString());
