@@ -1,5 +1,3 @@
-using StageDifficultyManager = SrpgPacket.Common.E_STAGE_DIFFICULTY;
-
 namespace SrpgPacket.Common
 {
 	/// <summary>
@@ -11,10 +9,7 @@ namespace SrpgPacket.Common
 		{
 		}
 
-		/// <summary>
-		/// StageDifficultyManager is an alias for the difficulty enum, not a manager type.
-		/// </summary>
-		public CompletedStage(StageDifficultyManager diff, int stageID)
+		public CompletedStage(E_STAGE_DIFFICULTY diff, int stageID)
 		{
 			Difficulty = diff;
 			StageID = stageID;
@@ -25,7 +20,7 @@ namespace SrpgPacket.Common
 		/// <summary>
 		/// 難易度
 		/// </summary>
-		public StageDifficultyManager Difficulty;
+		public E_STAGE_DIFFICULTY Difficulty;
 
 		public ushort CommonStageID;
 
