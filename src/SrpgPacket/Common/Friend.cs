@@ -27,7 +27,7 @@ namespace SrpgPacket.Common
            ref DateTime helpExpiration, ref DateTime giftExpiration)
            : base(usn, nick, level, exp, callID, ref lastLoginDate,
            mechaID, mechaAbilityType, mechaAbilityGrade, mechaGrade, mechaLevel, mechaRank, mechaAttr, mechaTranscendenceCount,
-           characterID, characterAbilityType, characterAbilityGrade, (int)characterGrade, characterLevel, characterRank, characterTranscendenceCount)
+           characterID, characterAbilityType, characterAbilityGrade, characterGrade, characterLevel, characterRank, characterTranscendenceCount)
         {
             // Ticks below one second are dropped so the value matches the table, which stores
             // whole seconds. For example, 12:00:05.730 becomes 12:00:05. The Kind is reset to

@@ -102,9 +102,9 @@ namespace SrpgPacket.Common
         public static GiftRequest Create(E_GIFT_KIND rewardType, int rewardId, int rewardCount, E_ATTR rewardOption = E_ATTR.NONE)
         {
             GiftRequest giftRequest = new GiftRequest();
-            giftRequest.Type = (E_GIFT_KIND)rewardType;
+            giftRequest.Type = rewardType;
             giftRequest.Id = rewardId;
-            giftRequest.Option = (E_ATTR)rewardOption;
+            giftRequest.Option = rewardOption;
             giftRequest.Count = rewardCount;
             return giftRequest;
         }

@@ -84,7 +84,7 @@ namespace SrpgPacket.Common
                 int totalStarsCount = 0;
                 foreach (var stageStarData in this.StarsCountInfo[difficulty][area])
                 {
-                    totalStarsCount += (int)stageStarData.Value;
+                    totalStarsCount += stageStarData.Value;
                 }
                 return totalStarsCount;
             }
