@@ -128,7 +128,7 @@ namespace SrpgPacket.Packet
 		{
 			// The protocol number must match the server exactly; login acks use 3 with no paired
 			// request in this file.
-			return 3;
+			return (ushort)E_PID.LOGIN_ACK;
 		}
 	}
 
@@ -137,7 +137,7 @@ namespace SrpgPacket.Packet
 	{
 		public override ushort ProtocolID()
 		{
-			return 6;
+			return (ushort)E_PID.LOGOUT_REQ;
 		}
 	}
 	// 강제 로그아웃
@@ -145,7 +145,7 @@ namespace SrpgPacket.Packet
 	{
 		public override ushort ProtocolID()
 		{
-			return 7;
+			return (ushort)E_PID.LOGOUT_ACK;
 		}
 	}
 
@@ -160,7 +160,7 @@ namespace SrpgPacket.Packet
 
 		public override ushort ProtocolID()
 		{
-			return 30;
+			return (ushort)E_PID.MOUNT_MECHA_REQ;
 		}
 	}
 	public class MountMechaAck : SrpgProtocolAck
@@ -180,7 +180,7 @@ namespace SrpgPacket.Packet
 
 		public override ushort ProtocolID()
 		{
-			return 31;
+			return (ushort)E_PID.MOUNT_MECHA_ACK;
 		}
 	}
 
@@ -191,7 +191,7 @@ namespace SrpgPacket.Packet
 
 		public override ushort ProtocolID()
 		{
-			return 4;
+			return (ushort)E_PID.RELOGIN_REQ;
 		}
 	}
 	public class ReloginAck : SrpgProtocolAck
@@ -206,7 +206,7 @@ namespace SrpgPacket.Packet
 
 		public override ushort ProtocolID()
 		{
-			return 5;
+			return (ushort)E_PID.RELOGIN_ACK;
 		}
 	}
 
@@ -215,7 +215,7 @@ namespace SrpgPacket.Packet
 	{
 		public override ushort ProtocolID()
 		{
-			return 8;
+			return (ushort)E_PID.RESET_USER_DATA_REQ;
 		}
 	}
 	public class ResetUserDataAck : SrpgProtocolAck
@@ -229,7 +229,7 @@ namespace SrpgPacket.Packet
 
 		public override ushort ProtocolID()
 		{
-			return 9;
+			return (ushort)E_PID.RESET_USER_DATA_ACK;
 		}
 	}
 
@@ -241,7 +241,7 @@ namespace SrpgPacket.Packet
 
 		public override ushort ProtocolID()
 		{
-			return 36;
+			return (ushort)E_PID.SELL_CARD_REQ;
 		}
 	}
 
@@ -281,7 +281,7 @@ namespace SrpgPacket.Packet
 
 		public override ushort ProtocolID()
 		{
-			return 37;
+			return (ushort)E_PID.SELL_CARD_ACK;
 		}
 	}
 
@@ -294,7 +294,7 @@ namespace SrpgPacket.Packet
 
 		public override ushort ProtocolID()
 		{
-			return 38;
+			return (ushort)E_PID.SELL_CRYSTAL_REQ;
 		}
 	}
 
@@ -319,7 +319,7 @@ namespace SrpgPacket.Packet
 
 		public override ushort ProtocolID()
 		{
-			return 39;
+			return (ushort)E_PID.SELL_CRYSTAL_ACK;
 		}
 	}
 
@@ -342,7 +342,7 @@ namespace SrpgPacket.Packet
 
 		public override ushort ProtocolID()
 		{
-			return 28;
+			return (ushort)E_PID.SET_BATTLE_POSITIONS_REQ;
 		}
 	};
 	public class SetBattlePositionsAck : SrpgProtocolAck
@@ -377,7 +377,7 @@ namespace SrpgPacket.Packet
 
 		public override ushort ProtocolID()
 		{
-			return 29;
+			return (ushort)E_PID.SET_BATTLE_POSITIONS_ACK;
 		}
 	};
 
@@ -388,7 +388,7 @@ namespace SrpgPacket.Packet
 
 		public override ushort ProtocolID()
 		{
-			return 16;
+			return (ushort)E_PID.SET_CAPTAIN_REQ;
 		}
 	}
 	public class SetCaptainAck : SrpgProtocolAck
@@ -408,7 +408,7 @@ namespace SrpgPacket.Packet
 
 		public override ushort ProtocolID()
 		{
-			return 17;
+			return (ushort)E_PID.SET_CAPTAIN_ACK;
 		}
 	}
 
@@ -425,7 +425,7 @@ namespace SrpgPacket.Packet
 
 		public override ushort ProtocolID()
 		{
-			return 10;
+			return (ushort)E_PID.SET_LEADER_NICK_REQ;
 		}
 	}
 	public class SetLeaderNickAck : SrpgProtocolAck
@@ -443,7 +443,7 @@ namespace SrpgPacket.Packet
 
 		public override ushort ProtocolID()
 		{
-			return 11;
+			return (ushort)E_PID.SET_LEADER_NICK_ACK;
 		}
 	}
 
@@ -465,7 +465,7 @@ namespace SrpgPacket.Packet
 
         public override ushort ProtocolID()
         {
-            return 96;
+            return (ushort)E_PID.TRANSCEND_REQ;
         }
     }
 
@@ -507,7 +507,7 @@ namespace SrpgPacket.Packet
 
         public override ushort ProtocolID()
         {
-            return 97;
+            return (ushort)E_PID.TRANSCEND_ACK;
         }
     }
 
@@ -523,7 +523,7 @@ namespace SrpgPacket.Packet
 
         public override ushort ProtocolID()
         {
-            return 46;
+            return (ushort)E_PID.EVOLVE_REQ;
         }
     }
     public class TranscendenceAck : SrpgProtocolAck
@@ -567,7 +567,7 @@ namespace SrpgPacket.Packet
 
         public override ushort ProtocolID()
         {
-            return 47;
+            return (ushort)E_PID.EVOLVE_ACK;
         }
     }
 
@@ -579,7 +579,7 @@ namespace SrpgPacket.Packet
 
         public override ushort ProtocolID()
         {
-            return 98;
+            return (ushort)E_PID.UNEQUIP_CRYSTAL_REQ;
         }
     }
     public class UnequipCrystalAck : SrpgProtocolAck
@@ -611,7 +611,7 @@ namespace SrpgPacket.Packet
 
         public override ushort ProtocolID()
         {
-            return 99;
+            return (ushort)E_PID.UNEQUIP_CRYSTAL_ACK;
         }
     }
 
@@ -623,7 +623,7 @@ namespace SrpgPacket.Packet
 
         public override ushort ProtocolID()
         {
-            return 24;
+            return (ushort)E_PID.USE_COUPON_REQ;
         }
     }
 
@@ -644,7 +644,7 @@ namespace SrpgPacket.Packet
 
         public override ushort ProtocolID()
         {
-            return 25;
+            return (ushort)E_PID.USE_COUPON_ACK;
         }
     }
 
@@ -653,7 +653,7 @@ namespace SrpgPacket.Packet
     {
         public override ushort ProtocolID()
         {
-            return 62;
+            return (ushort)E_PID.GET_MAILS_REQ;
         }
     }
 
@@ -671,7 +671,7 @@ namespace SrpgPacket.Packet
 
         public override ushort ProtocolID()
         {
-            return 63;
+            return (ushort)E_PID.GET_MAILS_ACK;
         }
     }
 
@@ -682,7 +682,7 @@ namespace SrpgPacket.Packet
 
         public override ushort ProtocolID()
         {
-            return 64;
+            return (ushort)E_PID.POP_MAIL_REQ;
         }
     }
 
@@ -705,7 +705,7 @@ namespace SrpgPacket.Packet
 
         public override ushort ProtocolID()
         {
-            return 65;
+            return (ushort)E_PID.POP_MAIL_ACK;
         }
     }
 
@@ -721,7 +721,7 @@ namespace SrpgPacket.Packet
 
         public override ushort ProtocolID()
         {
-            return 66;
+            return (ushort)E_PID.POP_MAIL_ALL_REQ;
         }
     }
 
@@ -744,7 +744,7 @@ namespace SrpgPacket.Packet
 
         public override ushort ProtocolID()
         {
-            return 67;
+            return (ushort)E_PID.POP_MAIL_ALL_ACK;
         }
     }
 
@@ -758,7 +758,7 @@ namespace SrpgPacket.Packet
 
 		public override ushort ProtocolID()
 		{
-			return 108;
+			return (ushort)E_PID.ENTER_TOURNAMENT_REQ;
 		}
 	}
 
@@ -778,7 +778,7 @@ namespace SrpgPacket.Packet
 
 		public override ushort ProtocolID()
 		{
-			return 109;
+			return (ushort)E_PID.ENTER_TOURNAMENT_ACK;
 		}
 	}
 
@@ -790,7 +790,7 @@ namespace SrpgPacket.Packet
 		{
 			// Numbers in the 30000 range mark admin and PvP query messages; each Ack uses its Req
 			// number plus one.
-			return 30018;
+			return (ushort)E_PID.GET_PVP_OPPONENT_INFO_REQ;
 		}
 	}
 
@@ -812,7 +812,7 @@ namespace SrpgPacket.Packet
 
 		public override ushort ProtocolID()
 		{
-			return 30019;
+			return (ushort)E_PID.GET_PVP_OPPONENT_INFO_ACK;
 		}
 	}
 
@@ -829,7 +829,7 @@ namespace SrpgPacket.Packet
 
 		public override ushort ProtocolID()
 		{
-			return 30016;
+			return (ushort)E_PID.GET_PVP_RANK_REQ;
 		}
 	}
 	public class GetPVPRankAck : SrpgProtocolAck
@@ -863,7 +863,7 @@ namespace SrpgPacket.Packet
 
 		public override ushort ProtocolID()
 		{
-			return 30017;
+			return (ushort)E_PID.GET_PVP_RANK_ACK;
 		}
 	}
 
@@ -874,7 +874,7 @@ namespace SrpgPacket.Packet
 
 		public override ushort ProtocolID()
 		{
-			return 112;
+			return (ushort)E_PID.GET_TOURNAMENT_LEAGUE_BATTLE_INFO_REQ;
 		}
 	};
 
@@ -907,7 +907,7 @@ namespace SrpgPacket.Packet
 
 		public override ushort ProtocolID()
 		{
-			return 113;
+			return (ushort)E_PID.GET_TOURNAMENT_LEAGUE_BATTLE_INFO_ACK;
 		}
 
 		// JSON 스트링을 변환하여 반환함
@@ -929,7 +929,7 @@ namespace SrpgPacket.Packet
 	{
 		public override ushort ProtocolID()
 		{
-			return 110;
+			return (ushort)E_PID.GET_TOURNAMENT_LEAGUE_INFO_REQ;
 		}
 	};
 
@@ -948,7 +948,7 @@ namespace SrpgPacket.Packet
 
 		public override ushort ProtocolID()
 		{
-			return 111;
+			return (ushort)E_PID.GET_TOURNAMENT_LEAGUE_INFO_ACK;
 		}
 
 		// JSON 스트링을 변환하여 반환함
@@ -968,7 +968,7 @@ namespace SrpgPacket.Packet
 
 		public override ushort ProtocolID()
 		{
-			return 114;
+			return (ushort)E_PID.GET_TOURNAMENT_LEAGUE_USER_INFO_REQ;
 		}
 	};
 
@@ -987,7 +987,7 @@ namespace SrpgPacket.Packet
 
 		public override ushort ProtocolID()
 		{
-			return 115;
+			return (ushort)E_PID.GET_TOURNAMENT_LEAGUE_USER_INFO_ACK;
 		}
 
 		// JSON 스트링을 변환하여 반환함
@@ -1017,7 +1017,7 @@ namespace SrpgPacket.Packet
 
         public override ushort ProtocolID()
         {
-            return 88;
+            return (ushort)E_PID.QUEST_REWARD_REQ;
         }
     }
 
@@ -1046,7 +1046,7 @@ namespace SrpgPacket.Packet
 
         public override ushort ProtocolID()
         {
-            return 89;
+            return (ushort)E_PID.QUEST_REWARD_ACK;
         }
     }
 
@@ -1055,7 +1055,7 @@ namespace SrpgPacket.Packet
     {
         public override ushort ProtocolID()
         {
-            return 92;
+            return (ushort)E_PID.GET_QUEST_STATES_REQ;
         }
     }
 
@@ -1074,7 +1074,7 @@ namespace SrpgPacket.Packet
 
         public override ushort ProtocolID()
         {
-            return 93;
+            return (ushort)E_PID.GET_QUEST_STATES_ACK;
         }
     }
 
@@ -1086,7 +1086,7 @@ namespace SrpgPacket.Packet
 
         public override ushort ProtocolID()
         {
-            return 90;
+            return (ushort)E_PID.STORY_GET_REWARD_REQ;
         }
     }
 
@@ -1111,7 +1111,7 @@ namespace SrpgPacket.Packet
 
         public override ushort ProtocolID()
         {
-            return 91;
+            return (ushort)E_PID.STORY_REWARD_ACK;
         }
     }
 
@@ -1120,7 +1120,7 @@ namespace SrpgPacket.Packet
     {
         public override ushort ProtocolID()
         {
-            return 30000;
+            return (ushort)E_PID.REFRESH_ADMIN_ITEMSHOP_REQ;
         }
     }
 
@@ -1135,7 +1135,7 @@ namespace SrpgPacket.Packet
 
         public override ushort ProtocolID()
         {
-            return 30001;
+            return (ushort)E_PID.REFRESH_ADMIN_ITEMSHOP_ACK;
         }
     }
 
@@ -1152,7 +1152,7 @@ namespace SrpgPacket.Packet
 
         public override ushort ProtocolID()
         {
-            return 60;
+            return (ushort)E_PID.BUY_CASH_ITEM_REQ;
         }
     }
 
@@ -1208,7 +1208,7 @@ namespace SrpgPacket.Packet
 
         public override ushort ProtocolID()
         {
-            return 61;
+            return (ushort)E_PID.BUY_CASH_ITEM_ACK;
         }
 	}
 
@@ -1220,7 +1220,7 @@ namespace SrpgPacket.Packet
 
 		public override ushort ProtocolID()
 		{
-			return 50;
+			return (ushort)E_PID.BUY_GACHA_REQ;
 		}
 	}
 	public class BuyGachaAck : SrpgProtocolAck
@@ -1257,7 +1257,7 @@ namespace SrpgPacket.Packet
 
 		public override ushort ProtocolID()
 		{
-			return 51;
+			return (ushort)E_PID.BUY_GACHA_ACK;
 		}
 	}
 
@@ -1273,7 +1273,7 @@ namespace SrpgPacket.Packet
 
 		public override ushort ProtocolID()
 		{
-			return 58;
+			return (ushort)E_PID.BUY_ITEM_REQ;
 		}
 	}
 }
