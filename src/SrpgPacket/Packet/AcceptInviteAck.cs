@@ -33,7 +33,7 @@ namespace SrpgPacket.Packet
 
         public override ushort ProtocolID()
         {
-            return 75;
+            return (ushort)E_PID.ACCEPT_INVITE_ACK;
         }
     }
 }

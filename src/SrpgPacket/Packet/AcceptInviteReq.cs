@@ -12,7 +12,7 @@ namespace SrpgPacket.Packet
 
         public override ushort ProtocolID()
         {
-            return 74;
+            return (ushort)E_PID.ACCEPT_INVITE_REQ;
         }
     }
 }

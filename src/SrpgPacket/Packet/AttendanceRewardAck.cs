@@ -34,7 +34,7 @@ namespace SrpgPacket.Packet
         /// プロトコルのIDを取得する
         /// </summary>
         /// <returns></returns>
-        public override ushort ProtocolID() { return 19;} 
+        public override ushort ProtocolID() { return (ushort)E_PID.ATTENDANCE_REWARD_ACK;} 
 
         public E_ERR Err; // エラー情報
         /// <summary>

@@ -10,7 +10,7 @@ namespace SrpgPacket.Packet
         /// プロトコルのIDを取得する
         /// </summary>
         /// <returns></returns>
-        public override ushort ProtocolID() { return 18;} 
+        public override ushort ProtocolID() { return (ushort)E_PID.ATTENDANCE_REWARD_REQ;} 
 
     }
 

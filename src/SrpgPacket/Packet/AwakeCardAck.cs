@@ -29,7 +29,7 @@ namespace SrpgPacket.Packet
 			NOT_ENOUGH_COST,                       // 料金不足
 		}
 
-		public override ushort ProtocolID() { return 107; }
+		public override ushort ProtocolID() { return (ushort)E_PID.AWAKE_CARD_ACK; }
 
 		public E_ERR Err; // エラー情報
 		/// <summary>

@@ -23,7 +23,7 @@ namespace SrpgPacket.Packet
 
         public override ushort ProtocolID()
         {
-            return 30025;
+            return (ushort)E_PID.BUY_MAX_EVENT_DUNGEON_TICKET_ACK;
         }
     }
 }

@@ -11,7 +11,7 @@ namespace SrpgPacket.Packet
 
         public override ushort ProtocolID()
         {
-            return 30024;
+            return (ushort)E_PID.BUY_MAX_EVENT_DUNGEON_TICKET_REQ;
         }
     }
 }

@@ -28,7 +28,7 @@ namespace SrpgPacket.Packet
         /// プロトコルのIDを取得する
         /// </summary>
         /// <returns></returns>
-        public override ushort ProtocolID() { return 35;} 
+        public override ushort ProtocolID() { return (ushort)E_PID.BUY_SLOTS_ACK;} 
 
         public E_ERR Err; // エラー情報
         public Common.E_CARD_KIND SlotKind;

@@ -17,7 +17,7 @@ namespace SrpgPacket.Packet
         /// プロトコルのIDを取得する
         /// </summary>
         /// <returns></returns>
-        public override ushort ProtocolID() { return 34;} 
+        public override ushort ProtocolID() { return (ushort)E_PID.BUY_SLOTS_REQ;} 
 
     }
 

@@ -24,7 +24,7 @@ namespace SrpgPacket.Packet
 
         public override ushort ProtocolID()
         {
-            return 85;
+            return (ushort)E_PID.CANCEL_INVITE_ACK;
         }
     }
 }

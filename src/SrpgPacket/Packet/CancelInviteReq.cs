@@ -12,7 +12,7 @@ namespace SrpgPacket.Packet
 
         public override ushort ProtocolID()
         {
-            return 84;
+            return (ushort)E_PID.CANCEL_INVITE_REQ;
         }
     }
 }

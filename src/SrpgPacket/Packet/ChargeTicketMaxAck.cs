@@ -27,7 +27,7 @@ namespace SrpgPacket.Packet
         /// プロトコルのIDを取得する
         /// </summary>
         /// <returns></returns>
-        public override ushort ProtocolID() { return 105;} 
+        public override ushort ProtocolID() { return (ushort)E_PID.CHARGE_TICKET_MAX_ACK;} 
 
         public E_ERR Err; 						// エラー情報
 		public int StageID;						// 回復する冒険ステージID

@@ -16,7 +16,7 @@ namespace SrpgPacket.Packet
         /// プロトコルのIDを取得する
         /// </summary>
         /// <returns></returns>
-        public override ushort ProtocolID() { return 104;} 
+        public override ushort ProtocolID() { return (ushort)E_PID.CHARGE_TICKET_MAX_REQ;} 
 
     }
 

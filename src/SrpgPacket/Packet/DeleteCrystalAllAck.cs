@@ -17,7 +17,7 @@ namespace SrpgPacket.Packet
             DB_REPLACE_ERR,                        // 保存に失敗
         }
 
-        public override ushort ProtocolID() { return 43; }
+        public override ushort ProtocolID() { return (ushort)E_PID.DELETE_CRYSTAL_ALL_ACK; }
 
         public E_ERR Err;			                 // エラー情報
         /// <summary>

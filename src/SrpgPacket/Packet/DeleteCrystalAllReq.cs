@@ -10,7 +10,7 @@ namespace SrpgPacket.Packet
         /// プロトコルのIDを取得する
         /// </summary>
         /// <returns></returns>
-        public override ushort ProtocolID() { return 42;} 
+        public override ushort ProtocolID() { return (ushort)E_PID.DELETE_CRYSTAL_ALL_REQ;} 
 
         /// <summary>
         /// ID of the crystal to remove. Protocol 42 is answered by protocol 43.

@@ -32,7 +32,7 @@ namespace SrpgPacket.Packet
 
         public override ushort ProtocolID()
         {
-            return 79;
+            return (ushort)E_PID.DELETE_FRIEND_ACK;
         }
     }
 }

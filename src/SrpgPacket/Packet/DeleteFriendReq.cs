@@ -12,7 +12,7 @@ namespace SrpgPacket.Packet
 
         public override ushort ProtocolID()
         {
-            return 78;
+            return (ushort)E_PID.DELETE_FRIEND_REQ;
         }
     }
 }

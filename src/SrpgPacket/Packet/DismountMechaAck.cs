@@ -23,7 +23,7 @@ namespace SrpgPacket.Packet
             POSSET_DB_REPLACE_ERR,                      // テーブル登録失敗。
         }
 
-        public override ushort ProtocolID() { return 33; }
+        public override ushort ProtocolID() { return (ushort)E_PID.DISMOUNT_MECHA_ACK; }
 
         public E_ERR Err;			                 // エラー情報
         public bool DismountAll;

@@ -22,7 +22,7 @@ namespace SrpgPacket.Packet
         /// プロトコルのIDを取得する
         /// </summary>
         /// <returns></returns>
-        public override ushort ProtocolID() { return 32;} 
+        public override ushort ProtocolID() { return (ushort)E_PID.DISMOUNT_MECHA_REQ;} 
 
     }
 

@@ -21,7 +21,7 @@ namespace SrpgPacket.Packet
         /// プロトコルのIDを取得する
         /// </summary>
         /// <returns></returns>
-        public override ushort ProtocolID() { return 95;} 
+        public override ushort ProtocolID() { return (ushort)E_PID.ENABLE_PUSH_ACK;} 
 
         public E_ERR Err;   // エラー情報
 

@@ -10,7 +10,7 @@ namespace SrpgPacket.Packet
         /// True enables push notifications. Protocol 94 is answered by protocol 95.
         /// </summary>
         public bool Enabled;
-        public override ushort ProtocolID() { return 94;} 
+        public override ushort ProtocolID() { return (ushort)E_PID.ENABLE_PUSH_REQ;} 
 
     }
 

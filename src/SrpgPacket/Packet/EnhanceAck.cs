@@ -65,7 +65,7 @@ namespace SrpgPacket.Packet
         /// プロトコルのIDを取得する
         /// </summary>
         /// <returns></returns>
-        public override ushort ProtocolID() { return 45;} 
+        public override ushort ProtocolID() { return (ushort)E_PID.ENHANCE_ACK;} 
 
     }
 

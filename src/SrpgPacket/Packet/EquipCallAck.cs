@@ -25,7 +25,7 @@ namespace SrpgPacket.Packet
         /// プロトコルのIDを取得する
         /// </summary>
         /// <returns></returns>
-        public override ushort ProtocolID() { return 15;} 
+        public override ushort ProtocolID() { return (ushort)E_PID.EQUIP_CALL_ACK;} 
 
         public E_ERR Err; 						// エラー情報
         /// <summary>

@@ -18,7 +18,7 @@ namespace SrpgPacket.Packet
         /// プロトコルのIDを取得する
         /// </summary>
         /// <returns></returns>
-        public override ushort ProtocolID() { return 14;} 
+        public override ushort ProtocolID() { return (ushort)E_PID.EQUIP_CALL_REQ;} 
 
     }
 

@@ -28,7 +28,7 @@ namespace SrpgPacket.Packet
             DB_REPLACE_CRYSTAL_ERR,  // クリスタル情報DBテーブル登録に失敗
             DB_REPLACE_MECHA_ERR,    // 大型ロボ情報DBテーブル登録に失敗
         }
-        public override ushort ProtocolID() { return 41; }
+        public override ushort ProtocolID() { return (ushort)E_PID.EQUIP_CRYSTAL_ACK; }
 
         public E_ERR Err;			                 // エラー情報
         public ulong MechaUID; // 着けた大型ロボのUID

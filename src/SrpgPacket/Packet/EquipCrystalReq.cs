@@ -10,7 +10,7 @@ namespace SrpgPacket.Packet
         /// プロトコルのIDを取得する
         /// </summary>
         /// <returns></returns>
-        public override ushort ProtocolID() {return 40;} 
+        public override ushort ProtocolID() {return (ushort)E_PID.EQUIP_CRYSTAL_REQ;} 
 
         /// <summary>
         /// The mecha and the crystal to attach or detach. Protocol 40 is answered by protocol 41.

@@ -71,7 +71,7 @@ namespace SrpgPacket.Packet
         /// プロトコルのIDを取得する
         /// </summary>
         /// <returns></returns>
-        public override ushort ProtocolID() { return 47;} 
+        public override ushort ProtocolID() { return (ushort)E_PID.EVOLVE_ACK;} 
 
     }
 

@@ -24,7 +24,7 @@ namespace SrpgPacket.Packet
         /// プロトコルのIDを取得する
         /// </summary>
         /// <returns></returns>
-        public override ushort ProtocolID() { return 46;} 
+        public override ushort ProtocolID() { return (ushort)E_PID.EVOLVE_REQ;} 
 
     }
 

@@ -12,7 +12,7 @@ namespace SrpgPacket.Packet
 
         public override ushort ProtocolID()
         {
-            return 30003;
+            return (ushort)E_PID.EXCEPTION_ACK;
         }
     }
 }

@@ -9,7 +9,7 @@ namespace SrpgPacket.Packet
     {
         public override ushort ProtocolID()
         {
-            return 30002;
+            return (ushort)E_PID.EXCEPTION_REQ;
         }
     }
 }

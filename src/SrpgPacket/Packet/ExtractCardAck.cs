@@ -48,6 +48,6 @@ namespace SrpgPacket.Packet
 		/// プロトコルのIDを取得する
 		/// </summary>
 		/// <returns></returns>
-		public override ushort ProtocolID() { return 30005; }
+		public override ushort ProtocolID() { return (ushort)E_PID.EXTRACT_CARD_ACK; }
 	}
 }

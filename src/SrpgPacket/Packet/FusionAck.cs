@@ -64,7 +64,7 @@ namespace SrpgPacket.Packet
         /// プロトコルのIDを取得する
         /// </summary>
         /// <returns></returns>
-        public override ushort ProtocolID() { return 49;} 
+        public override ushort ProtocolID() { return (ushort)E_PID.FUSION_ACK;} 
     }
 
 }

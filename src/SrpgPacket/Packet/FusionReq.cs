@@ -23,7 +23,7 @@ namespace SrpgPacket.Packet
         /// プロトコルのIDを取得する
         /// </summary>
         /// <returns></returns>
-        public override ushort ProtocolID() { return 48;} 
+        public override ushort ProtocolID() { return (ushort)E_PID.FUSION_REQ;} 
 
     }
 

@@ -33,6 +33,6 @@ namespace SrpgPacket.Packet
         /// プロトコルのIDを取得する
         /// </summary>
         /// <returns></returns>
-        public override ushort ProtocolID() { return 27;} 
+        public override ushort ProtocolID() { return (ushort)E_PID.GET_BATTLE_POSITIONS_ACK;} 
     }
 }

@@ -16,7 +16,7 @@ namespace SrpgPacket.Packet
         /// プロトコルのIDを取得する
         /// </summary>
         /// <returns></returns>
-        public override ushort ProtocolID() { return 26;} 
+        public override ushort ProtocolID() { return (ushort)E_PID.GET_BATTLE_POSITIONS_REQ;} 
 
     }
 

@@ -34,6 +34,6 @@ namespace SrpgPacket.Packet
         /// プロトコルのIDを取得する
         /// </summary>
         /// <returns></returns>
-        public override ushort ProtocolID() { return 30013;} 
+        public override ushort ProtocolID() { return (ushort)E_PID.GET_EVENT_DUNGEON_RANK_ACK;} 
     }
 }

@@ -15,7 +15,7 @@ namespace SrpgPacket.Packet
         /// プロトコルのIDを取得する
         /// </summary>
         /// <returns></returns>
-        public override ushort ProtocolID() {return 30012;} 
+        public override ushort ProtocolID() {return (ushort)E_PID.GET_EVENT_DUNGEON_RANK_REQ;} 
 
     }
 }

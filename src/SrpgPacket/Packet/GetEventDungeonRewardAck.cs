@@ -31,6 +31,6 @@ namespace SrpgPacket.Packet
         /// プロトコルのIDを取得する
         /// </summary>
         /// <returns></returns>
-        public override ushort ProtocolID() { return 30015;} 
+        public override ushort ProtocolID() { return (ushort)E_PID.GET_EVENT_DUNGEON_REWARD_ACK;} 
     }
 }

@@ -20,7 +20,7 @@ namespace SrpgPacket.Packet
         /// プロトコルのIDを取得する
         /// </summary>
         /// <returns></returns>
-        public override ushort ProtocolID() {return 30014;} 
+        public override ushort ProtocolID() {return (ushort)E_PID.GET_EVENT_DUNGEON_REWARD_REQ;} 
 
     }
 }

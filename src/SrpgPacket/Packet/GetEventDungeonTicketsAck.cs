@@ -23,7 +23,7 @@ namespace SrpgPacket.Packet
 
         public override ushort ProtocolID()
         {
-            return 30023;
+            return (ushort)E_PID.GET_EVENT_DUNGEON_TICKETS_ACK;
         }
     }
 }

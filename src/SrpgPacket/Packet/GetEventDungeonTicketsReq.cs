@@ -7,7 +7,7 @@ namespace SrpgPacket.Packet
     {
         public override ushort ProtocolID()
         {
-            return 30022;
+            return (ushort)E_PID.GET_EVENT_DUNGEON_TICKETS_REQ;
         }
     }
 }

@@ -42,6 +42,6 @@ namespace SrpgPacket.Packet
 		/// プロトコルのIDを取得する
 		/// </summary>
 		/// <returns></returns>
-		public override ushort ProtocolID() { return 30011; }
+		public override ushort ProtocolID() { return (ushort)E_PID.GET_EVENT_DUNGEON_USER_INFO_ACK; }
     }
 }

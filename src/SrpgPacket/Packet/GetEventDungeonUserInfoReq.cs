@@ -15,7 +15,7 @@ namespace SrpgPacket.Packet
         /// プロトコルのIDを取得する
         /// </summary>
         /// <returns></returns>
-        public override ushort ProtocolID() {return 30010;} 
+        public override ushort ProtocolID() {return (ushort)E_PID.GET_EVENT_DUNGEON_USER_INFO_REQ;} 
 
     }
 }

@@ -11,7 +11,7 @@ namespace SrpgPacket.Packet
 
         public override ushort ProtocolID()
         {
-            return 30020;
+            return (ushort)E_PID.GET_EVENT_REWARD_REQ;
         }
     }
 }

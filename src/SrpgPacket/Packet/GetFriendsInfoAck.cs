@@ -28,7 +28,7 @@ namespace SrpgPacket.Packet
 
         public override ushort ProtocolID()
         {
-            return 77;
+            return (ushort)E_PID.GET_FRIENDS_INFO_ACK;
         }
     }
 }

@@ -10,7 +10,7 @@ namespace SrpgPacket.Packet
     {
         public override ushort ProtocolID()
         {
-            return 76;
+            return (ushort)E_PID.GET_FRIENDS_INFO_REQ;
         }
     }
 }

@@ -29,7 +29,7 @@ namespace SrpgPacket.Packet
         /// プロトコルのIDを取得する
         /// </summary>
         /// <returns></returns>
-        public override ushort ProtocolID() { return 13; }
+        public override ushort ProtocolID() { return (ushort)E_PID.GET_LEADER_REWARD_ACK; }
     }
 
 }

@@ -12,7 +12,7 @@ namespace SrpgPacket.Packet
         /// プロトコルのIDを取得する
         /// </summary>
         /// <returns></returns>
-		public override ushort ProtocolID() { return 12; }
+		public override ushort ProtocolID() { return (ushort)E_PID.GET_LEADER_REWARD_REQ; }
     }
 
 }

@@ -34,6 +34,6 @@ namespace SrpgPacket.Packet
 		/// プロトコルのIDを取得する
 		/// </summary>
 		/// <returns></returns>
-		public override ushort ProtocolID() { return 21; }
+		public override ushort ProtocolID() { return (ushort)E_PID.GET_PERIOD_ITEMS_ACK; }
 	}
 }

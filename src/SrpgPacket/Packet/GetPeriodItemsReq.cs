@@ -17,6 +17,6 @@ namespace SrpgPacket.Packet
         /// プロトコルのIDを取得する
         /// </summary>
         /// <returns></returns>
-		public override ushort ProtocolID() { return 20; }
+		public override ushort ProtocolID() { return (ushort)E_PID.GET_PERIOD_ITEMS_REQ; }
     }
 }

@@ -16,6 +16,6 @@ namespace SrpgPacket.Packet
         /// プロトコルのIDを取得する
         /// </summary>
         /// <returns></returns>
-		public override ushort ProtocolID() { return 22; }
+		public override ushort ProtocolID() { return (ushort)E_PID.GET_STAGE_STAR_REWARD_REQ; }
     }
 }

@@ -8,7 +8,7 @@ namespace SrpgPacket.Packet
 	/// </summary>
 	public class GetUserInfoAck : SrpgProtocolAck
 	{
-		public override ushort ProtocolID() { return 69; }
+		public override ushort ProtocolID() { return (ushort)E_PID.GET_USER_INFO_ACK; }
 
 		/// <summary>
 		/// NO_EXISTS means no user matched the search value.

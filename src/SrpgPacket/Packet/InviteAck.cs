@@ -33,7 +33,7 @@ namespace SrpgPacket.Packet
 
         public override ushort ProtocolID()
         {
-            return 71;
+            return (ushort)E_PID.INVITE_ACK;
         }
     }
 }

@@ -12,7 +12,7 @@ namespace SrpgPacket.Packet
 
         public override ushort ProtocolID()
         {
-            return 70;
+            return (ushort)E_PID.INVITE_REQ;
         }
     }
 }

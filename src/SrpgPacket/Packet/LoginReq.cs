@@ -33,7 +33,7 @@ namespace SrpgPacket.Packet
 		//--------------------------------------------------------
 		//プロトコルのID
 		//--------------------------------------------------------
-		public override ushort ProtocolID() { return 2; } 
+		public override ushort ProtocolID() { return (ushort)E_PID.LOGIN_REQ; } 
 
 	}
 }

@@ -23,7 +23,7 @@ namespace SrpgPacket.Packet
 			NOT_FOUND_ITEM_MIX_CSV,
 			NOT_ENOUGHT_GOLD_COST,			//ゴールド足りない
 		}
-		public override ushort ProtocolID() { return 101; }
+		public override ushort ProtocolID() { return (ushort)E_PID.MIX_ITEM_ACK; }
 
 		public E_ERR Err;                                 // エラー内容
 		public E_ITEM_KIND ItemKind;                      // 強化したアイテムの種類

@@ -17,6 +17,6 @@ namespace SrpgPacket.Packet
 		/// <summary>
 		/// Protocol 100 pairs with MixItemAck, protocol 101.
 		/// </summary>
-		public override ushort ProtocolID() { return 100; }
+		public override ushort ProtocolID() { return (ushort)E_PID.MIX_ITEM_REQ; }
 	}
 }

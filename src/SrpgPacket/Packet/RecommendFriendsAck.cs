@@ -32,7 +32,7 @@ namespace SrpgPacket.Packet
         /// プロトコルのIDを取得する
         /// </summary>
         /// <returns></returns>
-        public override ushort ProtocolID() { return 81;} 
+        public override ushort ProtocolID() { return (ushort)E_PID.RECOMMEND_FRIENDS_ACK;} 
 
     }
 

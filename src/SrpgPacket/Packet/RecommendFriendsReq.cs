@@ -11,7 +11,7 @@ namespace SrpgPacket.Packet
 
         public override ushort ProtocolID()
         {
-            return 80;
+            return (ushort)E_PID.RECOMMEND_FRIENDS_REQ;
         }
     }
 }

@@ -16,7 +16,7 @@ namespace SrpgPacket.Packet
         /// プロトコルのIDを取得する
         /// </summary>
         /// <returns></returns>
-        public override ushort ProtocolID() { return 72;} 
+        public override ushort ProtocolID() { return (ushort)E_PID.REFUSE_INVITE_REQ;} 
 
     }
 

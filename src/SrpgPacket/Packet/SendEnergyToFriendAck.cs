@@ -47,7 +47,7 @@ namespace SrpgPacket.Packet
         /// プロトコルのIDを取得する
         /// </summary>
         /// <returns></returns>
-        public override ushort ProtocolID() { return 87;} 
+        public override ushort ProtocolID() { return (ushort)E_PID.SEND_ENERGY_TO_FRIEND_ACK;} 
 
     }
 

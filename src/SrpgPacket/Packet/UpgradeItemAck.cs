@@ -22,7 +22,7 @@ namespace SrpgPacket.Packet
 			NOT_ENOUGHT_GOLD_COST,          //ゴールド足りない
 
 		}
-		public override ushort ProtocolID() { return 103; }
+		public override ushort ProtocolID() { return (ushort)E_PID.UPGRADE_ITEM_ACK; }
 
 		public E_ERR Err;                                    // エラー内容
 		public E_ITEM_KIND ItemKind;                      // 強化したアイテムの種類

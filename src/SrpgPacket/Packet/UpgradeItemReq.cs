@@ -17,7 +17,7 @@ namespace SrpgPacket.Packet
 		/// <summary>
 		/// Protocol 102 pairs with UpgradeItemAck, protocol 103.
 		/// </summary>
-		public override ushort ProtocolID() { return 102; }
+		public override ushort ProtocolID() { return (ushort)E_PID.UPGRADE_ITEM_REQ; }
 
 	}
 }

@@ -57,7 +57,7 @@ namespace SrpgPacket.Packet
         /// プロトコルのIDを取得する
         /// </summary>
         /// <returns></returns>
-        public override ushort ProtocolID() { return 83;} 
+        public override ushort ProtocolID() { return (ushort)E_PID.VISIT_USER_ACK;} 
 
     }
 

@@ -17,7 +17,7 @@ namespace SrpgPacket.Packet
         /// プロトコルのIDを取得する
         /// </summary>
         /// <returns></returns>
-        public override ushort ProtocolID() { return 82;} 
+        public override ushort ProtocolID() { return (ushort)E_PID.VISIT_USER_REQ;} 
 
     }
 
