@@ -19,7 +19,7 @@ namespace SrpgPacket.Packet.Battle
 
         public override ushort ProtocolID()
         {
-            return 10027;
+            return (ushort)E_PID.ADD_BUFF_DEBUFF_NOTI;
         }
     }
 }

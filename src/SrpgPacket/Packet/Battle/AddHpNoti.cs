@@ -31,7 +31,7 @@ namespace SrpgPacket.Packet.Battle
 
         public override ushort ProtocolID()
         {
-            return 10033;
+            return (ushort)E_PID.ADD_HP_NOTI;
         }
     }
 }

@@ -7,7 +7,7 @@ namespace SrpgPacket.Packet.Battle
     {
         public override ushort ProtocolID()
         {
-            return 10015;
+            return (ushort)E_PID.AUTO_ACK;
         }
     }
 }

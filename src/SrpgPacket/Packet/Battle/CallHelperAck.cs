@@ -33,7 +33,7 @@ namespace SrpgPacket.Packet.Battle
 
         public override ushort ProtocolID()
         {
-            return 10019;
+            return (ushort)E_PID.CALL_HELPER_ACK;
         }
     }
 }

@@ -15,7 +15,7 @@ namespace SrpgPacket.Packet.Battle
 
         public override ushort ProtocolID()
         {
-            return 10018;
+            return (ushort)E_PID.CALL_HELPER_REQ;
         }
     }
 }

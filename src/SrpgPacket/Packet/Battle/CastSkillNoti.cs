@@ -57,7 +57,7 @@ namespace SrpgPacket.Packet.Battle
 
         public override ushort ProtocolID()
         {
-            return 10025;
+            return (ushort)E_PID.CAST_SKILL_NOTI;
         }
 
         public override string ToString()

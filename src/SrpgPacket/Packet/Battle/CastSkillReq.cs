@@ -16,7 +16,7 @@ namespace SrpgPacket.Packet.Battle
 
         public override ushort ProtocolID()
         {
-            return 10024;
+            return (ushort)E_PID.CAST_SKILL_REQ;
         }
     }
 }

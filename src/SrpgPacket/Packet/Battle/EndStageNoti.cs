@@ -66,7 +66,7 @@ namespace SrpgPacket.Packet.Battle
 
         public override ushort ProtocolID()
         {
-            return 10023;
+            return (ushort)E_PID.END_STAGE_NOTI;
         }
     }
 }

@@ -107,7 +107,7 @@ namespace SrpgPacket.Packet.Battle
 
         public override ushort ProtocolID()
         {
-            return 10001;
+            return (ushort)E_PID.ENTER_STAGE_ACK;
         }
     }
 }

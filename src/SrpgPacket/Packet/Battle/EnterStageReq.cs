@@ -34,7 +34,7 @@ namespace SrpgPacket.Packet.Battle
 
         public override ushort ProtocolID()
         {
-            return 10000;
+            return (ushort)E_PID.ENTER_STAGE_REQ;
         }
     }
 }

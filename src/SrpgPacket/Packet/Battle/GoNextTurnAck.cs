@@ -15,7 +15,7 @@ namespace SrpgPacket.Packet.Battle
         
         public override ushort ProtocolID()
         {
-            return 10007;
+            return (ushort)E_PID.GO_NEXT_TURN_ACK;
         }    
     }
 }

@@ -9,7 +9,7 @@ namespace SrpgPacket.Packet.Battle
 
         public override ushort ProtocolID()
         {
-            return 10006;
+            return (ushort)E_PID.GO_NEXT_TURN_REQ;
         }
     }
 }

@@ -20,7 +20,7 @@ namespace SrpgPacket.Packet.Battle
         
         public override ushort ProtocolID()
         {
-            return 10005;
+            return (ushort)E_PID.LEAVE_STAGE_ACK;
         }
     }
 }

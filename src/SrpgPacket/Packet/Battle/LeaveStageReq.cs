@@ -7,7 +7,7 @@ namespace SrpgPacket.Packet.Battle
     {
         public override ushort ProtocolID()
         {
-            return 10004;
+            return (ushort)E_PID.LEAVE_STAGE_REQ;
         }
     }
 }

@@ -21,7 +21,7 @@ namespace SrpgPacket.Packet.Battle
 
         public override ushort ProtocolID()
         {
-            return 10017;
+            return (ushort)E_PID.MANUAL_ACK;
         }
     }
 

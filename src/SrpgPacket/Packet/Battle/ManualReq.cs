@@ -7,7 +7,7 @@ namespace SrpgPacket.Packet.Battle
     {
         public override ushort ProtocolID()
         {
-            return 10016;
+            return (ushort)E_PID.MANUAL_REQ;
         }
     }
 

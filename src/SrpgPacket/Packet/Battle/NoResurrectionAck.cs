@@ -19,7 +19,7 @@ namespace SrpgPacket.Packet.Battle
 
         public override ushort ProtocolID()
         {
-            return 10013;
+            return (ushort)E_PID.NO_RESURRECTION_ACK;
         }
     }
 }

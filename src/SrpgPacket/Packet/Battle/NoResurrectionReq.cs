@@ -10,7 +10,7 @@ namespace SrpgPacket.Packet.Battle
     {
         public override ushort ProtocolID()
         {
-            return 10012;
+            return (ushort)E_PID.NO_RESURRECTION_REQ;
         }
     }
 }

@@ -18,7 +18,7 @@ namespace SrpgPacket.Packet.Battle
 
         public override ushort ProtocolID()
         {
-            return 10028;
+            return (ushort)E_PID.REFRESH_BUFF_DEBUFF_DURATION_NOTI;
         }
     }
 }

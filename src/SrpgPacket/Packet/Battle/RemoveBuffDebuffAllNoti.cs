@@ -19,7 +19,7 @@ namespace SrpgPacket.Packet.Battle
 
         public override ushort ProtocolID()
         {
-            return 10029;
+            return (ushort)E_PID.REMOVE_BUFF_DEBUFF_ALL_NOTI;
         }
     }
 }

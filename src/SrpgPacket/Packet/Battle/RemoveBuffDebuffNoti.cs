@@ -21,7 +21,7 @@ namespace SrpgPacket.Packet.Battle
 
         public override ushort ProtocolID()
         {
-            return 10030;
+            return (ushort)E_PID.REMOVE_BUFF_DEBUFF_NOTI;
         }
     }
 }

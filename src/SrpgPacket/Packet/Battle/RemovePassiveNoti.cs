@@ -13,7 +13,7 @@ namespace SrpgPacket.Packet.Battle
 
         public override ushort ProtocolID()
         {
-            return 10032;
+            return (ushort)E_PID.REMOVE_PASSIVE;
         }
     }
 }

@@ -11,7 +11,7 @@ namespace SrpgPacket.Packet.Battle
 
         public override ushort ProtocolID()
         {
-            return 10026;
+            return (ushort)E_PID.RESURRECTION_TIME_NOTI;
         }
     }
 }

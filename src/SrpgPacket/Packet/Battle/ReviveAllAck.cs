@@ -42,7 +42,7 @@ namespace SrpgPacket.Packet.Battle
 
         public override ushort ProtocolID()
         {
-            return 10011;
+            return (ushort)E_PID.REVIVE_ALL_ACK;
         }
     }
 }

@@ -10,7 +10,7 @@ namespace SrpgPacket.Packet.Battle
     {
         public override ushort ProtocolID()
         {
-            return 10010;
+            return (ushort)E_PID.REVIVE_ALL_REQ;
         }
     }
 }

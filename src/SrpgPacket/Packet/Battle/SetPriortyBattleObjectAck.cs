@@ -18,7 +18,7 @@ namespace SrpgPacket.Packet.Battle
 
         public override ushort ProtocolID()
         {
-            return 10009;
+            return (ushort)E_PID.SET_PRIORITY_BATTLE_OBJECT_ACK;
         }    
     }
 }

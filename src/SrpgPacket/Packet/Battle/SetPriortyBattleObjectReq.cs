@@ -10,7 +10,7 @@ namespace SrpgPacket.Packet.Battle
 
         public override ushort ProtocolID()
         {
-            return 10008;
+            return (ushort)E_PID.SET_PRIORITY_BATTLE_OBJECT_REQ;
         }
     }
 }

@@ -7,7 +7,7 @@ namespace SrpgPacket.Packet.Battle
     {
         public override ushort ProtocolID()
         {
-            return 10003;
+            return (ushort)E_PID.START_BATTLE_ACK;
         }
 
     }

@@ -8,7 +8,7 @@ namespace SrpgPacket.Packet.Battle
     {
         public override ushort ProtocolID()
         {
-            return 10022;
+            return (ushort)E_PID.START_TURN_END_PROCESS;
         }
 
         //終了したターンがプレイヤーターンかどうか

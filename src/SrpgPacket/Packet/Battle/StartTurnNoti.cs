@@ -14,7 +14,7 @@ namespace SrpgPacket.Packet.Battle
 
         public override ushort ProtocolID()
         {
-            return 10021;
+            return (ushort)E_PID.START_TURN_NOTI;
         }
     }
 }

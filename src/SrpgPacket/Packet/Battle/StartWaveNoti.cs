@@ -14,7 +14,7 @@ namespace SrpgPacket.Packet.Battle
 
         public override ushort ProtocolID()
         {
-            return 10020;
+            return (ushort)E_PID.START_WAVE_NOTI;
         }
     }
 }

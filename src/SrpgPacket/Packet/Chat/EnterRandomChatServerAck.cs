@@ -24,7 +24,7 @@ namespace SrpgPacket.Packet.Chat
 
         public override ushort ProtocolID()
         {
-            return 20004;
+            return (ushort)E_PID.ENTER_RANDOM_CHAT_SERVER_ACK;
         }
 
     }

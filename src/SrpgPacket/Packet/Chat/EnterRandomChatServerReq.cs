@@ -9,7 +9,7 @@ namespace SrpgPacket.Packet.Chat
 
         public override ushort ProtocolID()
         {
-            return 20003;
+            return (ushort)E_PID.ENTER_RANDOM_CHAT_SERVER_REQ;
         }
     }
 }

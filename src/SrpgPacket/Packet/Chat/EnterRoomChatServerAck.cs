@@ -27,7 +27,7 @@ namespace SrpgPacket.Packet.Chat
 
         public override ushort ProtocolID()
         {
-            return 20006;
+            return (ushort)E_PID.ENTER_ROOM_CHAT_SERVER_ACK;
         }
     }
 }

@@ -10,7 +10,7 @@ namespace SrpgPacket.Packet.Chat
 
         public override ushort ProtocolID()
         {
-            return 20005;
+            return (ushort)E_PID.ENTER_ROOM_CHAT_SERVER_REQ;
         }
     }
 }

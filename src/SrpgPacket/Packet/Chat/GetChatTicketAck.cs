@@ -22,7 +22,7 @@ namespace SrpgPacket.Packet.Chat
 
         public override ushort ProtocolID()
         {
-            return 20002;
+            return (ushort)E_PID.GET_CHAT_TICKET_ACK;
         }
     }
 }

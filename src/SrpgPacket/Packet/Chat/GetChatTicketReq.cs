@@ -11,7 +11,7 @@ namespace SrpgPacket.Packet.Chat
 
         public override ushort ProtocolID()
         {
-            return 20001;
+            return (ushort)E_PID.GET_CHAT_TICKET_REQ;
         }
     }
 }

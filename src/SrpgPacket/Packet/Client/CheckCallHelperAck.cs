@@ -10,7 +10,7 @@ namespace SrpgPacket.Packet.Client
     {
         public override ushort ProtocolID()
         {
-            return 10043;
+            return (ushort)E_PID.CHECK_CALL_HELPER_ACK;
         }
     }
 }

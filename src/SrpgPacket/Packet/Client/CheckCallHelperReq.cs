@@ -13,7 +13,7 @@ namespace SrpgPacket.Packet.Client
 
         public override ushort ProtocolID()
         {
-            return 10042;
+            return (ushort)E_PID.CHECK_CALL_HELPER_REQ;
         }
     }
 }

@@ -11,7 +11,7 @@ namespace SrpgPacket.Packet.Client
     {
         public override ushort ProtocolID()
         {
-            return 10041;
+            return (ushort)E_PID.CHECK_END_STAGE_ACK;
         }
     }
 }

@@ -36,7 +36,7 @@ namespace SrpgPacket.Packet.Client
 
         public override ushort ProtocolID()
         {
-            return 10040;
+            return (ushort)E_PID.CHECK_END_STAGE_REQ;
         }
     }
 }

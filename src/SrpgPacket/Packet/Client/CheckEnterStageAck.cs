@@ -11,7 +11,7 @@ namespace SrpgPacket.Packet.Client
     {
         public override ushort ProtocolID()
         {
-            return 10037;
+            return (ushort)E_PID.CHECK_ENTER_STAGE_ACK;
         }
     }
 }

@@ -14,7 +14,7 @@ namespace SrpgPacket.Packet.Client
 
         public override ushort ProtocolID()
         {
-            return 10036;
+            return (ushort)E_PID.CHECK_ENTER_STAGE_REQ;
         }
     }
 }

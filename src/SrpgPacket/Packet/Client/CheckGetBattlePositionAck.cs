@@ -11,7 +11,7 @@ namespace SrpgPacket.Packet.Client
     {
         public override ushort ProtocolID()
         {
-            return 10035;
+            return (ushort)E_PID.CHECK_GET_BATTLE_POSITION_ACK;
         }
     }
 }

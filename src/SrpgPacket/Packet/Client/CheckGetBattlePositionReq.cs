@@ -7,7 +7,7 @@ namespace SrpgPacket.Packet.Client
     {
         public override ushort ProtocolID()
         {
-            return 10034;
+            return (ushort)E_PID.CHECK_GET_BATTLE_POSITION_REQ;
         }
     }
 }

@@ -24,7 +24,7 @@ namespace SrpgPacket.Packet.Client
 
         public override ushort ProtocolID()
         {
-            return 40001;
+            return (ushort)E_PID.MIGRATION_CHECK_GOOGLE_ACCOUNT_ACK;
         }
     }
 }

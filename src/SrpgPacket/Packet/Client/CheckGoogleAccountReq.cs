@@ -10,7 +10,7 @@ namespace SrpgPacket.Packet.Client
 
         public override ushort ProtocolID()
         {
-            return 40000;
+            return (ushort)E_PID.MIGRATION_CHECK_GOOGLE_ACCOUNT_REQ;
         }
     }
 }

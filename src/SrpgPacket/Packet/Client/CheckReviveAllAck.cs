@@ -10,7 +10,7 @@ namespace SrpgPacket.Packet.Client
     {
         public override ushort ProtocolID()
         {
-            return 10045;
+            return (ushort)E_PID.CHECK_REVIVE_ALL_ACK;
         }
     }
 }

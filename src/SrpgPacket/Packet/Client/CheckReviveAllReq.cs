@@ -13,7 +13,7 @@ namespace SrpgPacket.Packet.Client
 
         public override ushort ProtocolID()
         {
-            return 10044;
+            return (ushort)E_PID.CHECK_REVIVE_ALL_REQ;
         }
     }
 }

@@ -24,7 +24,7 @@ namespace SrpgPacket.Packet.Client
 
         public override ushort ProtocolID()
         {
-            return 10039;
+            return (ushort)E_PID.CHECK_START_WAVE_ACK;
         }
     }
 }

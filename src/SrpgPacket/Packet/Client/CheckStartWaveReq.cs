@@ -27,7 +27,7 @@ namespace SrpgPacket.Packet.Client
 
         public override ushort ProtocolID()
         {
-            return 10038;
+            return (ushort)E_PID.CHECK_START_WAVE_REQ;
         }
     }
 }

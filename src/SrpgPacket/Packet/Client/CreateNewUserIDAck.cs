@@ -24,7 +24,7 @@ namespace SrpgPacket.Packet.Client
 
         public override ushort ProtocolID()
         {
-            return 1;
+            return (ushort)E_PID.CREATE_NEW_USER_ID_ACK;
         }
     }
 }

@@ -11,7 +11,7 @@ namespace SrpgPacket.Packet.Client
 
         public override ushort ProtocolID()
         {
-            return 0;
+            return (ushort)E_PID.CREATE_NEW_USER_ID_REQ;
         }
     }
 }

@@ -25,7 +25,7 @@ namespace SrpgPacket.Packet.Client
 
         public override ushort ProtocolID()
         {
-            return 30027;
+            return (ushort)E_PID.LINK_PLATFORM_ID_ACK;
         }
     }
 }

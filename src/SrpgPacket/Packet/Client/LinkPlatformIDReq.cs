@@ -14,7 +14,7 @@ namespace SrpgPacket.Packet.Client
 
         public override ushort ProtocolID()
         {
-            return 30026;
+            return (ushort)E_PID.LINK_PLATFORM_ID_REQ;
         }
     }
 }

@@ -7,7 +7,7 @@ namespace SrpgPacket.Packet.Client
     {
         public override ushort ProtocolID()
         {
-            return 40005;
+            return (ushort)E_PID.SET_GOOGLE_LEADER_NICK_ACK;
         }
     }
 }

@@ -9,7 +9,7 @@ namespace SrpgPacket.Packet.Client
 
         public override ushort ProtocolID()
         {
-            return 40004;
+            return (ushort)E_PID.SET_GOOGLE_LEADER_NICK_REQ;
         }
     }
 }

@@ -17,7 +17,7 @@ namespace SrpgPacket.Packet.Client
 
         public override ushort ProtocolID()
         {
-            return 40003;
+            return (ushort)E_PID.SET_USER_MIGRATION_READY_ACK;
         }
     }
 }

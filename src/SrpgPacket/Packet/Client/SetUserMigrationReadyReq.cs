@@ -9,7 +9,7 @@ namespace SrpgPacket.Packet.Client
 
         public override ushort ProtocolID()
         {
-            return 40002;
+            return (ushort)E_PID.SET_USER_MIGRATION_READY_REQ;
         }
     }
 }
