@@ -523,7 +523,7 @@ namespace SrpgPacket.Packet
 
         public override ushort ProtocolID()
         {
-            return (ushort)E_PID.EVOLVE_REQ;
+            return 46;
         }
     }
     public class TranscendenceAck : SrpgProtocolAck
@@ -567,7 +567,7 @@ namespace SrpgPacket.Packet
 
         public override ushort ProtocolID()
         {
-            return (ushort)E_PID.EVOLVE_ACK;
+            return 47;
         }
     }
 
