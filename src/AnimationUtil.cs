@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
+using LitJson;
 
 public class AnimationUtil
 {
@@ -257,7 +258,7 @@ public class AnimationUtil
                     // no_bullet false.
                     if (!string.IsNullOrEmpty(aesList[i].eventStringParam))
                     {
-                        atkParam = midetorJSON.MapToObject<AttackEventStringParam>(aesList[i].eventStringParam);
+                        atkParam = JsonMapper.ToObject<AttackEventStringParam>(aesList[i].eventStringParam);
                     }
                     else
                     {
@@ -266,14 +267,14 @@ public class AnimationUtil
                     }
                     atkParam.first = false;
                     atkParam.last = false;
-                    aesList[i].eventStringParam = midetorJSON.MapToJson(atkParam);
+                    aesList[i].eventStringParam = JsonMapper.ToJson(atkParam);
                 }
                 else
                 {
                     AttackEventStringParam atkParam;
                     if (!string.IsNullOrEmpty(aesList[i].eventStringParam))
                     {
-                        atkParam = midetorJSON.MapToObject<AttackEventStringParam>(aesList[i].eventStringParam);
+                        atkParam = JsonMapper.ToObject<AttackEventStringParam>(aesList[i].eventStringParam);
                     }
                     else
                     {
@@ -282,7 +283,7 @@ public class AnimationUtil
                     }
                     atkParam.first = false;
                     atkParam.last = true;
-                    aesList[i].eventStringParam = midetorJSON.MapToJson(atkParam);
+                    aesList[i].eventStringParam = JsonMapper.ToJson(atkParam);
                     comeTo = true;
                 }
 
@@ -291,9 +292,9 @@ public class AnimationUtil
         if (firstAttackIndex >= 0)
         {
             // Parses JSON written in the loop above, so the string is never empty here.
-            AttackEventStringParam atkParam = midetorJSON.MapToObject<AttackEventStringParam>(aesList[firstAttackIndex].eventStringParam);
+            AttackEventStringParam atkParam = JsonMapper.ToObject<AttackEventStringParam>(aesList[firstAttackIndex].eventStringParam);
             atkParam.first = true;
-            aesList[firstAttackIndex].eventStringParam = midetorJSON.MapToJson(atkParam);
+            aesList[firstAttackIndex].eventStringParam = JsonMapper.ToJson(atkParam);
         }
 
         return aesList;
@@ -321,7 +322,7 @@ public class AnimationUtil
                     SkillEventStringParam skillParam;
                     if (!string.IsNullOrEmpty(aesList[i].eventStringParam))
                     {
-                        skillParam = midetorJSON.MapToObject<SkillEventStringParam>(aesList[i].eventStringParam);
+                        skillParam = JsonMapper.ToObject<SkillEventStringParam>(aesList[i].eventStringParam);
                     }
                     else
                     {
@@ -330,14 +331,14 @@ public class AnimationUtil
                     }
                     skillParam.first = false;
                     skillParam.last = false;
-                    aesList[i].eventStringParam = midetorJSON.MapToJson(skillParam);
+                    aesList[i].eventStringParam = JsonMapper.ToJson(skillParam);
                 }
                 else
                 {
                     SkillEventStringParam skillParam;
                     if (!string.IsNullOrEmpty(aesList[i].eventStringParam))
                     {
-                        skillParam = midetorJSON.MapToObject<SkillEventStringParam>(aesList[i].eventStringParam);
+                        skillParam = JsonMapper.ToObject<SkillEventStringParam>(aesList[i].eventStringParam);
                     }
                     else
                     {
@@ -346,7 +347,7 @@ public class AnimationUtil
                     }
                     skillParam.first = false;
                     skillParam.last = true;
-                    aesList[i].eventStringParam = midetorJSON.MapToJson(skillParam);
+                    aesList[i].eventStringParam = JsonMapper.ToJson(skillParam);
                     comeTo = true;
                 }
 
@@ -355,9 +356,9 @@ public class AnimationUtil
         if (firstSkillIndex >= 0)
         {
             // Parses JSON written in the loop above, so the string is never empty here.
-            SkillEventStringParam skillParam = midetorJSON.MapToObject<SkillEventStringParam>(aesList[firstSkillIndex].eventStringParam);
+            SkillEventStringParam skillParam = JsonMapper.ToObject<SkillEventStringParam>(aesList[firstSkillIndex].eventStringParam);
             skillParam.first = true;
-            aesList[firstSkillIndex].eventStringParam = midetorJSON.MapToJson(skillParam);
+            aesList[firstSkillIndex].eventStringParam = JsonMapper.ToJson(skillParam);
         }
 
         return aesList;

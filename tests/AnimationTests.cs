@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using LitJson;
 using UnityEngine;
 using Xunit;
 
@@ -29,7 +30,7 @@ public class AnimationTests
 
 	static AttackEventStringParam Attack(AnimationEventData20 data)
 	{
-		return midetorJSON.MapToObject<AttackEventStringParam>(data.eventStringParam);
+		return JsonMapper.ToObject<AttackEventStringParam>(data.eventStringParam);
 	}
 
 	[Fact]
@@ -62,7 +63,7 @@ public class AnimationTests
 		List<AnimationEventData20> list = new List<AnimationEventData20> { Event(0.3f, "OnSkill", "") };
 		AnimationUtil.ProcLastSkill(list);
 		Assert.Equal(new SkillEventStringParam { first = true, last = true },
-			midetorJSON.MapToObject<SkillEventStringParam>(list[0].eventStringParam));
+			JsonMapper.ToObject<SkillEventStringParam>(list[0].eventStringParam));
 		Assert.Empty(AnimationUtil.ProcLastAttack(new List<AnimationEventData20>()));
 
 		Assert.Equal("Spell_EVENT", AnimationEventParser.ToString(AnimationEventType.Spell_EVENT));
