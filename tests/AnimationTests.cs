@@ -5,7 +5,7 @@ using LitJson;
 using UnityEngine;
 using Xunit;
 
-// Jobs 1 and 2: animation clip names and paths, and the animation events of a clip.
+// Animation clip names and paths, and the animation events of a clip.
 public class AnimationTests
 {
 	[Fact]

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// Job 10: debugging aids, run as the host runs them (components in the scene, frames stepped).
+// Debugging aids, run as the host runs them (components in the scene, frames stepped).
 public class DebugTests
 {
 	[Fact]

@@ -3,7 +3,7 @@ using System.Reflection;
 using UnityEngine;
 using Xunit;
 
-// Jobs 3 and 4: effects and bullets in the scene the host builds, with frames stepped.
+// Effects and bullets in the scene the host builds, with frames stepped.
 public class EffectTests
 {
 	const float Frame = 0.0625f;

@@ -6,12 +6,12 @@ using System.Runtime.InteropServices;
 using UnityEngine;
 using Xunit;
 
-// Jobs 5, 6 and 9: files, packs and bytes, with the data folders the host sets.
+// Files, packs and bytes, with the data folders the host sets.
 public class FileAndPackTests
 {
 	static string Folders()
 	{
-		string root = Path.Combine(Path.GetTempPath(), "unityjobs-tests", Guid.NewGuid().ToString("N"));
+		string root = Path.Combine(Path.GetTempPath(), "game-tests", Guid.NewGuid().ToString("N"));
 		Directory.CreateDirectory(root);
 		EngineHost.Reset();
 		EngineHost.SetDataFolder(root + "/Assets", root + "/persistent");

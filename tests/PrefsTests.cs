@@ -2,7 +2,7 @@ using System;
 using UnityEngine;
 using Xunit;
 
-// Job 11: the prefs writers store each type encoded in PlayerPrefs and read it back.
+// The prefs writers store each type encoded in PlayerPrefs and read it back.
 public class PrefsTests
 {
 	[Theory]

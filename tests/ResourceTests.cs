@@ -4,7 +4,7 @@ using System.IO;
 using UnityEngine;
 using Xunit;
 
-// Jobs 7 and 8: where downloaded bundles go, and the reference counts of loaded resources.
+// Where downloaded bundles go, and the reference counts of loaded resources.
 public class ResourceTests
 {
 	[Fact]

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// Jobs 12 and 13: the language atlas and the UI components, in a scene stepped frame by frame.
+// The language atlas and the UI components, in a scene stepped frame by frame.
 public class UITests
 {
 	static void Near(Rect expected, Rect actual)

@@ -3,7 +3,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// Jobs 14-16: foot-planted walking, signing in through the platform's social service, and finding
+// Foot-planted walking, signing in through the platform's social service, and finding
 // the named parts of a model.
 public class WalkAndSignInTests
 {
