@@ -44,17 +44,17 @@ public class PerformanceAnalyzeDisplayer : MonoBehaviour
 	{
 		// The box is 300x200 at (5,5); the inner area is inset by 4 on each side, so its size is
 		// 292x192.
-		Vector2 vector = new Vector2(5f, 5f);
-		Vector2 vector2 = new Vector2(300f, 200f);
-		int num = 4;
+		Vector2 boxPosition = new Vector2(5f, 5f);
+		Vector2 boxSize = new Vector2(300f, 200f);
+		int inset = 4;
 		GUI.backgroundColor = Color.gray;
 		GUI.contentColor = Color.white;
-		Rect screenRect = new Rect(vector.x, vector.y, vector2.x, vector2.y);
+		Rect screenRect = new Rect(boxPosition.x, boxPosition.y, boxSize.x, boxSize.y);
 		GUI.Box(screenRect, string.Empty);
-		screenRect.x += (float)num;
-		screenRect.y += (float)num;
-		screenRect.width -= 2f * (float)num;
-		screenRect.height -= 2f * (float)num;
+		screenRect.x += (float)inset;
+		screenRect.y += (float)inset;
+		screenRect.width -= 2f * (float)inset;
+		screenRect.height -= 2f * (float)inset;
 		GUILayout.BeginArea(screenRect);
 		GUI.color = Color.red;
 		string text = "Fps : " + string.Format("{0:F1}", this.FPS) + ", Fps2 : " + string.Format("{0:F1}", this.FPS2);
