@@ -34,7 +34,7 @@ public class MemoryUsageProfiler
                     newUsage.newList.Add( list[ index ].name );
                 }
 
-                totalSize += (int)UnityEngine.Profiler.GetRuntimeMemorySize( list[ index ] );
+                totalSize += UnityEngine.Profiler.GetRuntimeMemorySize( list[ index ] );
                 totalCount++;
                 sb.Append( type.ToString() );
                 sb.Append( " Size#" );

@@ -51,16 +51,16 @@ public class PerformanceAnalyzeDisplayer : MonoBehaviour
 		GUI.contentColor = Color.white;
 		Rect screenRect = new Rect(boxPosition.x, boxPosition.y, boxSize.x, boxSize.y);
 		GUI.Box(screenRect, string.Empty);
-		screenRect.x += (float)inset;
-		screenRect.y += (float)inset;
-		screenRect.width -= 2f * (float)inset;
-		screenRect.height -= 2f * (float)inset;
+		screenRect.x += inset;
+		screenRect.y += inset;
+		screenRect.width -= 2f * inset;
+		screenRect.height -= 2f * inset;
 		GUILayout.BeginArea(screenRect);
 		GUI.color = Color.red;
 		string text = "Fps : " + string.Format("{0:F1}", this.FPS) + ", Fps2 : " + string.Format("{0:F1}", this.FPS2);
 		GUILayout.Label(text, new GUILayoutOption[0]);
 		// The allocated byte count is divided by 1024 to give kilobytes.
-		GUILayout.Label("Total usage : " + (long)((ulong)(UnityEngine.Profiler.GetTotalAllocatedMemory() / 1024u)) + " kb", new GUILayoutOption[0]);
+		GUILayout.Label("Total usage : " + UnityEngine.Profiler.GetTotalAllocatedMemory() / 1024u + " kb", new GUILayoutOption[0]);
 		GUILayout.Label(string.Concat(new object[]
 		{
 			"texture usage : ",

@@ -23,10 +23,10 @@ public class StructBinaryConverter
         IntPtr ptr = Marshal.AllocHGlobal(num);
         // arr must hold at least SizeOf(T) bytes, or Copy throws.
         Marshal.Copy(arr, 0, ptr, num);
-        object obj = (T)Marshal.PtrToStructure(ptr, typeof(T));
+        T obj = (T)Marshal.PtrToStructure(ptr, typeof(T));
         // Freed only after PtrToStructure has produced the managed copy.
         Marshal.FreeHGlobal(ptr);
-        return (T)obj;
+        return obj;
     }
 
     public static byte[] ToByteArray<T>(T msg)
