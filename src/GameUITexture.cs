@@ -67,8 +67,7 @@ public class GameUITexture : UITexture
 		GameUITexture[] componentsInChildren = go.GetComponentsInChildren<GameUITexture>(true);
 		for (int i = 0; i < componentsInChildren.Length; i++)
 		{
-			GameUITexture gameUITexture = componentsInChildren[i];
-			gameUITexture.DestroyTexture();
+			componentsInChildren[i].DestroyTexture();
 		}
 	}
 }

@@ -56,8 +56,7 @@ public class LocalLangTypeConvert : MonoBehaviour
 
     public void SetTextImageAtlas(LocalizationLangType type)
     {
-        LocalizationLangType langType = type;
-        switch (langType)
+        switch (type)
         {
             case LocalizationLangType.English:
                 {
@@ -89,8 +88,7 @@ public class LocalLangTypeConvert : MonoBehaviour
     /// </summary>
     public void SetTextImageAtlas(UIAtlas textImageAtlas, LocalizationLangType type)
     {
-        LocalizationLangType langType = type;
-        switch (langType)
+        switch (type)
         {
             case LocalizationLangType.English:
                 {

@@ -32,8 +32,7 @@ public class UICenterOnClickExtend : MonoBehaviour
             Vector3 offsetValue = -panel.cachedTransform.InverseTransformPoint(transform.position);
             if (!Scrollview.canMoveHorizontally)
             {
-                Vector3 offset = panel.cachedTransform.localPosition;
-                offsetValue.x = offset.x;
+                offsetValue.x = panel.cachedTransform.localPosition.x;
             }
             if (!Scrollview.canMoveVertically)
             {
