@@ -351,8 +351,7 @@ public class BaseFileSystemUtil : MonoBehaviour
         int offset = szFileName.LastIndexOf(".");
         if (offset < 0) return string.Empty;
 
-        string extension = szFileName.Substring(offset, szFileName.Length - offset);
-        return extension;
+        return szFileName.Substring(offset, szFileName.Length - offset);
     }
     //"fugafuga" <- "hogehoge/fugafuga.jpg"
     //一旦小文字に統一する
@@ -385,8 +384,7 @@ public class BaseFileSystemUtil : MonoBehaviour
         // A name with no extension is returned whole instead of throwing.
         if (offsetB < offsetA || offsetB >= szFilePath.Length) return GetFileNameWithoutExtension(szFilePath);
 
-        string fileName = szFilePath.Substring(offsetA, offsetB - offsetA);
-        return fileName;
+        return szFilePath.Substring(offsetA, offsetB - offsetA);
     }
 
     //ファイル名を取得
@@ -405,8 +403,7 @@ public class BaseFileSystemUtil : MonoBehaviour
     {
         if (!szFilePath.Contains(".")) return szFilePath;
         int offset = szFilePath.LastIndexOf(".");
-        string ret = szFilePath.Substring(0, offset);
-        return ret;
+        return szFilePath.Substring(0, offset);
     }
 
     //ディレクトリパスを取得する

@@ -35,8 +35,7 @@ public class FilePathUtil
     {
         string resourcePath = assetPath.Replace( ResourceDefine.resourcePath , string.Empty );
         resourcePath = BaseFileSystemUtil.RemoveExtension( resourcePath );
-        string bundlePath = ResourcePath2BundlePath( bundleRoot , ResourceRoot , resourcePath );
-        return bundlePath;
+        return ResourcePath2BundlePath( bundleRoot , ResourceRoot , resourcePath );
     }
     public static string ResourcePath2BundlePath( string bundleRoot , string ResourceRoot , string path )
     {
@@ -69,9 +68,7 @@ public class FilePathUtil
         string strDirPath = GetDirPath( dirList );
         string strDirTag = GetDirTag( dirList );
 
-        string fullPath = BundleSystemDefine.bundleRootPath + strDirPath + strDirTag + strFileName + BundleSystemDefine.BundleExt;
-
-        return fullPath;
+        return BundleSystemDefine.bundleRootPath + strDirPath + strDirTag + strFileName + BundleSystemDefine.BundleExt;
     }
     public static string BundlePath2AssetPath( string bundleRoot , string ResourceRoot , string bundlePath , string extension )
     {

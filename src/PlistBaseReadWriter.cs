@@ -11,8 +11,7 @@ public class PlistBaseReadWriter {
 
     public void SetString(string szKey , string szString)
     {
-        string szEncodeData = Encode(szString);
-        PlayerPrefs.SetString(szKey , szEncodeData);
+        PlayerPrefs.SetString(szKey , Encode(szString));
     }
     public string GetString(string szKey , string szDefault = "")
     {
@@ -20,8 +19,7 @@ public class PlistBaseReadWriter {
         if( szOriginal == szDefault ) {
             return szOriginal;
         }
-        string szDecodeData = Decode(szOriginal);
-        return szDecodeData;
+        return Decode(szOriginal);
     }
     public void SetInt(string szKey , int nValue)
     {
