@@ -19,10 +19,10 @@ public class StructBinaryConverter
 
     public static T fromBytes<T>(byte[] arr)
     {
-        int num = Marshal.SizeOf(typeof(T));
-        IntPtr ptr = Marshal.AllocHGlobal(num);
+        int length = Marshal.SizeOf(typeof(T));
+        IntPtr ptr = Marshal.AllocHGlobal(length);
         // arr must hold at least SizeOf(T) bytes, or Copy throws.
-        Marshal.Copy(arr, 0, ptr, num);
+        Marshal.Copy(arr, 0, ptr, length);
         T obj = (T)Marshal.PtrToStructure(ptr, typeof(T));
         // Freed only after PtrToStructure has produced the managed copy.
         Marshal.FreeHGlobal(ptr);
@@ -61,19 +61,19 @@ public class StructBinaryConverter
     public int ToByteArray2<T>(T msg)
     {
         // T must be no larger than 1024 bytes to fit the preallocated buffers.
-        int num = Marshal.SizeOf(typeof(T));
+        int length = Marshal.SizeOf(typeof(T));
         Marshal.StructureToPtr(msg, this.m_writePtr, true);
-        // Only the first num bytes of writeBuffer are valid; the return value gives that length.
-        Marshal.Copy(this.m_writePtr, this.m_writeBuffer, 0, num);
-        return num;
+        // Only the first length bytes of writeBuffer are valid; the return value gives that count.
+        Marshal.Copy(this.m_writePtr, this.m_writeBuffer, 0, length);
+        return length;
     }
 
     public int fromBytes2<T>(byte[] arr, ref T rStruct)
     {
-        int num = Marshal.SizeOf(typeof(T));
-        Marshal.Copy(arr, 0, this.m_readPtr, num);
+        int length = Marshal.SizeOf(typeof(T));
+        Marshal.Copy(arr, 0, this.m_readPtr, length);
         rStruct = (T)Marshal.PtrToStructure(this.m_readPtr, typeof(T));
-        return num;
+        return length;
     }
 
     public byte[] writeBuffer
