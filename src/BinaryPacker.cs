@@ -114,7 +114,7 @@ public class PackDataInfo
         byte[] work;
 
         work = BitConverter.GetBytes(dataFileOffset);
-        byte[] dataStartOffsetBytes = work;
+        byte[] dataFileOffsetBytes = work;
         work = BitConverter.GetBytes(dataFileSize);
         byte[] dataFileSizeBytes = work;
 
@@ -124,11 +124,11 @@ public class PackDataInfo
         byte[] dataFilePathByteSizeBytes = BitConverter.GetBytes(dataFilePathByteSize);
 
         int offset = 0;
-        byte[] dataFileInfo = new Byte[ dataStartOffsetBytes.Length + dataFileSizeBytes.Length + 
+        byte[] dataFileInfo = new Byte[ dataFileOffsetBytes.Length + dataFileSizeBytes.Length + 
                                         dataFilePathByteSizeBytes.Length + dataFilePathBytes.Length];
 
-        Buffer.BlockCopy(dataStartOffsetBytes, 0, dataFileInfo, offset, dataStartOffsetBytes.Length);
-        offset += dataStartOffsetBytes.Length;
+        Buffer.BlockCopy(dataFileOffsetBytes, 0, dataFileInfo, offset, dataFileOffsetBytes.Length);
+        offset += dataFileOffsetBytes.Length;
 
         Buffer.BlockCopy(dataFileSizeBytes, 0, dataFileInfo, offset, dataFileSizeBytes.Length);
         offset += dataFileSizeBytes.Length;
