@@ -86,14 +86,14 @@ public class BaseFxManager : MonoBehaviour {
 	/// </summary>
 	public virtual GameObject CreateFxObject(string path, Vector3 pos, Vector3 rot)
 	{
-		GameObject gameObject = CreateFxObject(path);
-		if (gameObject != null)
+		GameObject fxObject = CreateFxObject(path);
+		if (fxObject != null)
 		{
-			gameObject.transform.position = pos;
-			gameObject.transform.rotation = Quaternion.Euler(rot);
+			fxObject.transform.position = pos;
+			fxObject.transform.rotation = Quaternion.Euler(rot);
 		}
 		
-		return gameObject;
+		return fxObject;
 	}
 	
 	public virtual GameObject CreateFxObject(GameObject obj) {
