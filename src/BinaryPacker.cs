@@ -111,12 +111,8 @@ public class PackDataInfo
     //byte化する
     public byte[] GetByte()
     {
-        byte[] work;
-
-        work = BitConverter.GetBytes(dataFileOffset);
-        byte[] dataFileOffsetBytes = work;
-        work = BitConverter.GetBytes(dataFileSize);
-        byte[] dataFileSizeBytes = work;
+        byte[] dataFileOffsetBytes = BitConverter.GetBytes(dataFileOffset);
+        byte[] dataFileSizeBytes = BitConverter.GetBytes(dataFileSize);
 
         byte[] dataFilePathBytes = BaseStringUtil.StringToByte(dataFilePath);
         // The stored path length is a short, so paths longer than 32767 UTF-8 bytes do not fit.
