@@ -45,7 +45,7 @@ public class BattleAITests
 	}
 
 	[Fact]
-	public void Job1_NextTurn_TheEnemyActsOnItsTurnWithAnActiveSkillFirst_ThenThePlayersTurn_AndNullInAnEndState()
+	public void NextTurn_TheEnemyActsOnItsTurnWithAnActiveSkillFirst_ThenThePlayersTurn_AndNullInAnEndState()
 	{
 		StartFirstTurn();
 		Assert.DoesNotContain(NextTurn(), p => p is CastSkillNoti);   // manual: no AI on the player's turn
@@ -66,7 +66,7 @@ public class BattleAITests
 	}
 
 	[Fact]
-	public void Job2_AutoBattle_ThePlayersUnitsActByTheAI_AndTheStageIsPlayedToEndStageNoti()
+	public void AutoBattle_ThePlayersUnitsActByTheAI_AndTheStageIsPlayedToEndStageNoti()
 	{
 		BattleDemo.Play(host, 1, true);
 		List<TcpPacket> packets = host.System.Packets;
@@ -77,7 +77,7 @@ public class BattleAITests
 	}
 
 	[Fact]
-	public void Job3_TheReviveSpecialBringsADeadTeammateBackWithTheSkillsShareOfItsHP()
+	public void TheReviveSpecialBringsADeadTeammateBackWithTheSkillsShareOfItsHP()
 	{
 		StartFirstTurn();
 		battle.CreateAutoAck();

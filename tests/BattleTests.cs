@@ -73,7 +73,7 @@ public class BattleTests
 	}
 
 	[Fact]
-	public void Job1_EnterStage_IsCheckedByTheServerAndAnsweredWithPlayersWavesAndPassives()
+	public void EnterStage_IsCheckedByTheServerAndAnsweredWithPlayersWavesAndPassives()
 	{
 		// The supporter (Field medic: +10% max HP to all allies) stands first, the others after it.
 		List<BattlePos> positions = new List<BattlePos> { new BattlePos(10003, 20003, 0, 1), new BattlePos(10001, 20001, 1, 0), new BattlePos(10002, 20002, 1, 1) };
@@ -97,7 +97,7 @@ public class BattleTests
 	}
 
 	[Fact]
-	public void Job2_StartBattleWaveAndTurn_TheEnemyComesFromTheStageAndOverTimeEffectsTickAtTheNextTurn()
+	public void StartBattleWaveAndTurn_TheEnemyComesFromTheStageAndOverTimeEffectsTickAtTheNextTurn()
 	{
 		Enter();
 		battle.CreateStartBattleReq(new StartBattleReq());
@@ -123,7 +123,7 @@ public class BattleTests
 	}
 
 	[Fact]
-	public void Job2_PvpAndMirrorWaves_TheEnemyIsTheOpponentFromTheServer_OrTheOwnFormationAtTheStageRank()
+	public void PvpAndMirrorWaves_TheEnemyIsTheOpponentFromTheServer_OrTheOwnFormationAtTheStageRank()
 	{
 		List<BattlePos> positions = new List<BattlePos> { new BattlePos(10001, 20001, 1, 0), new BattlePos(10003, 20003, 0, 1) };
 		battle.CreateSetBattlePositionReq(new SetBattlePositionsReq { BattlePositionID = "NORMAL_PVP", Positions = positions });
@@ -157,7 +157,7 @@ public class BattleTests
 	}
 
 	[Fact]
-	public void Job3_CastByHand_RunsTheSkillItsBuffAndTheConditionPassive_AndARefusedCastComesBackWithItsCastErr()
+	public void CastByHand_RunsTheSkillItsBuffAndTheConditionPassive_AndARefusedCastComesBackWithItsCastErr()
 	{
 		StartFirstTurn();
 		BattleObjectWrapper tanker = Unit(102), drone = Team(E_TEAM.ENEMY).Get(0, 0);
@@ -191,7 +191,7 @@ public class BattleTests
 	}
 
 	[Fact]
-	public void Job4_AutoAndManual_AndThePriorityUnitActsFirst()
+	public void AutoAndManual_AndThePriorityUnitActsFirst()
 	{
 		StartFirstTurn();
 		int supporter = Unit(103).BattleObject.InstID;
@@ -214,7 +214,7 @@ public class BattleTests
 	}
 
 	[Fact]
-	public void Job5_WipedTeam_ResurrectionTimeThenReviveAllWithTheServersUnitsThenNoResurrection()
+	public void WipedTeam_ResurrectionTimeThenReviveAllWithTheServersUnitsThenNoResurrection()
 	{
 		StartFirstTurn();
 		List<BattleObject> before = Team(E_TEAM.PLAYER).BattleObjects.Select(u => u.BattleObject).ToList();
@@ -239,7 +239,7 @@ public class BattleTests
 	}
 
 	[Fact]
-	public void Job6_CallHelper_TheServerSendsTheHelperAndItJoinsTheTeamOnce()
+	public void CallHelper_TheServerSendsTheHelperAndItJoinsTheTeamOnce()
 	{
 		StartFirstTurn();
 		battle.CreateCallHelperReq(new CallHelperReq { CallHelperType = E_CALL_HELPER_TYPE.FRIEND, CallHelperUserID = "friend-01" });
@@ -256,7 +256,7 @@ public class BattleTests
 	}
 
 	[Fact]
-	public void Job7_EndStage_AStagePlayedByHandEndsThroughTheServer_AndAForcedEndIsAFailure()
+	public void EndStage_AStagePlayedByHandEndsThroughTheServer_AndAForcedEndIsAFailure()
 	{
 		BattleStageManager played = BattleDemo.Play(host, 1);
 		EndStageNoti end = Last<EndStageNoti>();
@@ -272,7 +272,7 @@ public class BattleTests
 	}
 
 	[Fact]
-	public void Job8_BattlePositions_FromTheServerOnceThenFromTheStore_AndSet()
+	public void BattlePositions_FromTheServerOnceThenFromTheStore_AndSet()
 	{
 		battle.CreateGetBattlePositionReq(new GetBattlePositionsReq { BattlePositionID = "COMMON" });
 		Assert.Equal("COMMON", Last<CheckGetBattlePositionReq>().BattlePositionID);
@@ -289,7 +289,7 @@ public class BattleTests
 	}
 
 	[Fact]
-	public void Job9_UnitStats_ComeFromTheCardsThroughCardStatHelper()
+	public void UnitStats_ComeFromTheCardsThroughCardStatHelper()
 	{
 		BattleObjectFactory factory = new BattleObjectFactory(host);
 		MechaStat mecha = factory.CalcMechaStat(10001);
