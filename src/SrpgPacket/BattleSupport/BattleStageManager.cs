@@ -262,7 +262,7 @@ namespace SrpgPacket.BattleSupport
         {
             // Any team value other than PLAYER maps to PLAYER, so ENEMY is the only input that
             // gives the player side.
-            E_TEAM teamEnd = ((E_TEAM)team == E_TEAM.PLAYER) ? E_TEAM.ENEMY : E_TEAM.PLAYER;
+            E_TEAM teamEnd = (team == E_TEAM.PLAYER) ? E_TEAM.ENEMY : E_TEAM.PLAYER;
             return this.m_teamManagers[(int)teamEnd];
         }
         public BattleEnemyTeamManager GetEnemyTeamManager() { return (BattleEnemyTeamManager)this.GetTeamManager(E_TEAM.ENEMY); }
@@ -637,8 +637,7 @@ namespace SrpgPacket.BattleSupport
             {
                 m_systemManager.SendPacket<CheckEnterStageReq>(checkEnterStageReq, UpdateCheckEnterStageAck);
             }
-            EnterStageAck ack = new EnterStageAck();
-            return ack;
+            return new EnterStageAck();
 
         }
 
