@@ -929,7 +929,7 @@ namespace SrpgPacket.BattleSupport
             return m_currentStartWaveNoti;
         }
 
-        private void CreateCheckStartWaveAck(CheckStartWaveReq checkWaveClearReq)
+        private void CreateCheckStartWaveAck(CheckStartWaveReq checkStartWaveReq)
         {
             string battlePositionID = BattlePositionHelper.GetBattlePositionID(this.Stage);
             CheckStartWaveAck checkStartWaveAck = new CheckStartWaveAck();
@@ -937,7 +937,7 @@ namespace SrpgPacket.BattleSupport
 
             if (this.Stage.Area != E_STAGE_AREA.PVP)
             {
-                checkStartWaveAck.Monsters = BattleTeamBuilderFactory.CreateEnemy(this, this.Stage.Type, this.Stage.StageNumber, string.Empty, checkWaveClearReq.MonsterBattlePositionSetID).BuildTeam(battlePositionID);
+                checkStartWaveAck.Monsters = BattleTeamBuilderFactory.CreateEnemy(this, this.Stage.Type, this.Stage.StageNumber, string.Empty, checkStartWaveReq.MonsterBattlePositionSetID).BuildTeam(battlePositionID);
             }
             else
             {
@@ -950,12 +950,12 @@ namespace SrpgPacket.BattleSupport
         /// <summary>
         /// Wave開始の結果を処理
         /// </summary>
-        /// <param name="checkWaveClearAck"></param>
-        public void UpdateCheckStartWaveAck(CheckStartWaveAck checkWaveClearAck)
+        /// <param name="checkStartWaveAck"></param>
+        public void UpdateCheckStartWaveAck(CheckStartWaveAck checkStartWaveAck)
         {
-            if (checkWaveClearAck.Err != EnterStageAck.E_ERR.SUCCESS)
+            if (checkStartWaveAck.Err != EnterStageAck.E_ERR.SUCCESS)
             {
-                BattleDebugLogger.Error("UpdateCheckStartWaveAck : Do Not here!:" + checkWaveClearAck.Err);
+                BattleDebugLogger.Error("UpdateCheckStartWaveAck : Do Not here!:" + checkStartWaveAck.Err);
             }
 
             // A raid boss keeps HP between battles; the value is taken from the system manager
@@ -965,12 +965,12 @@ namespace SrpgPacket.BattleSupport
                 int bossCurrentHP = this.m_systemManager.GetBossCurrentHP(Stage.GroupID, Stage.ID);
                 if (bossCurrentHP != -1)
                 {
-                    checkWaveClearAck.Monsters[0].CurrentHP = bossCurrentHP;
+                    checkStartWaveAck.Monsters[0].CurrentHP = bossCurrentHP;
                 }
             }
 
             BattlePlayerTeamManager enemyTeamManager = GetTeamManager(E_TEAM.ENEMY);
-            enemyTeamManager.AddBattleObjects(checkWaveClearAck.Monsters);
+            enemyTeamManager.AddBattleObjects(checkStartWaveAck.Monsters);
             // Battle power is refreshed for both teams once the enemy exists, since tournament
             // turn order compares these values.
             if (IsPVPStage)
