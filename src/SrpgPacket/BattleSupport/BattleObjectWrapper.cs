@@ -351,8 +351,7 @@ namespace SrpgPacket.BattleSupport
                 int addBuff = CalcAddBuffDebuff(E_SUB_SKILL_TYPE.ATTACK);
                 int staticPassive = GetStaticPassive(E_SUB_SKILL_TYPE.ATTACK);
                 int dynamicPassive = GetDynamicPassive(E_SUB_SKILL_TYPE.ATTACK);
-                int retVal = DefaultAttackPoint + staticPassive + dynamicPassive + addBuff;
-                return retVal;
+                return DefaultAttackPoint + staticPassive + dynamicPassive + addBuff;
 			}
 		}
 		
@@ -374,8 +373,7 @@ namespace SrpgPacket.BattleSupport
                 int addBuff = CalcAddBuffDebuff(E_SUB_SKILL_TYPE.DEFENSE);
 				int staticPassive = GetStaticPassive(E_SUB_SKILL_TYPE.DEFENSE);
 				int dynamicPassive = GetDynamicPassive(E_SUB_SKILL_TYPE.DEFENSE);
-                int retVal = DefaultDefensePoint + staticPassive + dynamicPassive + addBuff;
-                return retVal;
+                return DefaultDefensePoint + staticPassive + dynamicPassive + addBuff;
 			}
 		}
 
@@ -400,8 +398,7 @@ namespace SrpgPacket.BattleSupport
                 int addBuff = CalcAddBuffDebuff(E_SUB_SKILL_TYPE.CRITICAL_PERCENT);
 				int staticPassive = GetStaticPassive(E_SUB_SKILL_TYPE.CRITICAL_PERCENT);
 				int dynamicPassive = GetDynamicPassive(E_SUB_SKILL_TYPE.CRITICAL_PERCENT);
-                int retVal= DefaultCriticalPercent + staticPassive + dynamicPassive + addBuff;
-                return retVal;
+                return DefaultCriticalPercent + staticPassive + dynamicPassive + addBuff;
 			}
 		}
 
@@ -778,8 +775,7 @@ namespace SrpgPacket.BattleSupport
 
 			// ratio is expressed in PERCENT_UNIT units, and the result is truncated. For example,
 			// if PERCENT_UNIT were 100, a ratio of 50 with MaxHP 333 revives with 166 HP.
-			int targetHP = (int)(MaxHP * (ratio / (float)GameConfig.Instance.PERCENT_UNIT));
-			HP = targetHP;
+			HP = (int)(MaxHP * (ratio / (float)GameConfig.Instance.PERCENT_UNIT));
 			IsDead = false;
 
 			// 再行動可
@@ -1079,10 +1075,9 @@ namespace SrpgPacket.BattleSupport
             // Passiveのみ
             for (int i = 0; i < m_passiveSkills.Count; i++)
             {
-                SkillWrapper wrapper = m_passiveSkills[i];
-                if (!wrapper.IsConditionPassive) { continue; }
+                SkillWrapper skill = m_passiveSkills[i];
+                if (!skill.IsConditionPassive) { continue; }
 
-				SkillWrapper skill = wrapper;
                 if (skill.Struct().ConditionType != conditionType) { continue; }
 
                 bool isActive = skill.IsConditionPassiveActive(this, currentActionManager);
