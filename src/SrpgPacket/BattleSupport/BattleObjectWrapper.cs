@@ -994,12 +994,12 @@ namespace SrpgPacket.BattleSupport
 			// bound of Next is exclusive, hence max + 1. For example, with a spread of 10% and an
 			// original of 200, the result falls between 180 and 220 inclusive. Negative originals
 			// swap min and max.
-			float rand =
+			float spreadRate =
 				GameConfig.Instance.MECHA.MIN_MAX_DAMAGE /
 				(float)GameConfig.Instance.PERCENT_UNIT;
-			int minDamage = (int)(originalValue * rand);
-			int min = originalValue - minDamage;
-			int max = originalValue + minDamage;
+			int spread = (int)(originalValue * spreadRate);
+			int min = originalValue - spread;
+			int max = originalValue + spread;
 
 			return BattleStageManager.BattleRandom.Next(min, max + 1);
 		}
