@@ -617,8 +617,7 @@ namespace SrpgPacket.BattleSupport
                 for (int i = 0; i < battleObjectsListByClassType.Count; i++)
                 {
                     var battleObject = battleObjectsListByClassType[i];
-                    var action = actionNode;
-                    if (this.DoAIAction(action, actionManager, battleObject))
+                    if (this.DoAIAction(actionNode, actionManager, battleObject))
                     {
                         return;
                     }
@@ -926,8 +925,7 @@ namespace SrpgPacket.BattleSupport
 
         public virtual void AddSpecialSkillPoint(BattleObjectWrapper battleObject)
         {
-            int addSpecialSkillPoint = battleObject.BattleObject.CrystalRecoverySpecialSkillPoint;
-            this.AddSpecialSkillPoint(addSpecialSkillPoint);
+            this.AddSpecialSkillPoint(battleObject.BattleObject.CrystalRecoverySpecialSkillPoint);
         }
 
         public virtual void AddSpecialSkillPoint(int addSpecialSkillPoint)
