@@ -570,8 +570,8 @@ namespace SrpgPacket.BattleSupport
                 DeadCount += 1;
                 for (int i = 0; i < this.BattleObjects.Count; i++)
                 {
-                    var aliveBattleObject = this.BattleObjects[i];
-                    aliveBattleObject.ApplyAllDynamicPassive();
+                    var teammate = this.BattleObjects[i];
+                    teammate.ApplyAllDynamicPassive();
                 }
             }
         }
