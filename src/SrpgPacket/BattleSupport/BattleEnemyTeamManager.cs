@@ -19,8 +19,7 @@ namespace SrpgPacket.BattleSupport
             bool isUserEnemy = (stageType == E_STAGE_TYPE.MIRROR || 
                                 stageType == E_STAGE_TYPE.NORMAL_PVP  ||
                                 stageType == E_STAGE_TYPE.TOURNAMENT_PVP);
-            BattleEnemyTeamManager battleEnemyTeamManager = new BattleEnemyTeamManager(E_TEAM.ENEMY, isPrologue, isUserEnemy);
-            return battleEnemyTeamManager;
+            return new BattleEnemyTeamManager(E_TEAM.ENEMY, isPrologue, isUserEnemy);
         }
 
         public override BattleObjectWrapper CreateBattleObjectWrapper(E_TEAM team, BattleObject battleObject)

@@ -450,8 +450,7 @@ namespace SrpgPacket.BattleSupport
             }
             else
             {
-                BuffDebuffSkillWrapper wrapper = new BuffDebuffSkillWrapper(SkillManager.GetNewBuffDebuffInstID(), actionManager, skillStruct);
-                return wrapper;
+                return new BuffDebuffSkillWrapper(SkillManager.GetNewBuffDebuffInstID(), actionManager, skillStruct);
             }
         }
 
@@ -659,8 +658,7 @@ namespace SrpgPacket.BattleSupport
         public static ShieldBuffSkillWrapper Create(ActionManager actionManager)
         {
             ISkill skillStruct = actionManager.Skill.Struct();
-            ShieldBuffSkillWrapper wrapper = new ShieldBuffSkillWrapper(SkillManager.GetNewBuffDebuffInstID(), actionManager, skillStruct);
-            return wrapper;
+            return new ShieldBuffSkillWrapper(SkillManager.GetNewBuffDebuffInstID(), actionManager, skillStruct);
         }
 
         /// <summary>
