@@ -20,7 +20,7 @@ namespace SrpgPacket.BattleSupport
         private ICardStatHelper m_cardStatHelper;
         private MechaCardStatBuilder mechaCardStatBuilder;
         private CharacterCardStatBuilder characterCardStatBuilder;
-        private SrpgPacket.Common.CardStatBuilder s_cardStatBuilder;
+        private SrpgPacket.Common.CardStatBuilder m_cardStatBuilder;
         private string m_userId;
 
         /// <summary>
@@ -34,10 +34,10 @@ namespace SrpgPacket.BattleSupport
             characterCardStatBuilder = new CharacterCardStatBuilder(cardStatHelper);
             // All stat calculations below go through this builder. The percent unit from
             // GameConfig is read once, at construction.
-            s_cardStatBuilder = new SrpgPacket.Common.CardStatBuilder(mechaCardStatBuilder, characterCardStatBuilder, SrpgPacket.Common.GameConfig.Instance.PERCENT_UNIT);
+            m_cardStatBuilder = new SrpgPacket.Common.CardStatBuilder(mechaCardStatBuilder, characterCardStatBuilder, SrpgPacket.Common.GameConfig.Instance.PERCENT_UNIT);
         }
 
-        public SrpgPacket.Common.CardStatBuilder CardStatBuilder { get { return s_cardStatBuilder; } }
+        public SrpgPacket.Common.CardStatBuilder CardStatBuilder { get { return m_cardStatBuilder; } }
 
         /// <summary>
         /// バトルIDを新規に生成する
@@ -107,7 +107,7 @@ namespace SrpgPacket.BattleSupport
         public SrpgPacket.Common.CharacterStat CalcCharacterStat(ulong characterUID)
         {
             // A character rank override of -1 means the card's own rank is used.
-            return s_cardStatBuilder.BuildCharacterStat(characterUID, -1);
+            return m_cardStatBuilder.BuildCharacterStat(characterUID, -1);
         }
 
         public SrpgPacket.Common.CharacterStat CalcCharacterStat(
@@ -118,7 +118,7 @@ namespace SrpgPacket.BattleSupport
             int rank,
             int transcendenceCount)
         {
-            return s_cardStatBuilder.BuildCharacterStat(
+            return m_cardStatBuilder.BuildCharacterStat(
                 abilityType, 
                 abilityGrade,
                 grade, 
@@ -129,7 +129,7 @@ namespace SrpgPacket.BattleSupport
 
         public SrpgPacket.Common.CharacterStat CalcCharacterStat(SrpgPacket.Common.BattleObjectInfo battleObjectInfo)
         {
-            return s_cardStatBuilder.BuildCharacterStat(
+            return m_cardStatBuilder.BuildCharacterStat(
                 battleObjectInfo.CharacterAbilityType,
                 battleObjectInfo.CharacterAbilityGrade,
                 battleObjectInfo.CharacterGrade,
@@ -141,14 +141,14 @@ namespace SrpgPacket.BattleSupport
         public SrpgPacket.Common.MechaStat CalcMechaStat(ulong mechaUID, int rankVar = -1)
         {
             // A character UID of 0 builds the mecha stat without a pilot.
-            return s_cardStatBuilder.BuildMechaStat(mechaUID, 0, rankVar);
+            return m_cardStatBuilder.BuildMechaStat(mechaUID, 0, rankVar);
         }
 
         public SrpgPacket.Common.MechaStat CalcMechaStat(ulong mechaUID, ulong charUID)
         {
             // A rank override of -1 keeps the card ranks while the mecha stat is combined with the
             // given pilot.
-            return s_cardStatBuilder.BuildMechaStat(mechaUID, charUID, -1);
+            return m_cardStatBuilder.BuildMechaStat(mechaUID, charUID, -1);
         }
 
         public SrpgPacket.Common.MechaStat CalcMechaStat(
@@ -159,12 +159,12 @@ namespace SrpgPacket.BattleSupport
             int rank,
             int transcendenceCount)
         {
-            return s_cardStatBuilder.BuildMechaStat(abilityType, abilityGrade, grade, level, rank, transcendenceCount);
+            return m_cardStatBuilder.BuildMechaStat(abilityType, abilityGrade, grade, level, rank, transcendenceCount);
         }
 
         public SrpgPacket.Common.MechaStat CalcMechaStat(SrpgPacket.Common.BattleObjectInfo battleObjectInfo)
         {
-            return s_cardStatBuilder.BuildMechaStat(battleObjectInfo);
+            return m_cardStatBuilder.BuildMechaStat(battleObjectInfo);
         }
 
         /// <summary>
@@ -190,7 +190,7 @@ namespace SrpgPacket.BattleSupport
         public SrpgPacket.Common.MechaStat GetMechaStat(ICard mechaStruct, ICard charStruct)
         {
             SrpgPacket.Common.MechaStat mechaStat =
-                s_cardStatBuilder.BuildMechaStat(
+                m_cardStatBuilder.BuildMechaStat(
                     mechaStruct.AbilityType,
                     mechaStruct.AbilityGrade,
                     mechaStruct.Grade,
@@ -202,7 +202,7 @@ namespace SrpgPacket.BattleSupport
             if (charStruct != null && charStruct.ID != 0)
             {
                 SrpgPacket.Common.CharacterStat charStat
-                    = s_cardStatBuilder.BuildCharacterStat(
+                    = m_cardStatBuilder.BuildCharacterStat(
                         charStruct.AbilityType,
                         charStruct.AbilityGrade,
                         charStruct.Grade,
@@ -231,7 +231,7 @@ namespace SrpgPacket.BattleSupport
         public SrpgPacket.Common.MechaStat GetMechaStat(SrpgPacket.Common.BattleObjectInfo battleObjectInfo)
         {
             SrpgPacket.Common.MechaStat mechaStat =
-                s_cardStatBuilder.BuildMechaStat(
+                m_cardStatBuilder.BuildMechaStat(
                     battleObjectInfo.MechaAbilityType,
                     battleObjectInfo.MechaAbilityGrade,
                     battleObjectInfo.MechaGrade,
@@ -239,7 +239,7 @@ namespace SrpgPacket.BattleSupport
                     battleObjectInfo.MechaRank,
                     battleObjectInfo.MechaTranscendenceCount);
             SrpgPacket.Common.CharacterStat charStat
-                = s_cardStatBuilder.BuildCharacterStat(
+                = m_cardStatBuilder.BuildCharacterStat(
                     battleObjectInfo.CharacterAbilityType,
                     battleObjectInfo.CharacterAbilityGrade,
                     battleObjectInfo.CharacterGrade,
