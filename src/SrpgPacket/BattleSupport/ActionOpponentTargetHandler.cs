@@ -180,17 +180,17 @@ namespace SrpgPacket.BattleSupport
 
 
 			int randomTargetting = BattleStageManager.BattleRandom.Next(0, GameConfig.Instance.PERCENT_UNIT);
-			List<KeyValuePair<E_ATTR_RELATIVITY, int>> relativityProblow = m_tableAdapter.GetTargetAttributeProb(relativityType);
+			List<KeyValuePair<E_ATTR_RELATIVITY, int>> relativityProbs = m_tableAdapter.GetTargetAttributeProb(relativityType);
 			E_ATTR_RELATIVITY relativity = E_ATTR_RELATIVITY.NONE;
 			int totalProb = 0;
 			// Cumulative pick: weights 50, 30, 20 with a roll of 65 select the second entry
 			// because 65 < 80.
-			for (int i = 0; i < relativityProblow.Count; ++i)
+			for (int i = 0; i < relativityProbs.Count; ++i)
 			{
-				totalProb += relativityProblow[i].Value;
+				totalProb += relativityProbs[i].Value;
 				if (randomTargetting < totalProb)
 				{
-					relativity = relativityProblow[i].Key;
+					relativity = relativityProbs[i].Key;
 					break;
 				}
 			}

@@ -163,12 +163,12 @@ namespace SrpgPacket.BattleSupport
 				applyValue += (int)
 					(applyValue * (passiveDealAmount / (float)GameConfig.Instance.PERCENT_UNIT));
 			}
-			var passiveTieAmount = target.GetPassiveAmount(
+			var passiveTakenAmount = target.GetPassiveAmount(
 				E_SUB_SKILL_TYPE.ATTACKED_DAMAGE_RATE);
-			if (passiveTieAmount != 0)
+			if (passiveTakenAmount != 0)
 			{
 				applyValue += (int)
-					(applyValue * (passiveTieAmount / (float)GameConfig.Instance.PERCENT_UNIT));
+					(applyValue * (passiveTakenAmount / (float)GameConfig.Instance.PERCENT_UNIT));
 			}
 			if (BattleStageManager.Instance.IsPVPStage)
 			{
