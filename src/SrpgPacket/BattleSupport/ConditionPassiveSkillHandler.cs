@@ -61,8 +61,7 @@ namespace SrpgPacket.BattleSupport
 			{
 				for (int i = 0; i < results.Count; i++)
 				{
-					var result = results[i];
-					skillHandlerCallBack.AddConditionPassiveResult(result);
+					skillHandlerCallBack.AddConditionPassiveResult(results[i]);
 				}
 			}
 			return true;

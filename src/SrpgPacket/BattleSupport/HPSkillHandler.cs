@@ -295,8 +295,7 @@ namespace SrpgPacket.BattleSupport
 				}
 				for (int i = 0; i < results.Count; i++)
 				{
-					var result = results[i];
-					skillHandlerCallBack.AddSkillResult(result);
+					skillHandlerCallBack.AddSkillResult(results[i]);
 				}
 				skillHandlerCallBack.DidSkill(this, actionManager);
 			}

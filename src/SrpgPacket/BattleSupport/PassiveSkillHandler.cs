@@ -23,9 +23,8 @@ namespace SrpgPacket.BattleSupport
 			}
 			else
 			{
-				var temp = BattleStageManager.Instance
-						.GetActionTargetManager().GetTargetsInCoverage(actionManager);
-				targets.AddRange(temp);
+				targets.AddRange(BattleStageManager.Instance
+						.GetActionTargetManager().GetTargetsInCoverage(actionManager));
 			}
 			// comID is always 0, so a skill counts as a combination only when its ID is 0.
 			int comID = 0;
