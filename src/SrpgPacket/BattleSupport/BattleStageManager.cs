@@ -1491,8 +1491,8 @@ namespace SrpgPacket.BattleSupport
             }
             else
             {
-                BattleObjectInfo ownwerSummaryInfo = JsonNet.ToObject<BattleObjectInfo>(checkAck.HelperObjectStr);
-                checkAck.HelperObject = this.BattleObjectFactory.CreateBattleObject(ownwerSummaryInfo);
+                BattleObjectInfo helperObjectInfo = JsonNet.ToObject<BattleObjectInfo>(checkAck.HelperObjectStr);
+                checkAck.HelperObject = this.BattleObjectFactory.CreateBattleObject(helperObjectInfo);
                 // The helper gets a new local instance ID so it cannot clash with IDs already in
                 // this battle.
                 checkAck.HelperObject.InstID = BattleObjectFactory.CreateNewInstID();
