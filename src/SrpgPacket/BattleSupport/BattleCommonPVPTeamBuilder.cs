@@ -35,8 +35,6 @@ namespace SrpgPacket.BattleSupport
 		{
 			List<BattleObject> battleObjects = new List<BattleObject>();
 
-			ITableAdapter tableAdapter = _battleStageManager.GetTableAdapter();
-
 			// 敵情報
 			foreach (KeyValuePair<int, BattleObjectInfo> kvp in _enemyInfoDict)
 			{

@@ -644,7 +644,6 @@ namespace SrpgPacket.BattleSupport
         private void CreateEnterPrologueStageAck(CheckEnterStageReq checkEnterStageReq)
         {
 
-            string battlePositionID = BattlePositionHelper.GetBattlePositionID(this.Stage);
             CheckEnterStageAck checkEnterStageAck = new CheckEnterStageAck();
             // The prologue is not checked with the server; a fixed UID of 1 is filled in and the
             // ack is processed at once.
